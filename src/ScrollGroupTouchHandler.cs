@@ -1,0 +1,21 @@
+/// <summary>
+/// Same event types and bodies as ScrollGroupHandler.
+/// </summary>
+public class ScrollGroupTouchHandler : GameEventHandler
+{
+    public ScrollGroupTouchHandler()
+        : base((int)HandlerType.CommandHandler)
+    {
+        typeList.Add(typeof(UIScrollEvent));
+        typeList.Add(typeof(ScrollbarMouseEvent));
+    }
+
+    public virtual void ProcessGameEvent(ScrollbarMouseEvent _event){
+        // Mirrors the press state onto the scrollbar, so a release event must follow every press.
+        _event.parent.ClickedDown = _event.clickDown;
+    }
+
+    public virtual void ProcessGameEvent(UIScrollEvent _event){
+        _event.group.Scroll(_event.amount);
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+
+public class SecondGuildQuestAlt : BuildingQuestBase {
+  
+	public SecondGuildQuestAlt() 
+	{
+		this.buildings.Add(typeof(AdventurersGuild_lvl2));
+		this.buildings.Add(typeof(ThiefDen_lvl1));
+		this.buildings.Add(typeof(Church_lvl1));
+		this.buildings.Add(typeof(WizardsTower_lvl1));
+		this.anyOneBuilding = true;
+		this.hidden = false;
+		this.active = true;
+		// Unlike SecondGuildQuest, this variant spawns no starting dungeons.
+		AddCompletionEvent(typeof(QuestQueueEvent), new object[]{typeof(CityExpansionQuest)});
+		this.name = TextManager.getTextManager().GetText("Advisor_SecondGuild_ToastName");
+		this.description = TextManager.getTextManager().GetText("Advisor_SecondGuild_ToastDescription");
+	}
+  
+	public override void DoAdditionToast()
+	{
+		// Same check as SecondGuildQuest: nothing is shown once CityExpansionQuest is complete.
+		bool flag = false;
+		foreach (Type type in KingdomManager.questManager.CompleteQuests)
+		{
+			if (type == typeof(CityExpansionQuest))
+			{
+				flag = true;
+			}
+		}
+		if (!flag && !this.hidden)
+		{
+			List<ToastInfoPanelBase> list = new List<ToastInfoPanelBase>();
+			list.Add(ToastInfoTextPanel.CreateNew(this.Description));
+			EventManager.AddEvent(new UIToastAddEvent(ToastQuestAddedPanel.CreateNew(this, list)));
+			EventManager.AddEvent(new QuestAddEvent(typeof(AdvisorTutSecondGuildQuest)));
+		}
+	}
+}
