@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Icons;
 
 /// <summary>
 /// Bazaar level 2. Lists every other bazaar level in seriesBuildings and clears

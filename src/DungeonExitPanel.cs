@@ -1,5 +1,4 @@
 using UnityEngine;
-using CustomTiles;
 
 /// <summary>
 /// Displays the dungeon exit as an interactive object. When the player moves over the exit it should display. Selecting the exit should take the player to townrs.

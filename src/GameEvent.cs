@@ -6,6 +6,8 @@ using UnityEngine;
 public class GameEvent {
 	public bool isLoadEvent;
 	public bool storeEvent;
+	public System.Guid sceneGuid;
+	public bool simulated;
 	
 	public GameEvent(){	
 		// Events go into the history by default; subclasses opt out by setting false.

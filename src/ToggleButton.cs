@@ -332,7 +332,7 @@ public class ToggleButton : ButtonBase
     /// <summary>
     /// Duplicates are allowed; the same event type added twice fires twice.
     /// </summary>
-    public void AddEvent(MouseEventToggles _mouseEvent, Type _eventType, object[] _arguments)
+    public void AddEvent(MouseEventToggles _mouseEvent, Type _eventType, params object[] _arguments)
     {
         if (!toggleTypes.ContainsKey(_mouseEvent))
         {

@@ -1,0 +1,8 @@
+/// <summary>
+/// Screen side the advisor's hand slides in from.
+/// </summary>
+public enum AdvisorHandAppearanceEnum
+{
+	left,
+	right
+}

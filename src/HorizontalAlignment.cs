@@ -1,0 +1,6 @@
+public enum HorizontalAlignment
+{
+	Left,
+	Center,
+	Right
+}

@@ -1,0 +1,28 @@
+public class IceTroll : EnemyBase
+{
+	public IceTroll(int _level)
+		:base( _level)
+	{
+		name = textManager.GetText( "EnemyName_IceTroll" );
+		spriteNumber = 8194;
+		hueShift = 0.55f;
+
+		Effects.AddEffect(typeof(FastRegenEffect));
+		Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(Effects, 50f, 100));
+	}
+
+	protected override void SetupLife ()
+	{
+		base.SetupLife ();
+		// Health 110%, truncated.
+		HealthMax = (int)(HealthMax * 1.1f);
+		Health = HealthMax;
+	}
+
+	protected override void SetupDamage ()
+	{
+		base.SetupDamage ();
+		// Damage 90%, truncated.
+		Damage = (int)(Damage * 0.9f);
+	}
+}

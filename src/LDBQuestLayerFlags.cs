@@ -1,0 +1,47 @@
+/// <summary>
+/// Layers of the map art for the quest dungeons: their marker before and after completion
+/// and the silver and gold stars.
+/// </summary>
+public enum LDBQuestLayerFlags
+{
+    Grotto_1Star = 500,
+    Grotto_Complete = 501,
+    Grove_1Star_Owl = 502,
+    Grove_Complete = 503,
+    Igloo_1Star = 504,
+    Igloo_Complete = 505,
+    Labrinth_1Star = 506,
+    Labrinth_Complete = 507,
+    Map_2Star_Den = 508,
+    Map_2Star_Grotto = 509,
+    Map_2Star_HexxRuins = 510,
+    Map_2Star_Igloo = 511,
+    Map_2Star_Labrinth = 512,
+    Map_2Star_NagaCity = 513,
+    Map_2Star_NamtarsLair = 514,
+    Map_2Star_Swamp = 515,
+    Map_2Star_Tundra = 516,
+    Map_2Star_VentureCave = 517,
+    Map_3Star_Den = 518,
+    Map_3Star_Grotto = 519,
+    Map_3Star_HexxRuins = 520,
+    Map_3Star_Igloo = 521,
+    Map_3Star_Labrinth = 522,
+    Map_3Star_NagaCity = 523,
+    Map_3Star_NamtarsLair = 524,
+    Map_3Star_Swamp = 525,
+    Map_3Star_Tundra = 526,
+    Map_3Star_VentureCave = 527,
+    NagaCity_1Star = 528,
+    NagaCity_Complete = 529,
+    NamtarsLair_1Star = 530,
+    NamtarsLair_Complete = 531,
+    Ruins_1Star = 532,
+    Ruins_1Star_Bone = 533,
+    Ruins_2Star = 534,
+    Ruins_Complete = 535,
+    Swamp_1Star_Eye = 536,
+    Swamp_Complete = 537,
+    Tundra_1Star = 538,
+    Tundra_Complete = 539
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The two directions a ToggleButton flips in.
+/// </summary>
+public enum MouseEventToggles
+{
+	toggledOn,
+	toggledOff
+}

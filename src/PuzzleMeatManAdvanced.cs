@@ -1,0 +1,24 @@
+public class PuzzleMeatManAdvanced : EnemyBase
+{
+	public PuzzleMeatManAdvanced(int _level)
+		:base( _level)
+	{
+		name = textManager.GetText( "EnemyName_PuzzleMeatManAdvanced" );
+		spriteNumber = 5122;
+	}
+
+	protected override void SetupLife ()
+	{
+		base.SetupLife ();
+		// Health 140%, truncated.
+		HealthMax = (int)(HealthMax * 1.4f);
+		Health = HealthMax;
+	}
+
+	protected override void SetupDamage ()
+	{
+		base.SetupDamage ();
+		// Damage 80%, truncated.
+		Damage = (int)(Damage * 0.8f);
+	}
+}

@@ -1,0 +1,22 @@
+public class TutorialPuzzleBoss02 : EnemyBoss
+{
+	public TutorialPuzzleBoss02(int _level)
+		:base( _level)
+	{
+		// Hidden from the codex; no description or location is set.
+		showCodex = false;
+
+		name = textManager.GetText( "EnemyBossName_TutorialPuzzle02" );
+		speech = textManager.GetText("EnemyBossSpeech_TutorialPuzzle02");
+		spriteNumber = 5122;
+		hueShift = 0.2f;
+	}
+
+	protected override void SetupLife ()
+	{
+		base.SetupLife ();
+		// Health 150%, truncated.
+		HealthMax = (int)(HealthMax * 1.5f);
+		Health = HealthMax;
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Coloured PaperTextButton frames.
+/// </summary>
+public enum UIColor
+{
+	Green
+}

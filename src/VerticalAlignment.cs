@@ -1,0 +1,6 @@
+public enum VerticalAlignment
+{
+	Top,
+	Center,
+	Bottom
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Badge: won on a vicious dungeon.
+/// </summary>
+public class ViciousAccolade : AccoladeBase
+{
+    public ViciousAccolade()
+        : base(AccoladesEnum.Vicious, "Vicious", 6, 250)
+    {
+    }
+}
