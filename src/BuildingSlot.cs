@@ -96,6 +96,14 @@ public class BuildingSlot
     }
 
     /// <summary>
+    /// Called as the kingdom fills the carrier for the run, after the shop pool and gods are set;
+    /// slots that change them override it.
+    /// </summary>
+    public virtual void PrepareRun()
+    {
+    }
+
+    /// <summary>
     /// Called as the player is set up for the run: an item slot puts a fresh copy of its item in
     /// the inventory.
     /// </summary>

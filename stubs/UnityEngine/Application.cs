@@ -87,10 +87,10 @@ namespace UnityEngine
 				Engine.RunGuarded(builder, "scene " + name);
 				foreach (GameObject go in Engine.LiveGameObjects())
 				{
-					foreach (Component c in go.components.ToArray())
+					foreach (Component c in go.m_components.ToArray())
 					{
 						MonoBehaviour mb = c as MonoBehaviour;
-						if (mb != null && mb.awoken && !mb.destroyed) Messages.Send(mb, "OnLevelWasLoaded", m_loadedLevel);
+						if (mb != null && mb.m_awoken && !mb.m_destroyed) Messages.Send(mb, "OnLevelWasLoaded", m_loadedLevel);
 					}
 				}
 			}

@@ -13,7 +13,7 @@ namespace UnityEngine
 				if (m_enabled == value) return;
 				m_enabled = value;
 				MonoBehaviour mb = this as MonoBehaviour;
-				if (mb != null && mb.awoken && !destroyed) Messages.Send(mb, value ? "OnEnable" : "OnDisable", null);
+				if (mb != null && mb.m_awoken && !m_destroyed) Messages.Send(mb, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
 

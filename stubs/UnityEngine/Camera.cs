@@ -65,7 +65,7 @@ namespace UnityEngine
 
 		bool LiveAndEnabled
 		{
-			get { return !destroyed && enabled && m_gameObject != null && !m_gameObject.destroyed && !m_gameObject.isPrefab && m_gameObject.activeInHierarchy; }
+			get { return !m_destroyed && enabled && m_gameObject != null && !m_gameObject.m_destroyed && !m_gameObject.m_isPrefab && m_gameObject.activeInHierarchy; }
 		}
 
 		public static Camera mainCamera { get { return main; } }

@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
-			if (ReferenceEquals(original, null) || original.destroyed)
+			if (ReferenceEquals(original, null) || original.m_destroyed)
 			{
 				throw new ArgumentException("The Object you want to instantiate is null.");
 			}
@@ -39,9 +39,9 @@ namespace UnityEngine
 				root = CopyObjects(source, null, map, order);
 				foreach (GameObject orig in order)
 				{
-					foreach (Component c in orig.components)
+					foreach (Component c in orig.m_components)
 					{
-						if (c.destroyed || c is Transform) continue;
+						if (c.m_destroyed || c is Transform) continue;
 						Component cc = (Component)map[c];
 						CopyFields(c, cc, map);
 						if (c is Behaviour) ((Behaviour)cc).SetEnabledSilently(((Behaviour)c).enabled);
@@ -64,14 +64,14 @@ namespace UnityEngine
 				rt.localPosition = source.m_transform.position;
 				rt.localRotation = source.m_transform.rotation;
 			}
-			if (!root.isPrefab)
+			if (!root.m_isPrefab)
 			{
 				foreach (GameObject orig in order)
 				{
-					foreach (Component c in ((GameObject)map[orig]).components.ToArray())
+					foreach (Component c in ((GameObject)map[orig]).m_components.ToArray())
 					{
 						MonoBehaviour mb = c as MonoBehaviour;
-						if (mb != null && !mb.destroyed) Engine.Awaken(mb);
+						if (mb != null && !mb.m_destroyed) Engine.Awaken(mb);
 					}
 				}
 			}
@@ -85,24 +85,24 @@ namespace UnityEngine
 			copy.m_transform = new Transform();
 			copy.m_transform.Attach(copy);
 			copy.m_transform.CopyPoseFrom(orig.m_transform);
-			copy.components.Add(copy.m_transform);
+			copy.m_components.Add(copy.m_transform);
 			Engine.RegisterGameObject(copy);
 			map[orig] = copy;
 			map[orig.m_transform] = copy.m_transform;
 			order.Add(orig);
 			if (parent != null) copy.m_transform.SetParentRaw(parent);
-			foreach (Component c in orig.components)
+			foreach (Component c in orig.m_components)
 			{
-				if (c.destroyed || c is Transform) continue;
+				if (c.m_destroyed || c is Transform) continue;
 				Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
 				cc.Attach(copy);
-				copy.components.Add(cc);
+				copy.m_components.Add(cc);
 				map[c] = cc;
 				Engine.ComponentAdded(cc);
 			}
 			foreach (Transform child in orig.m_transform.m_children.ToArray())
 			{
-				if (!child.m_gameObject.destroyed) CopyObjects(child.m_gameObject, copy.m_transform, map, order);
+				if (!child.m_gameObject.m_destroyed) CopyObjects(child.m_gameObject, copy.m_transform, map, order);
 			}
 			return copy;
 		}
@@ -185,8 +185,8 @@ namespace UnityEngine
 				}
 			}
 			copy.InitCopy();
-			copy.destroyed = false;
-			copy.destroyQueued = false;
+			copy.m_destroyed = false;
+			copy.m_destroyQueued = false;
 			copy.OnEngineCloned(original);
 			return copy;
 		}

@@ -118,7 +118,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (sharedMesh == null || sharedMesh.destroyed) return new Bounds(transform.position, Vector3.zero);
+				if (sharedMesh == null || sharedMesh.m_destroyed) return new Bounds(transform.position, Vector3.zero);
 				return ToWorld(sharedMesh.bounds);
 			}
 		}

@@ -35,7 +35,7 @@ namespace UnityEngine
 
 		static bool OwnerGone(Coroutine co)
 		{
-			return co.owner.destroyed || co.owner.m_gameObject == null || co.owner.m_gameObject.destroyed;
+			return co.owner.m_destroyed || co.owner.m_gameObject == null || co.owner.m_gameObject.m_destroyed;
 		}
 
 		static bool StillWaiting(Coroutine co)
@@ -102,7 +102,7 @@ namespace UnityEngine
 				if (co.done) continue;
 				if (OwnerGone(co)) { Finish(co); continue; }
 				if (co.lastStepFrame == frame) continue;
-				if (co.owner.m_gameObject.isPrefab || !co.owner.m_gameObject.activeInHierarchy) continue;
+				if (co.owner.m_gameObject.m_isPrefab || !co.owner.m_gameObject.activeInHierarchy) continue;
 				if (StillWaiting(co)) continue;
 				Step(co);
 			}
@@ -110,7 +110,7 @@ namespace UnityEngine
 			foreach (Invocation inv in invocations.ToArray())
 			{
 				if (inv.cancelled) continue;
-				if (inv.owner.destroyed || inv.owner.m_gameObject == null || inv.owner.m_gameObject.destroyed) { invocations.Remove(inv); continue; }
+				if (inv.owner.m_destroyed || inv.owner.m_gameObject == null || inv.owner.m_gameObject.m_destroyed) { invocations.Remove(inv); continue; }
 				if (Time.time < inv.time) continue;
 				if (inv.repeat > 0f) inv.time += inv.repeat;
 				else invocations.Remove(inv);

@@ -58,16 +58,16 @@ namespace UnityEngine
 				RunStarts();
 				foreach (MonoBehaviour mb in behaviours.ToArray())
 				{
-					if (Runs(mb) && mb.started) SendIfHas(mb, "Update");
+					if (Runs(mb) && mb.m_started) SendIfHas(mb, "Update");
 				}
 				Coroutines.Resume();
 				foreach (MonoBehaviour mb in behaviours.ToArray())
 				{
-					if (Runs(mb) && mb.started) SendIfHas(mb, "LateUpdate");
+					if (Runs(mb) && mb.m_started) SendIfHas(mb, "LateUpdate");
 				}
 				foreach (Component c in tickers.ToArray())
 				{
-					if (!c.destroyed && !c.m_gameObject.isPrefab) ((ITicker)c).Tick(Time.deltaTime);
+					if (!c.m_destroyed && !c.m_gameObject.m_isPrefab) ((ITicker)c).Tick(Time.deltaTime);
 				}
 				RunCameraMessages();
 				GUI.RunOnGUI(behaviours);
@@ -96,9 +96,9 @@ namespace UnityEngine
 
 		static bool Runs(MonoBehaviour mb)
 		{
-			if (mb.destroyed || !mb.enabled) return false;
+			if (mb.m_destroyed || !mb.enabled) return false;
 			GameObject go = mb.m_gameObject;
-			return go != null && !go.destroyed && !go.isPrefab && go.activeInHierarchy;
+			return go != null && !go.m_destroyed && !go.m_isPrefab && go.activeInHierarchy;
 		}
 
 		static void SendIfHas(MonoBehaviour mb, string message)
@@ -114,8 +114,8 @@ namespace UnityEngine
 				bool any = false;
 				foreach (MonoBehaviour mb in behaviours.ToArray())
 				{
-					if (mb.started || !mb.awoken || !Runs(mb)) continue;
-					mb.started = true;
+					if (mb.m_started || !mb.m_awoken || !Runs(mb)) continue;
+					mb.m_started = true;
 					any = true;
 					SendIfHas(mb, "Start");
 				}
@@ -136,7 +136,7 @@ namespace UnityEngine
 
 		internal static void RegisterGameObject(GameObject go)
 		{
-			if (!go.isPrefab) gameObjects.Add(go);
+			if (!go.m_isPrefab) gameObjects.Add(go);
 		}
 
 		internal static void ComponentAdded(Component c)
@@ -145,23 +145,23 @@ namespace UnityEngine
 			if (c is Camera) cameras.Add((Camera)c);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null) return;
-			mb.order = behaviourOrder++;
+			mb.m_order = behaviourOrder++;
 			behaviours.Add(mb);
-			if (!c.m_gameObject.isPrefab && !Cloner.cloning) Awaken(mb);
+			if (!c.m_gameObject.m_isPrefab && !Cloner.cloning) Awaken(mb);
 		}
 
 		internal static void Awaken(MonoBehaviour mb)
 		{
-			if (mb.awoken || mb.destroyed) return;
-			mb.awoken = true;
+			if (mb.m_awoken || mb.m_destroyed) return;
+			mb.m_awoken = true;
 			SendIfHas(mb, "Awake");
-			if (!mb.destroyed && mb.enabled) SendIfHas(mb, "OnEnable");
+			if (!mb.m_destroyed && mb.enabled) SendIfHas(mb, "OnEnable");
 		}
 
 		// A prefab hierarchy sits outside the scene: no messages, not found by Find.
 		internal static void MarkPrefab(GameObject root)
 		{
-			root.isPrefab = true;
+			root.m_isPrefab = true;
 			gameObjects.Remove(root);
 			for (int i = 0; i < root.m_transform.childCount; i++) MarkPrefab(root.m_transform.GetChild(i).gameObject);
 		}
@@ -170,7 +170,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in gameObjects.ToArray())
 			{
-				if (!go.destroyed && !go.isPrefab) yield return go;
+				if (!go.m_destroyed && !go.m_isPrefab) yield return go;
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in gameObjects)
 			{
-				if (!go.destroyed && !go.isPrefab && go.name == name && go.activeInHierarchy) return go;
+				if (!go.m_destroyed && !go.m_isPrefab && go.name == name && go.activeInHierarchy) return go;
 			}
 			return null;
 		}
@@ -195,9 +195,9 @@ namespace UnityEngine
 			foreach (GameObject go in LiveGameObjects())
 			{
 				if (type.IsInstanceOfType(go)) list.Add(go);
-				foreach (Component c in go.components)
+				foreach (Component c in go.m_components)
 				{
-					if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
+					if (!c.m_destroyed && type.IsInstanceOfType(c)) list.Add(c);
 				}
 			}
 			return list;
@@ -235,8 +235,8 @@ namespace UnityEngine
 
 		internal static void QueueDestroy(Object obj, float delay)
 		{
-			if (obj.destroyQueued && delay <= 0f) return;
-			if (delay <= 0f) obj.destroyQueued = true;
+			if (obj.m_destroyQueued && delay <= 0f) return;
+			if (delay <= 0f) obj.m_destroyQueued = true;
 			PendingDestroy p = new PendingDestroy();
 			p.target = obj;
 			p.time = Time.time + delay;
@@ -259,14 +259,14 @@ namespace UnityEngine
 				foreach (PendingDestroy p in due) pendingDestroys.Remove(p);
 				foreach (PendingDestroy p in due)
 				{
-					if (!p.target.destroyed) DestroyNow(p.target);
+					if (!p.target.m_destroyed) DestroyNow(p.target);
 				}
 			}
 		}
 
 		internal static void DestroyNow(Object obj)
 		{
-			if (obj.destroyed || obj.destroying) return;
+			if (obj.m_destroyed || obj.m_destroying) return;
 			GameObject go = obj as GameObject;
 			if (go != null)
 			{
@@ -279,17 +279,17 @@ namespace UnityEngine
 				if (c is Transform)
 				{
 					Debug.LogError("Destroying the Transform component is not allowed: destroy the GameObject instead.");
-					c.destroyQueued = false;
+					c.m_destroyQueued = false;
 					return;
 				}
-				c.destroying = true;
+				c.m_destroying = true;
 				SendDestroyMessages(c);
-				c.destroyed = true;
+				c.m_destroyed = true;
 				c.OnEngineDestroy();
-				if ((object)c.m_gameObject != null) c.m_gameObject.components.Remove(c);
+				if ((object)c.m_gameObject != null) c.m_gameObject.m_components.Remove(c);
 				return;
 			}
-			obj.destroyed = true;
+			obj.m_destroyed = true;
 			obj.OnEngineDestroy();
 		}
 
@@ -298,31 +298,31 @@ namespace UnityEngine
 		{
 			List<GameObject> all = new List<GameObject>();
 			Collect(go, all);
-			foreach (GameObject g in all) g.destroying = true;
+			foreach (GameObject g in all) g.m_destroying = true;
 			foreach (GameObject g in all)
 			{
-				foreach (Component c in g.components.ToArray())
+				foreach (Component c in g.m_components.ToArray())
 				{
-					if (c.destroyed || c.destroying) continue;
-					c.destroying = true;
+					if (c.m_destroyed || c.m_destroying) continue;
+					c.m_destroying = true;
 					SendDestroyMessages(c);
 				}
 			}
 			foreach (GameObject g in all)
 			{
-				foreach (Component c in g.components)
+				foreach (Component c in g.m_components)
 				{
-					c.destroyed = true;
+					c.m_destroyed = true;
 					c.OnEngineDestroy();
 				}
-				g.destroyed = true;
+				g.m_destroyed = true;
 			}
 			go.m_transform.DetachFromParent();
 		}
 
 		static void Collect(GameObject go, List<GameObject> all)
 		{
-			if (go.destroyed) return;
+			if (go.m_destroyed) return;
 			all.Add(go);
 			foreach (Transform child in go.m_transform.m_children.ToArray()) Collect(child.m_gameObject, all);
 		}
@@ -333,7 +333,7 @@ namespace UnityEngine
 			if (mb == null) return;
 			Coroutines.StopAll(mb);
 			Coroutines.CancelInvoke(mb, null);
-			if (mb.awoken)
+			if (mb.m_awoken)
 			{
 				if (mb.enabled) SendIfHas(mb, "OnDisable");
 				SendIfHas(mb, "OnDestroy");
@@ -346,21 +346,21 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in gameObjects.ToArray())
 			{
-				if (go.destroyed || go.isPrefab) continue;
+				if (go.m_destroyed || go.m_isPrefab) continue;
 				if (go.m_transform.parent != null) continue;
-				if (go.dontDestroyOnLoad) continue;
-				if (!go.destroyed) DestroyGameObject(go);
+				if (go.m_dontDestroyOnLoad) continue;
+				if (!go.m_destroyed) DestroyGameObject(go);
 			}
-			pendingDestroys.RemoveAll(p => p.target.destroyed);
+			pendingDestroys.RemoveAll(p => p.target.m_destroyed);
 			Compact();
 		}
 
 		static void Compact()
 		{
-			gameObjects.RemoveAll(g => g.destroyed);
-			behaviours.RemoveAll(b => b.destroyed);
-			tickers.RemoveAll(c => c.destroyed);
-			cameras.RemoveAll(c => c.destroyed);
+			gameObjects.RemoveAll(g => g.m_destroyed);
+			behaviours.RemoveAll(b => b.m_destroyed);
+			tickers.RemoveAll(c => c.m_destroyed);
+			cameras.RemoveAll(c => c.m_destroyed);
 		}
 
 		// Logged with its stack; the frame goes on.

@@ -52,7 +52,7 @@ namespace UnityEngine
 				Event.current = events[pass];
 				foreach (MonoBehaviour mb in withGui)
 				{
-					if (mb.destroyed || !mb.enabled || mb.m_gameObject == null || mb.m_gameObject.destroyed || mb.m_gameObject.isPrefab || !mb.m_gameObject.activeInHierarchy || !mb.started) continue;
+					if (mb.m_destroyed || !mb.enabled || mb.m_gameObject == null || mb.m_gameObject.m_destroyed || mb.m_gameObject.m_isPrefab || !mb.m_gameObject.activeInHierarchy || !mb.m_started) continue;
 					Messages.Send(mb, "OnGUI", null);
 				}
 			}

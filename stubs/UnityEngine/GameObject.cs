@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a scene object holding components.
+// Stand-in for the Unity engine: a scene object holding m_components.
 using System;
 using System.Collections.Generic;
 
@@ -6,9 +6,9 @@ namespace UnityEngine
 {
 	public sealed class GameObject : Object
 	{
-		internal List<Component> components = new List<Component>();
+		internal List<Component> m_components = new List<Component>();
 		internal Transform m_transform;
-		internal bool isPrefab;
+		internal bool m_isPrefab;
 		bool m_active = true;
 		int m_layer;
 		string m_tag = "Untagged";
@@ -17,24 +17,24 @@ namespace UnityEngine
 
 		public GameObject(string name) : this(name, null) { }
 
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name, params Type[] componentTypes)
 		{
 			base.name = name;
-			isPrefab = Engine.buildingPrefab;
+			m_isPrefab = Engine.buildingPrefab;
 			m_transform = new Transform();
 			m_transform.Attach(this);
-			this.components.Add(m_transform);
+			m_components.Add(m_transform);
 			Engine.RegisterGameObject(this);
-			if (components != null)
+			if (componentTypes != null)
 			{
-				foreach (Type t in components) AddComponent(t);
+				foreach (Type t in componentTypes) AddComponent(t);
 			}
 		}
 
 		// Bare object for Instantiate: filled in by the cloner.
 		internal GameObject(bool bare)
 		{
-			isPrefab = Engine.buildingPrefab;
+			m_isPrefab = Engine.buildingPrefab;
 		}
 
 		public GameObject gameObject { get { return this; } }
@@ -72,7 +72,7 @@ namespace UnityEngine
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.Attach(this);
-			components.Add(c);
+			m_components.Add(c);
 			c.OnEngineAdded();
 			Engine.ComponentAdded(c);
 			return c;
@@ -98,10 +98,10 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			if (type == null) return null;
-			for (int i = 0; i < components.Count; i++)
+			for (int i = 0; i < m_components.Count; i++)
 			{
-				Component c = components[i];
-				if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+				Component c = m_components[i];
+				if (!c.m_destroyed && type.IsInstanceOfType(c)) return c;
 			}
 			return null;
 		}
@@ -113,10 +113,10 @@ namespace UnityEngine
 
 		public Component GetComponent(string type)
 		{
-			for (int i = 0; i < components.Count; i++)
+			for (int i = 0; i < m_components.Count; i++)
 			{
-				Component c = components[i];
-				if (!c.destroyed && Engine.TypeMatchesName(c.GetType(), type)) return c;
+				Component c = m_components[i];
+				if (!c.m_destroyed && Engine.TypeMatchesName(c.GetType(), type)) return c;
 			}
 			return null;
 		}
@@ -124,9 +124,9 @@ namespace UnityEngine
 		public Component[] GetComponents(Type type)
 		{
 			List<Component> list = new List<Component>();
-			foreach (Component c in components)
+			foreach (Component c in m_components)
 			{
-				if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
+				if (!c.m_destroyed && type.IsInstanceOfType(c)) list.Add(c);
 			}
 			return list.ToArray();
 		}
@@ -134,9 +134,9 @@ namespace UnityEngine
 		public T[] GetComponents<T>() where T : Component
 		{
 			List<T> list = new List<T>();
-			foreach (Component c in components)
+			foreach (Component c in m_components)
 			{
-				if (!c.destroyed && c is T) list.Add((T)c);
+				if (!c.m_destroyed && c is T) list.Add((T)c);
 			}
 			return list.ToArray();
 		}
@@ -187,9 +187,9 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value)
 		{
-			foreach (Component c in components.ToArray())
+			foreach (Component c in m_components.ToArray())
 			{
-				if (!c.destroyed && c is MonoBehaviour) Messages.Send((MonoBehaviour)c, methodName, value);
+				if (!c.m_destroyed && c is MonoBehaviour) Messages.Send((MonoBehaviour)c, methodName, value);
 			}
 		}
 

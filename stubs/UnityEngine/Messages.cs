@@ -40,7 +40,7 @@ namespace UnityEngine
 			if (TryCall(mb, name, value, out result))
 			{
 				IEnumerator routine = result as IEnumerator;
-				if (routine != null && !mb.destroyed) Coroutines.Start(mb, routine, name);
+				if (routine != null && !mb.m_destroyed) Coroutines.Start(mb, routine, name);
 			}
 		}
 

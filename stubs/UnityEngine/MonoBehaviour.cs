@@ -5,9 +5,9 @@ namespace UnityEngine
 {
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken;
-		internal bool started;
-		internal int order;
+		internal bool m_awoken;
+		internal bool m_started;
+		internal int m_order;
 
 		public bool useGUILayout { get; set; }
 

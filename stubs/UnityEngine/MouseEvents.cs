@@ -19,11 +19,11 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.LiveGameObjects())
 			{
 				if (go.layer == 2 || ((1 << go.layer) & cam.cullingMask & cam.eventMask) == 0) continue;
-				List<Component> comps = go.components;
+				List<Component> comps = go.m_components;
 				for (int i = 0; i < comps.Count; i++)
 				{
 					Collider c = comps[i] as Collider;
-					if (c == null || c.destroyed || !c.enabled) continue;
+					if (c == null || c.m_destroyed || !c.enabled) continue;
 					if (!go.activeInHierarchy) break;
 					RaycastHit hit;
 					if (c.Raycast(ray, out hit, float.PositiveInfinity) && hit.distance < bestDistance)
@@ -39,11 +39,11 @@ namespace UnityEngine
 		static void Send(GameObject go, string message)
 		{
 			if (go == null) return;
-			foreach (Component c in go.components.ToArray())
+			foreach (Component c in go.m_components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb == null || mb.destroyed || !mb.enabled || !mb.awoken) continue;
-				if (go.destroyed) return;
+				if (mb == null || mb.m_destroyed || !mb.enabled || !mb.m_awoken) continue;
+				if (go.m_destroyed) return;
 				if (Messages.Find(mb.GetType(), message, 0) != null) Messages.Send(mb, message, null);
 			}
 		}
@@ -52,8 +52,8 @@ namespace UnityEngine
 		{
 			Collider c = PickCollider(Input.mousePosition);
 			GameObject now = c != null ? c.gameObject : null;
-			if (hovered != null && hovered.destroyed) hovered = null;
-			if (pressed != null && pressed.destroyed) pressed = null;
+			if (hovered != null && hovered.m_destroyed) hovered = null;
+			if (pressed != null && pressed.m_destroyed) pressed = null;
 
 			if (!ReferenceEquals(now, hovered))
 			{
@@ -77,7 +77,7 @@ namespace UnityEngine
 			{
 				GameObject released = pressed;
 				pressed = null;
-				if (released != null && !released.destroyed)
+				if (released != null && !released.m_destroyed)
 				{
 					Send(released, "OnMouseUp");
 					if (ReferenceEquals(released, hovered)) Send(released, "OnMouseUpAsButton");

@@ -11,10 +11,10 @@ namespace UnityEngine
 
 		string m_name;
 		int instanceId;
-		internal bool destroyed;
-		internal bool destroyQueued;
-		internal bool destroying;
-		internal bool dontDestroyOnLoad;
+		internal bool m_destroyed;
+		internal bool m_destroyQueued;
+		internal bool m_destroying;
+		internal bool m_dontDestroyOnLoad;
 
 		public Object()
 		{
@@ -38,8 +38,8 @@ namespace UnityEngine
 			bool lhsNull = ReferenceEquals(lhs, null);
 			bool rhsNull = ReferenceEquals(rhs, null);
 			if (lhsNull && rhsNull) return true;
-			if (rhsNull) return lhs.destroyed;
-			if (lhsNull) return rhs.destroyed;
+			if (rhsNull) return lhs.m_destroyed;
+			if (lhsNull) return rhs.m_destroyed;
 			return ReferenceEquals(lhs, rhs);
 		}
 
@@ -54,19 +54,19 @@ namespace UnityEngine
 		// Destroy takes effect at the end of the frame.
 		public static void Destroy(Object obj)
 		{
-			if (ReferenceEquals(obj, null) || obj.destroyed) return;
+			if (ReferenceEquals(obj, null) || obj.m_destroyed) return;
 			Engine.QueueDestroy(obj, 0f);
 		}
 
 		public static void Destroy(Object obj, float t)
 		{
-			if (ReferenceEquals(obj, null) || obj.destroyed) return;
+			if (ReferenceEquals(obj, null) || obj.m_destroyed) return;
 			Engine.QueueDestroy(obj, t);
 		}
 
 		public static void DestroyImmediate(Object obj)
 		{
-			if (ReferenceEquals(obj, null) || obj.destroyed) return;
+			if (ReferenceEquals(obj, null) || obj.m_destroyed) return;
 			Engine.DestroyNow(obj);
 		}
 
@@ -80,9 +80,9 @@ namespace UnityEngine
 			if (go != null)
 			{
 				// The whole hierarchy survives: mark the root.
-				go.transform.root.gameObject.dontDestroyOnLoad = true;
+				go.transform.root.gameObject.m_dontDestroyOnLoad = true;
 			}
-			target.dontDestroyOnLoad = true;
+			target.m_dontDestroyOnLoad = true;
 		}
 
 		public static Object Instantiate(Object original)
@@ -128,8 +128,8 @@ namespace UnityEngine
 		internal void InitCopy()
 		{
 			instanceId = nextInstanceId++;
-			dontDestroyOnLoad = false;
-			destroying = false;
+			m_dontDestroyOnLoad = false;
+			m_destroying = false;
 		}
 
 		// Called once when the object is actually destroyed (end of frame).

@@ -113,13 +113,13 @@ namespace UnityEngine
 			if (path == null) return null;
 			string key = Key(path);
 			GameObject prefab;
-			if (prefabs.TryGetValue(key, out prefab) && !prefab.destroyed)
+			if (prefabs.TryGetValue(key, out prefab) && !prefab.m_destroyed)
 			{
 				if (systemTypeInstance == null || systemTypeInstance.IsInstanceOfType(prefab)) return prefab;
 				if (typeof(Component).IsAssignableFrom(systemTypeInstance)) return prefab.GetComponent(systemTypeInstance);
 			}
 			Object cached;
-			if (loaded.TryGetValue(key, out cached) && !cached.destroyed
+			if (loaded.TryGetValue(key, out cached) && !cached.m_destroyed
 				&& (systemTypeInstance == null || systemTypeInstance.IsInstanceOfType(cached)))
 			{
 				return cached;
@@ -199,7 +199,7 @@ namespace UnityEngine
 		public static void UnloadAsset(Object assetToUnload)
 		{
 			if (ReferenceEquals(assetToUnload, null) || assetToUnload is GameObject || assetToUnload is Component) return;
-			assetToUnload.destroyed = true;
+			assetToUnload.m_destroyed = true;
 			foreach (KeyValuePair<string, Object> kv in new List<KeyValuePair<string, Object>>(loaded))
 			{
 				if (ReferenceEquals(kv.Value, assetToUnload)) loaded.Remove(kv.Key);
@@ -210,7 +210,7 @@ namespace UnityEngine
 		{
 			foreach (KeyValuePair<string, Object> kv in new List<KeyValuePair<string, Object>>(loaded))
 			{
-				if (kv.Value.destroyed) loaded.Remove(kv.Key);
+				if (kv.Value.m_destroyed) loaded.Remove(kv.Key);
 			}
 			return new AsyncOperation();
 		}

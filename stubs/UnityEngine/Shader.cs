@@ -14,7 +14,7 @@ namespace UnityEngine
 		{
 			if (name == null) return null;
 			Shader s;
-			if (!shaders.TryGetValue(name, out s) || s.destroyed)
+			if (!shaders.TryGetValue(name, out s) || s.m_destroyed)
 			{
 				s = new Shader(name);
 				shaders[name] = s;

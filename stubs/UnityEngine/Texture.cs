@@ -178,7 +178,7 @@ namespace UnityEngine
 		public bool useMipMap { get; set; }
 
 		public bool Create() { return true; }
-		public bool IsCreated() { return !destroyed; }
+		public bool IsCreated() { return !m_destroyed; }
 		public void Release() { }
 		public void DiscardContents() { }
 		public void MarkRestoreExpected() { }
