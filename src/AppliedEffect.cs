@@ -60,16 +60,6 @@ public class AppliedEffect
         }
     }
 
-    public string CodexDescription
-    {
-        get { return string.IsNullOrEmpty(codexDescription) ? description : codexDescription; }
-    }
-
-    public string CodexShortDescription
-    {
-        get { return string.IsNullOrEmpty(codexShortDescription) ? shortDescription : codexShortDescription; }
-    }
-
     public string CornerText
     {
         get { return cornerText; }
@@ -107,11 +97,6 @@ public class AppliedEffect
         get { return borderStyle; }
     }
 
-    public EffectManager Manager
-    {
-        get { return effectManager; }
-    }
-
     /// <summary>
     /// Adds one stack.
     /// </summary>
@@ -142,7 +127,8 @@ public class AppliedEffect
     /// </summary>
     public virtual void SplitEffect(AppliedEffect _effect)
     {
-        Remove();
+        if (effectCount > 0)
+            effectCount--;
     }
 
     /// <summary>

@@ -316,20 +316,18 @@ public class BuildingBase
     }
 
     /// <summary>
-    /// Opens the codex pages of the races, classes, enemies and glyphs this building brings.
+    /// Opens the codex pages of the races, classes, bosses and glyphs this building brings.
     /// </summary>
-    public virtual void SetupCodexEntries()
+    protected virtual void SetupCodexEntries()
     {
         foreach (Type race in raceTypes)
-            EventManager.AddEvent(new CodexAddEntryEvent("1|" + race.ToString()));
+            EventManager.AddEvent(new CodexAddEntryEvent(CodexHandler.RacePrefix + race.ToString()));
         foreach (Type playerClass in classTypes)
-            EventManager.AddEvent(new CodexAddClassEntryEvent(playerClass));
-        foreach (Type enemy in enemyTypes)
-            EventManager.AddEvent(new CodexAddEntryEvent("3|" + enemy.ToString()));
+            EventManager.AddEvent(new CodexAddClassEntryEvent(playerClass.ToString()));
         foreach (Type boss in bossTypes)
-            EventManager.AddEvent(new CodexAddEntryEvent("3|" + boss.ToString()));
+            EventManager.AddEvent(new CodexAddBossEntryEvent(boss.ToString()));
         foreach (Type glyph in glyphTypes)
-            EventManager.AddEvent(new CodexAddEntryEvent("5|" + glyph.ToString()));
+            EventManager.AddEvent(new CodexAddEntryEvent(CodexHandler.GlyphPrefix + glyph.ToString()));
     }
 
     /// <summary>
@@ -438,7 +436,7 @@ public class BuildingBase
             button.transform.localPosition = positions[i] - new Vector3(button.Width / 2f, button.Height / 2f, 0f);
             button.raceClassType = classTypes[i];
             button.ToolTip = playerClass.Name;
-            button.OverlayIcon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(playerClass.SpriteNum, 1f, 1f);
+            button.OverlayIcon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(playerClass.SpriteNumber, 1f, 1f);
             button.AddEvent(InputEventType.MouseRelease, typeof(ClassChoiceEvent), classTypes[i], playerClass.Name);
             button.Visible = false;
 
@@ -504,9 +502,6 @@ public class BuildingBase
             button.Cost = button.cost;
             button.MouseOut();
         }
-
-        if (prepGrouping != null && !(this is Witch_lvl1) && !(this is Witch_lvl2))
-            prepGrouping.Visible = showPreps && prepButtons.Count > 0;
 
         bool showClasses = kingdomStates == KingdomState.RaceClassChoice && !KingdomManager.kingdom.RaceClassSelectionCollated;
         foreach (PrepOverlayToggleButton button in raceClassButtons)

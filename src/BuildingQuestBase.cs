@@ -1,12 +1,34 @@
+using System;
+using System.Collections.Generic;
+
 /// <summary>
-/// Base constructors run first, so subclass constructors overwrite this default name and
-/// description.
+/// A quest that completes once its buildings stand in the kingdom (any one of them when
+/// anyOneBuilding is set).
 /// </summary>
 public class BuildingQuestBase : QuestBase
 {
-	public BuildingQuestBase()
-	{
-		name = "A Building Quest";
-		description = "THIS IS A TEST OF THE TEST DESCRIPTION FUNCTION! HOPE YOU LIKE THE TEXT";
-	}
+    public List<Type> buildings;
+    public bool anyOneBuilding;
+
+    public BuildingQuestBase()
+        : base()
+    {
+        buildings = new List<Type>();
+        anyOneBuilding = false;
+        questHandlerType = typeof(BuildingQuestHandler);
+    }
+
+    public bool BuildingsBuilt()
+    {
+        if (buildings.Count == 0)
+            return false;
+
+        int built = 0;
+        foreach (Type building in buildings)
+        {
+            if (KingdomManager.kingdom.GetBuilding(building) != null)
+                built++;
+        }
+        return anyOneBuilding ? built > 0 : built == buildings.Count;
+    }
 }

@@ -46,9 +46,6 @@ public class Chooser
     }
 
     public int Count { get { return choices.Count; } }
-    public bool Replace { get { return replace; } }
-    public int Priority { get { return priority; } }
-    public RandomType RandomType { get { return randomType; } }
 
     public void AddChoice(object _choice)
     {
@@ -86,12 +83,13 @@ public class Chooser
     }
 
     /// <summary>
-    /// One drawn choice, or null when none is left.
+    /// One drawn choice. An empty chooser hands back itself, never null: AddItemEvent checks the
+    /// type of what it gets before it drops an event whose chooser was empty.
     /// </summary>
     public virtual object MakeChoice()
     {
         if (choices.Count <= 0)
-            return null;
+            return this;
         int index = Recipe.Range(0, DrawWindow(), randomType);
         object choice = choices[index];
         if (!replace)

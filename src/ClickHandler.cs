@@ -7,6 +7,14 @@ public class ClickHandler : GameEventHandler
 {
     protected GameEventHandler oldClickHandler;
 
+    /// <summary>
+    /// The handler a targeting mode puts back when it ends; null for the plain handler.
+    /// </summary>
+    public GameEventHandler OldClickHandler
+    {
+        get { return oldClickHandler; }
+    }
+
     public ClickHandler() : base((int)HandlerType.CommandHandler)
     {
         typeList.Add(typeof(GridClickEvent));

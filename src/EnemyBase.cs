@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-public class EnemyBase
+public class EnemyBase : ActorBase
 {
     /// <summary>
     /// Flag is held here and exposed through IsBoss; this file does not read it anywhere else.

@@ -17,8 +17,6 @@ public class GeneratorBase
         gridLevel = null;
     }
 
-    public GridLevel GridLevel { get { return gridLevel; } }
-
     public virtual GridPos Generate(GridLevel _gridLevel)
     {
         gridLevel = _gridLevel;

@@ -25,7 +25,6 @@ public class GlyphItem : InventoryItem
     }
 
     public int ManaCost { get { return manaCost; } set { manaCost = value; } }
-    public Type LoadEvent { get { return loadEvent; } }
     public string LongDescription { get { return longDescription; } }
 
     public override void UseItem()

@@ -5,7 +5,7 @@ using UnityEngine;
 /// RefreshPanel; the panel stack reads RemoveOn, the tab sprite and OnSelected. The background,
 /// when set, is the panel's back layer and gives the panel its size.
 /// </summary>
-public class InfoPanelBase : DDGameObject
+public class InfoPanelBase : AbstractPanel
 {
 	/// <summary>
 	/// Lets panels write InfoPanelBase.RemoveOnEnum.X (and plain RemoveOnEnum.X) for the values
@@ -39,6 +39,15 @@ public class InfoPanelBase : DDGameObject
 
 	private bool isBehind;
 	private bool invisibleWhenBlocked;
+
+	/// <summary>
+	/// The panel's width under the name some panels use for it.
+	/// </summary>
+	protected float ze
+	{
+		get { return width; }
+		set { width = value; }
+	}
 
 	public global::RemoveOnEnum RemoveOn { get { return removeOn; } set { removeOn = value; } }
 

@@ -48,6 +48,16 @@ public class InterfaceHandler : GameEventHandler
 		typeList.Add(typeof(InventoryReAddItemEvent));
 		typeList.Add(typeof(InventoryRemoveItemEvent));
 		typeList.Add(typeof(InventoryUseItemEvent));
+		typeList.Add(typeof(UIChoosePotionEvent));
+	}
+
+	/// <summary>
+	/// The potion picked becomes the shop's item, and the shop's panel shows it.
+	/// </summary>
+	public virtual void ProcessGameEvent(UIChoosePotionEvent _event)
+	{
+		_event.shop.item = _event.item;
+		PotionShopInfoPanel.CreateNew(_event.shop);
 	}
 
 	public virtual void ProcessGameEvent(UIChangeTabEvent _event)

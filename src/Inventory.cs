@@ -26,7 +26,6 @@ public class Inventory
             AddSlot(new InventorySlot(this, InventoryItemType.Consumable));
     }
 
-    public PlayerObject Owner { get { return owner; } }
     public int NumSlots { get { return slots.Count; } }
 
     /// <summary>
@@ -39,6 +38,14 @@ public class Inventory
         if (_index < 0 || _index >= slots.Count)
             return null;
         return slots[_index];
+    }
+
+    /// <summary>
+    /// The slot holding the item (same as GetItemSlot).
+    /// </summary>
+    public InventorySlot GetSlot(InventoryItem _item)
+    {
+        return GetItemSlot(_item);
     }
 
     public void AddSlot(InventorySlot _slot)
@@ -88,7 +95,7 @@ public class Inventory
 
     /// <summary>
     /// Where an item would go: a stack of the same type first, then a free typed slot of its kind,
-    /// then a free general slot. Monster heads only go into a slot made for them.
+    /// then a free general slot.
     /// </summary>
     protected InventorySlot FindSlotFor(InventoryItem _item)
     {
@@ -104,8 +111,6 @@ public class Inventory
             if (!slot.IsGeneral && slot.IsEmpty && slot.Accepts(_item))
                 return slot;
         }
-        if ((_item.ItemType & InventoryItemType.MonsterHead) > 0)
-            return null;
         foreach (InventorySlot slot in slots)
         {
             if (slot.IsGeneral && slot.IsEmpty)

@@ -51,15 +51,15 @@ public class InventoryItem
         graphic = null;
         spriteNumber = 0;
         // Effects listed here are only shown with the item (info panels); they are not applied.
-        addedEffects = new EffectManager(Affects.None);
+        addedEffects = new BoonEffectManager();
     }
 
     public PlayerObject Owner { get { return owner; } }
     public bool HasOwner { get { return owner != null; } }
     public string Name { get { return name; } }
     public string Texture { get { return texture; } }
-    public string Description { get { return description; } }
-    public string Explanation { get { return explanation; } }
+    public string Description { get { return description; } set { description = value; } }
+    public string Explanation { get { return explanation; } set { explanation = value; } }
     public InventoryItemType ItemType { get { return itemType; } set { itemType = value; } }
     public InventoryItemUseInfo UseType { get { return useType; } }
     public bool Usable { get { return usable; } set { usable = value; } }
@@ -110,15 +110,23 @@ public class InventoryItem
     }
 
     /// <summary>
-    /// The item's sprite, made on first request.
+    /// The item's own sprite, made (hidden) on first request; callers show or clone it.
     /// </summary>
     public SpriteBase Graphic
     {
         get
         {
-            if (graphic == null)
-                graphic = CreateSprite(1f, 1f);
+            EnsureGraphic();
             return graphic;
+        }
+    }
+
+    protected void EnsureGraphic()
+    {
+        if (graphic == null)
+        {
+            graphic = CreateSprite(1f, 1f);
+            graphic.Visible = false;
         }
     }
 
@@ -149,8 +157,8 @@ public class InventoryItem
     public virtual void AddedToInventory(PlayerObject _player)
     {
         owner = _player;
-        if (graphic == null)
-            graphic = CreateSprite(1f, 1f);
+        // Subclasses use graphic while carried (speech bubbles when read).
+        EnsureGraphic();
     }
 
     public virtual void RemovedFromInventory(PlayerObject _player)

@@ -32,6 +32,8 @@ public class KingdomObject
     private List<Type> restrictedRaceClassList;
     private bool raceClassSelectionCollated;
     private List<GameEvent> history;
+    private List<Type> allowedUpgrades;
+    private List<Type> solvedPuzzles;
 
     private ToggleButtonGroup buildingGroup;
     private ToggleButtonGroup dungeonGroup;
@@ -60,6 +62,8 @@ public class KingdomObject
         restrictedRaceClassList = new List<Type>();
         raceClassSelectionCollated = true;
         history = new List<GameEvent>();
+        allowedUpgrades = new List<Type>();
+        solvedPuzzles = new List<Type>();
 
         buildingGroup = new ToggleButtonGroup();
         dungeonGroup = new ToggleButtonGroup();
@@ -179,6 +183,22 @@ public class KingdomObject
     public List<GameEvent> History
     {
         get { return history; }
+    }
+
+    /// <summary>
+    /// Buildings whose upgrade a quest has opened (AllowBuildingUpgradeEvent).
+    /// </summary>
+    public List<Type> AllowedUpgrades
+    {
+        get { return allowedUpgrades; }
+    }
+
+    /// <summary>
+    /// The puzzle dungeons won.
+    /// </summary>
+    public List<Type> SolvedPuzzles
+    {
+        get { return solvedPuzzles; }
     }
 
     public ToggleButtonGroup BuildingGroup

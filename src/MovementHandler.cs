@@ -34,7 +34,6 @@ public class MovementHandler : GameEventHandler
         }
 
         EventManager.AddEvent(new PickupEvent(_event.xGridPos, _event.yGridPos));
-        GameManager.interfaceManager.PanelStack.RemovePanels(RemoveOnEnum.MoveEvent);
     }
 
     /// <summary>

@@ -34,7 +34,10 @@ public class PickupBase
     public SpriteBase Graphic { get { return graphic; } }
     public GridLevel ParentLevel { get { return parentLevel; } }
     public int SpriteNum { get { return spriteNum; } }
-    public bool AboveFog { get { return aboveFog; } }
+
+    /// <summary>
+    /// False once Kill has run.
+    /// </summary>
     public bool IsAlive { get { return isAlive; } }
 
     /// <summary>
@@ -58,8 +61,6 @@ public class PickupBase
         if (graphic != null)
         {
             position = graphic.transform.localPosition;
-            if (parentLevel != null)
-                parentLevel.RemoveChild(graphic);
             graphic.Destroy();
         }
         graphic = _sprite;
@@ -81,13 +82,14 @@ public class PickupBase
     /// </summary>
     public virtual void PlaceInGrid(GridLevel _level, int _gridX, int _gridY)
     {
-        if (graphic != null && parentLevel != null && parentLevel != _level)
-            parentLevel.RemoveChild(graphic);
         gridX = _gridX;
         gridY = _gridY;
         parentLevel = _level;
         if (graphic != null)
+        {
+            graphic.RemoveFromParent();
             _level.AddChild(graphic);
+        }
         _level.PlacePickup(_gridX, _gridY, this);
         if (graphic != null && aboveFog)
         {
@@ -121,8 +123,6 @@ public class PickupBase
         isAlive = false;
         if (graphic != null)
         {
-            if (parentLevel != null)
-                parentLevel.RemoveChild(graphic);
             graphic.Destroy();
             graphic = null;
         }

@@ -27,6 +27,7 @@ public class PlayerClass
     public string Name { get { return name; } }
     public string Description { get { return description; } }
     public int SpriteNumber { get { return spriteNumber; } }
+    public int SpriteNum { get { return spriteNumber; } }
     public string PortraitName { get { return portraitName; } }
     public Type NonFloorGlyph { get { return nonFloorGlyph; } }
     public bool ShowCodex { get { return showCodex; } }

@@ -10,6 +10,7 @@ public class PlayerDamageHandler : GameEventHandler
     {
         typeList.Add(typeof(EnemyDealMeleeDamageEvent));
         typeList.Add(typeof(MagicRetaliationEvent));
+        typeList.Add(typeof(PlayerBerserkTriggerEvent));
         simulatedTypeList.Add(typeof(MagicRetaliationEvent));
     }
 
@@ -64,5 +65,21 @@ public class PlayerDamageHandler : GameEventHandler
             EventManager.AddSimulatedEvent(strike);
         else
             EventManager.AddEvent(strike);
+    }
+
+    /// <summary>
+    /// Below the berserk share of health the player's bonus damage rises by 100 points until
+    /// healing lifts health back over it (PlayerObject.AddHealth).
+    /// </summary>
+    public virtual void ProcessGameEvent(PlayerBerserkTriggerEvent _event)
+    {
+        PlayerObject player = _event.player;
+        if (!player.Effects.CheckEffect(typeof(BerserkerEffect)) || player.Effects.CheckEffect(typeof(BerserkerEnragedEffect)) || player.Health <= 0)
+            return;
+        BerserkerEffect berserk = (BerserkerEffect)player.Effects.GetEffectInstance(typeof(BerserkerEffect));
+        if (player.Health > player.HealthMax * berserk.berserkPercentage)
+            return;
+        player.BonusDamagePercentage += 100;
+        player.Effects.AddEffectInstance(typeof(BerserkerEnragedEffect), new BerserkerEnragedEffect(player.Effects, berserk.berserkPercentage));
     }
 }

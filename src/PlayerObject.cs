@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Player state for one run: stats, effects, inventory, the grid position and the mini health bar.
 /// Setters raise UI and animation events.
 /// </summary>
-public class PlayerObject : DDGameObject
+public class PlayerObject : DDGameObject, ActorBase
 {
 	// Base Stats
 	private int health;

@@ -38,15 +38,9 @@ public class PlayerRace
 
     public string Name { get { return name; } }
     public string Description { get { return description; } }
-    public string Texture { get { return texture; } }
-    public int ConversionThreshold { get { return conversionThreshold; } }
-    public bool IsFemale { get { return isFemale; } }
-    public string SheetName { get { return sheetName; } }
     public string PortraitName { get { return portraitName; } }
     public int SpriteNum { get { return spriteNum; } }
     public string NameListKey { get { return nameListKey; } }
-    public int BuildingSpriteNum { get { return buildingSpriteNum; } }
-    public bool HasFemaleVersions { get { return hasFemaleVersions; } }
     public bool IsMonsterRace { get { return isMonsterRace; } }
     public bool ShowCodex { get { return showCodex; } }
 

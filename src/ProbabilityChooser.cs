@@ -50,7 +50,7 @@ public class ProbabilityChooser : Chooser
     {
         SyncWeights();
         if (choices.Count <= 0)
-            return null;
+            return this;
         float total = 0f;
         foreach (float weight in weights)
             total += weight;

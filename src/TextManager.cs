@@ -234,31 +234,61 @@ public class TextManager
 	}
 
 	/// <summary>
-	/// A name for a new hero, drawn from the comma separated list under the race's key
-	/// ("CharacterNames_RaceOrc_Female"), or the plain male or female list when the race has none.
+	/// A name for a new hero, drawn from the comma separated list under the race's NameListKey
+	/// (a "_Female" list first for heroines). A surname list ("goatSurnameList") gives the family
+	/// name after a first name from the plain male or female list, which also serves races
+	/// without a list.
 	/// </summary>
 	public string GetCharacterName(PlayerClass _class, PlayerRace _race, bool _female)
 	{
 		string gender = _female ? "_Female" : "_Male";
-		string list = GetText("CharacterNames_" + _race.GetType().ToString() + gender);
-		if (list == string.Empty)
+		List<string> firstNames = SplitNameList(GetText("CharacterNames" + gender));
+
+		string key = _race.NameListKey;
+		List<string> raceNames = new List<string>();
+		if (!string.IsNullOrEmpty(key))
 		{
-			list = GetText("CharacterNames" + gender);
+			if (_female)
+			{
+				raceNames = SplitNameList(GetText(key + "_Female"));
+			}
+			if (raceNames.Count == 0)
+			{
+				raceNames = SplitNameList(GetText(key));
+			}
 		}
 
+		if (raceNames.Count > 0 && key.Contains("Surname"))
+		{
+			string surname = PickName(raceNames);
+			return (firstNames.Count > 0) ? PickName(firstNames) + " " + surname : surname;
+		}
+		if (raceNames.Count > 0)
+		{
+			return PickName(raceNames);
+		}
+		if (firstNames.Count > 0)
+		{
+			return PickName(firstNames);
+		}
+		return _class.Name;
+	}
+
+	private static List<string> SplitNameList(string _list)
+	{
 		List<string> names = new List<string>();
-		foreach (string name in list.Split(','))
+		foreach (string name in _list.Split(','))
 		{
 			if (name.Trim().Length > 0)
 			{
 				names.Add(name.Trim());
 			}
 		}
+		return names;
+	}
 
-		if (names.Count == 0)
-		{
-			return _class.Name;
-		}
-		return names[UnityEngine.Random.Range(0, names.Count)];
+	private static string PickName(List<string> _names)
+	{
+		return _names[UnityEngine.Random.Range(0, _names.Count)];
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a scene object holding m_components.
+// Stand-in for the Unity engine: a scene object holding components.
 using System;
 using System.Collections.Generic;
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// Either side of a fight: the player or an enemy (both implement it).
+/// </summary>
+public interface ActorBase
+{
+}

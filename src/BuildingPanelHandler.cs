@@ -1,0 +1,44 @@
+/// <summary>
+/// The buttons of one building panel: its upgrade, and the puzzle lists of its sections. Made and
+/// removed with the panel.
+/// </summary>
+public class BuildingPanelHandler : GameEventHandler
+{
+	protected BuildingPanel_Base panel;
+
+	public BuildingPanelHandler(BuildingPanel_Base _panel)
+	{
+		panel = _panel;
+		typeList.Add(typeof(UIBuildingUpgradeEvent));
+		typeList.Add(typeof(UISelectPuzzlePackEvent));
+		typeList.Add(typeof(UIShowPuzzleEvent));
+	}
+
+	/// <summary>
+	/// The building pays for its next level and gives way to it.
+	/// </summary>
+	public virtual void ProcessGameEvent(UIBuildingUpgradeEvent _event)
+	{
+		if (_event.building == panel.Building && _event.building.CanUpgrade && KingdomManager.kingdom.Gold >= _event.building.UpgradeCost)
+		{
+			_event.building.Upgrade();
+		}
+	}
+
+	public virtual void ProcessGameEvent(UISelectPuzzlePackEvent _event)
+	{
+		if (_event.panel != null && _event.panel.ParentPanel == panel)
+		{
+			_event.panel.selectedPuzzle = _event.pack;
+			_event.panel.UpdatePuzzleDisplay(InfoCarrier.GetInfoCarrier().Puzzles, false);
+		}
+	}
+
+	public virtual void ProcessGameEvent(UIShowPuzzleEvent _event)
+	{
+		if (_event.panel != null && _event.panel.ParentPanel == panel)
+		{
+			PuzzleViewPanel.CreateNew(_event.puzzle, _event.puzzlePack);
+		}
+	}
+}

@@ -1,0 +1,210 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The kingdom's screen: the kingdom and map layer panels, the connection status, the gold and the
+/// menu of the kingdom's states, with the state panels (race and class choice, dungeon and quest
+/// info). Only one of the two layer panels is on screen at a time.
+/// </summary>
+public class KingdomInterfaceManager : MonoBehaviour
+{
+    private LayerPanelBase kingdomPanel;
+    private LayerPanelBase mainMapPanel;
+    private ConnectionStatusPanel connStatusPanel;
+    private VolumeStatusPanel volumeStatusPanel;
+    private DungeonInfoPanel dungeonInfoPanel;
+    private QuestInfoPanel questInfoPanel;
+    private RaceChoicePanel raceChoicePanel;
+    private RaceClassChoicePanel raceClassChoicePanel;
+
+    private TextMeshBase goldText;
+    private TextMeshBase stateText;
+    private List<PaperTextButton> menuButtons = new List<PaperTextButton>();
+    private PaperTextButton kingdomButton;
+    private PaperTextButton mapButton;
+    private PaperTextButton raceClassButton;
+    private PaperTextButton prepButton;
+    private PaperTextButton playButton;
+    private PaperTextButton codexButton;
+    private PaperTextButton settingsButton;
+    private PaperTextButton profileButton;
+
+    private bool showingMap;
+
+    #region accessors
+    public LayerPanelBase KingdomPanel
+    {
+        get { return kingdomPanel; }
+    }
+
+    public LayerPanelBase MainMapPanel
+    {
+        get { return mainMapPanel; }
+    }
+
+    public ConnectionStatusPanel ConnStatusPanel
+    {
+        get { return connStatusPanel; }
+    }
+
+    public DungeonInfoPanel DungeonInfoPanel
+    {
+        get { return dungeonInfoPanel; }
+    }
+
+    public QuestInfoPanel QuestInfoPanel
+    {
+        get { return questInfoPanel; }
+    }
+
+    public bool ShowingMap
+    {
+        get { return showingMap; }
+    }
+    #endregion
+
+    void Awake()
+    {
+        // The layer panels exist before any building is made: each building takes its panel in
+        // its constructor.
+        kingdomPanel = LayerPanelBase.CreateNew("KingdomPanel");
+        mainMapPanel = LayerPanelBase.CreateNew("MainMapPanel");
+        ShowMap(false);
+    }
+
+    /// <summary>
+    /// Makes the kingdom's panels and its menu.
+    /// </summary>
+    public void CreatePanels()
+    {
+        connStatusPanel = ConnectionStatusPanel.CreateNew();
+        volumeStatusPanel = VolumeStatusPanel.CreateNew();
+        dungeonInfoPanel = DungeonInfoPanel.CreateNew();
+        questInfoPanel = QuestInfoPanel.CreateNew();
+        raceChoicePanel = RaceChoicePanel.CreateNew();
+        raceClassChoicePanel = RaceClassChoicePanel.CreateNew();
+        raceChoicePanel.SetState(KingdomState.DEFAULT);
+        raceClassChoicePanel.SetState(KingdomState.DEFAULT);
+
+        TextManager textManager = TextManager.getTextManager();
+
+        goldText = TextMeshBase.CreateNew("fonts/DDCalli_18");
+        goldText.DefaultColor = Color.yellow;
+        goldText.transform.position = new Vector3(0.4f, 19.6f, -4f);
+
+        stateText = TextMeshBase.CreateNew("fonts/DDCalli_18");
+        stateText.DefaultColor = Color.white;
+        stateText.transform.position = new Vector3(8f, 19.6f, -4f);
+
+        kingdomButton = AddMenuButton(textManager.GetText("Kingdom_menu_kingdom"), typeof(SetStateEvent), KingdomState.Building);
+        mapButton = AddMenuButton(textManager.GetText("Kingdom_menu_map"), typeof(SetStateEvent), KingdomState.Map);
+        raceClassButton = AddMenuButton(textManager.GetText("Kingdom_menu_raceClass"), typeof(SetStateEvent), KingdomState.RaceClassChoice);
+        prepButton = AddMenuButton(textManager.GetText("Kingdom_menu_preparation"), typeof(SetStateEvent), KingdomState.Preparation);
+        playButton = AddMenuButton(textManager.GetText("Kingdom_goplay_button"), typeof(GoPlayEvent));
+        codexButton = AddMenuButton(textManager.GetText("Kingdom_menu_codex"), typeof(UIShowCodexEvent));
+        settingsButton = AddMenuButton(textManager.GetText("Kingdom_menu_settings"), typeof(UIShowSettingsEvent));
+        profileButton = AddMenuButton(textManager.GetText("Kingdom_menu_profiles"), typeof(UIShowProfilesEvent));
+
+        // The menu runs down the right edge of the screen.
+        Vector3 position = new Vector3(26.666666f - 4.6f, 18.4f, -4f);
+        foreach (PaperTextButton button in menuButtons)
+        {
+            button.transform.position = position;
+            position -= new Vector3(0f, button.Height + 0.15f, 0f);
+        }
+
+        RefreshPanels();
+    }
+
+    private PaperTextButton AddMenuButton(string _text, System.Type _eventType, params object[] _args)
+    {
+        PaperTextButton button = PaperTextButton.CreateNew(4.4f, 1f, _text, PaperTextButtonStyles.Black, "fonts/DDCalli_18");
+        button.AddEvent(InputEventType.MouseRelease, _eventType, _args);
+        menuButtons.Add(button);
+        return button;
+    }
+
+    /// <summary>
+    /// Puts the map or the kingdom on screen; the other is parked off it.
+    /// </summary>
+    public void ShowMap(bool _map)
+    {
+        showingMap = _map;
+        if (kingdomPanel != null)
+        {
+            kingdomPanel.Visible = !_map;
+            kingdomPanel.transform.position = _map ? new Vector3(-100f, -100f, 0f) : new Vector3(0f, 0f, 0f);
+        }
+        if (mainMapPanel != null)
+        {
+            mainMapPanel.Visible = _map;
+            mainMapPanel.transform.position = _map ? new Vector3(0f, 0f, 0f) : new Vector3(-100f, -100f, 0f);
+        }
+    }
+
+    /// <summary>
+    /// Updates the gold, the state and which menu entries can be used in the current state.
+    /// </summary>
+    public void RefreshPanels()
+    {
+        if (KingdomManager.kingdom == null || goldText == null)
+            return;
+
+        KingdomObject kingdom = KingdomManager.kingdom;
+        TextManager textManager = TextManager.getTextManager();
+
+        goldText.Text = string.Format(textManager.GetText("Kingdom_menu_gold"), kingdom.Gold, kingdom.GoldMax);
+        stateText.Text = textManager.GetText("Kingdom_state_" + kingdom.CurrentState.ToString());
+
+        bool hasGuild = KingdomStateHandler.BuildingExists(typeof(AdventurersGuild_lvl1))
+            || KingdomStateHandler.BuildingExists(typeof(AdventurersGuild_lvl2))
+            || KingdomStateHandler.BuildingExists(typeof(AdventurersGuild_lvl3))
+            || KingdomStateHandler.BuildingExists(typeof(AdventurersGuild_Tutorial));
+        bool loading = InfoCarrier.GetInfoCarrier().IsLoading;
+        InfoCarrier info = InfoCarrier.GetInfoCarrier();
+
+        kingdomButton.ButtonEnabled = !loading;
+        mapButton.ButtonEnabled = !loading && hasGuild;
+        raceClassButton.ButtonEnabled = !loading && hasGuild && info.Dungeon != null;
+        prepButton.ButtonEnabled = !loading && hasGuild && info.Dungeon != null && info.RaceChoice != null && info.ClassChoice != null;
+        playButton.ButtonEnabled = !loading && info.Dungeon != null && info.RaceChoice != null && info.ClassChoice != null
+            && kingdom.PreparationCost <= kingdom.Gold;
+        codexButton.ButtonEnabled = !loading;
+        settingsButton.ButtonEnabled = !loading;
+        profileButton.ButtonEnabled = !loading;
+
+        if (connStatusPanel != null)
+            connStatusPanel.RefreshPanel();
+    }
+
+    /// <summary>
+    /// Refreshes the open building panels (their slots or costs changed).
+    /// </summary>
+    public void RefreshBuildingPanels()
+    {
+        if (KingdomManager.kingdom == null)
+            return;
+
+        foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
+        {
+            if (building.BuildingPanel != null && building.BuildingPanel.Visible)
+                building.BuildingPanel.RefreshPanel();
+        }
+        RefreshPanels();
+    }
+
+    /// <summary>
+    /// Shows the state panels for a kingdom state.
+    /// </summary>
+    public void SetState(KingdomState _state)
+    {
+        ShowMap(_state == KingdomState.Map || _state == KingdomState.Outpost);
+
+        if (raceChoicePanel != null)
+            raceChoicePanel.SetState(_state);
+        if (raceClassChoicePanel != null)
+            raceClassChoicePanel.SetState(_state);
+
+        RefreshPanels();
+    }
+}
