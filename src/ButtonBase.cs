@@ -142,6 +142,37 @@ public class ButtonBase : DDGameObject
 	protected ButtonBase()
 	{ }
 
+	/// <summary>
+	/// The factories put the collider and the ButtonAttach on the normal sprite; the button's
+	/// collider is found there when its own object has none.
+	/// </summary>
+	public new Collider collider
+	{
+		get
+		{
+			Collider own = base.collider;
+			if (own != null || normalSprite == null)
+			{
+				return own;
+			}
+			return normalSprite.collider;
+		}
+	}
+
+	/// <summary>
+	/// A component of the button, or else of its normal sprite, which carries the collider and
+	/// the ButtonAttach.
+	/// </summary>
+	public new T GetComponent<T>() where T : Component
+	{
+		T own = base.GetComponent<T>();
+		if ((Component)own != null || normalSprite == null)
+		{
+			return own;
+		}
+		return normalSprite.GetComponent<T>();
+	}
+
 	protected override void SetupDDGameObject()
 	{
 		base.SetupDDGameObject();
@@ -196,6 +227,25 @@ public class ButtonBase : DDGameObject
 	}
 
 	/// <summary>
+	/// A button whose clickable shape is _collisionMesh: the ButtonAttach and a MeshCollider go on
+	/// the button itself, as ToggleButton's mesh buttons do.
+	/// </summary>
+	public static ButtonBase CreateNew(float _width, float _height, Mesh _collisionMesh, SpriteBase _normalSprite, SpriteBase _mouseOverSprite, SpriteBase _clickedSprite)
+	{
+		GameObject newButtonObject = new GameObject("BaseButton");
+		ButtonBase newButton = (ButtonBase)newButtonObject.AddComponent(typeof(ButtonBase));
+		SpriteBase disabled = SpriteLoader.GetSpriteLoader().CloneSprite(_normalSprite, _normalSprite.Width, _normalSprite.Height);
+		disabled.SetColor(Color.gray);
+		newButton.SetSprites(_width, _height, _normalSprite, _mouseOverSprite, _clickedSprite, disabled, false);
+
+		newButton.buttonAttachment = (ButtonAttach)newButtonObject.AddComponent(typeof(ButtonAttach));
+		MeshCollider meshCollider = (MeshCollider)newButtonObject.AddComponent(typeof(MeshCollider));
+		meshCollider.sharedMesh = _collisionMesh;
+		newButton.buttonAttachment.Button = newButton;
+		return newButton;
+	}
+
+	/// <summary>
 	/// Sprites cut from texture paths, all with the same UV rectangle.
 	/// </summary>
 	public static ButtonBase CreateNew(float _width, float _height, string _normalTexture, string _mouseOverTexture, string _clickedTexture, Vector4 _uvOffsets)
@@ -230,6 +280,14 @@ public class ButtonBase : DDGameObject
 	/// </summary>
 	protected void SetSprites(float _width, float _height, SpriteBase _normalSprite, SpriteBase _mouseOverSprite, SpriteBase _clickedSprite, SpriteBase _disabledSprite)
 	{
+		SetSprites(_width, _height, _normalSprite, _mouseOverSprite, _clickedSprite, _disabledSprite, true);
+	}
+
+	/// <summary>
+	/// _attachToSprite false leaves the collider and the ButtonAttach to the caller.
+	/// </summary>
+	protected void SetSprites(float _width, float _height, SpriteBase _normalSprite, SpriteBase _mouseOverSprite, SpriteBase _clickedSprite, SpriteBase _disabledSprite, bool _attachToSprite)
+	{
 		normalSprite = _normalSprite;
 		mouseOverSprite = _mouseOverSprite;
 		clickedSprite = _clickedSprite;
@@ -247,9 +305,12 @@ public class ButtonBase : DDGameObject
 		currentSprite = normalSprite;
 		HideOtherStateSprites();
 
-		buttonAttachment = (ButtonAttach)currentSprite.gameObject.AddComponent(typeof(ButtonAttach));
-		currentSprite.gameObject.AddComponent(typeof(BoxCollider));
-		buttonAttachment.Button = this;
+		if (_attachToSprite)
+		{
+			buttonAttachment = (ButtonAttach)currentSprite.gameObject.AddComponent(typeof(ButtonAttach));
+			currentSprite.gameObject.AddComponent(typeof(BoxCollider));
+			buttonAttachment.Button = this;
+		}
 
 		width = _width;
 		height = _height;

@@ -7,7 +7,7 @@ public class ClassGoatMan : PlayerClass
     {
         name = TextManager.getTextManager().GetText("ClassName_GoatMan");
         description = TextManager.getTextManager().GetText("ClassDesc_GoatMan");
-        spriteNumber = 4116;
+        spriteNumber = 4100;
         portraitName = "GoatMan";
     }
 

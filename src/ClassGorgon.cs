@@ -7,7 +7,7 @@ public class ClassGorgon : PlayerClass
     {
         name = TextManager.getTextManager().GetText("ClassName_Gorgon");
         description = TextManager.getTextManager().GetText("ClassDesc_Gorgon");
-        spriteNumber = 4114;
+        spriteNumber = 4098;
         portraitName = "Gorgon";
     }
 

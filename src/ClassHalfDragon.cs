@@ -7,7 +7,7 @@ public class ClassHalfDragon : PlayerClass
     {
         name = TextManager.getTextManager().GetText("ClassName_HalfDragon");
         description = TextManager.getTextManager().GetText("ClassDesc_HalfDragon");
-        spriteNumber = 4115;
+        spriteNumber = 4099;
         portraitName = "HalfDragon";
     }
 

@@ -8,7 +8,7 @@ public class ClassRatMonarch : PlayerClass
     {
         name = TextManager.getTextManager().GetText("ClassName_RatMonarch");
         description = TextManager.getTextManager().GetText("ClassDesc_RatMonarch");
-        spriteNumber = 4113;
+        spriteNumber = 4097;
         portraitName = "RatMonarch";
     }
 

@@ -8,7 +8,7 @@ public class ClassVampire : PlayerClass
     {
         name = TextManager.getTextManager().GetText("ClassName_Vampire");
         description = TextManager.getTextManager().GetText("ClassDesc_Vampire");
-        spriteNumber = 4112;
+        spriteNumber = 4096;
         portraitName = "Vampire";
     }
 

@@ -117,7 +117,7 @@ public class DDGameObject : MonoBehaviour
 	/// <param name="_width">The width.</param>
 	/// <param name="_height">The height.</param>
 	/// <returns>Returns the created DDGameObject</returns>
-	public static DDGameObject	CreateNew(float _width, float _height)
+	public static DDGameObject	CreateNew(float _width = 0f, float _height = 0f)
 	{
 		// Width and height are set after instantiation, so Awake has already run with the prefab's
 		// values.

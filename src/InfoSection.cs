@@ -8,7 +8,7 @@ public class InfoSection : DDGameObject
 	private SectionBorder border;
 	private DDGameObject[] contents;
 	
-	public static InfoSection CreateNew(string _header, float _height, DDGameObject[] _contents)
+	public static InfoSection CreateNew(string _header, float _height, params DDGameObject[] _contents)
 	{
 		InfoSection stat = new GameObject("Info Section").AddComponent<InfoSection>();
 		stat.contents = _contents;
@@ -18,7 +18,7 @@ public class InfoSection : DDGameObject
 	/// <summary>
 	/// Without a height, the panel grows to fit its contents.
 	/// </summary>
-	public static InfoSection CreateNew(string _header, DDGameObject[] _contents)
+	public static InfoSection CreateNew(string _header, params DDGameObject[] _contents)
 	{
 		InfoSection stat = new GameObject("Info Section").AddComponent<InfoSection>();
 		stat.contents = _contents;

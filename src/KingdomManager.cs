@@ -73,6 +73,7 @@ public class KingdomManager : MonoBehaviour
         EventManager.AddHandler(new MusicHandler());
         EventManager.AddHandler(new SceneHandler());
         EventManager.AddHandler(new LoginHandler());
+        EventManager.AddHandler(new MouseOverHandler());
 
         interfaceManager.CreatePanels();
 

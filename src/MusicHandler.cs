@@ -13,7 +13,14 @@ public class MusicHandler : GameEventHandler
         typeList.Add(typeof(MusicSwitchTracksAtEndEvent));
         typeList.Add(typeof(MusicIntroLoopThemeEvent));
         typeList.Add(typeof(MusicSetGlobalVolumeEvent));
+        typeList.Add(typeof(MusicKingdomCheckEvent));
+        typeList.Add(typeof(MusicReturnToProfilesEvent));
     }
+
+    public const string KingdomIntro = "KingdomIntro";
+    public const string KingdomLoop = "KingdomLoop";
+    public const string ProfilesIntro = "TitleIntro";
+    public const string ProfilesLoop = "TitleLoop";
 
     public virtual void ProcessGameEvent(MusicLoadTracksEvent _event)
     {
@@ -55,5 +62,32 @@ public class MusicHandler : GameEventHandler
     {
         if (MusicManager.GetMusicManager() != null)
             MusicManager.GetMusicManager().Volume = _event.volume;
+    }
+
+    /// <summary>
+    /// Entering the kingdom: its theme starts unless it is already playing; a new profile always
+    /// starts it from the beginning.
+    /// </summary>
+    public virtual void ProcessGameEvent(MusicKingdomCheckEvent _event)
+    {
+        MusicManager music = MusicManager.GetMusicManager();
+        if (music == null)
+            return;
+        bool kingdomPlaying = music.Playing && (music.CurrentTrack == KingdomIntro || music.CurrentTrack == KingdomLoop);
+        if (!kingdomPlaying || music.createNewProfile)
+        {
+            music.createNewProfile = false;
+            music.IntroLoopTheme(KingdomIntro, KingdomLoop, 0f);
+        }
+    }
+
+    /// <summary>
+    /// Back at the profile choice, the title music plays again.
+    /// </summary>
+    public virtual void ProcessGameEvent(MusicReturnToProfilesEvent _event)
+    {
+        MusicManager music = MusicManager.GetMusicManager();
+        if (music != null)
+            music.IntroLoopTheme(ProfilesIntro, ProfilesLoop, 0f);
     }
 }

@@ -17,10 +17,11 @@ public class PanelStackTab
 	private bool buttonHidden;
 	private Vector3 buttonPosition;
 
-	// Panels sit above the tab row, which runs down the right edge of the screen.
-	private static readonly Vector3 PANEL_POSITION = new Vector3(20.6f, 7.2f, -2f);
-	private const float TAB_X = 19.9333332f;
-	private const float TAB_TOP = 6.96666666f;
+	// The stack takes the screen's right-hand column beside the 20-unit dungeon: the shown panel
+	// fills its top half and the tabs run down below it.
+	private static readonly Vector3 PANEL_POSITION = new Vector3(20f, 10.2f, -2f);
+	private const float TAB_X = 20.4f;
+	private const float TAB_TOP = 8.8f;
 
 	public InfoPanelBase Panel { get { return panel; } }
 	public TabToggleButton Button { get { return button; } }
@@ -98,7 +99,8 @@ public class PanelStackTab
 			panel.RefreshPanel();
 		}
 
-		int tabCell = (int)SpriteNumberBase.TABS_SHEET | panel.TabSpriteNumber;
+		// The tab sheet starts at 12288 (TabbedPanelStack's tab buttons use its cells 1 and 2).
+		int tabCell = 12288 | panel.TabSpriteNumber;
 		button.SetToggleButtonSprites(tabCell, tabCell, tabCell, tabCell, -1, 0f);
 
 		if (tabSprite != null)

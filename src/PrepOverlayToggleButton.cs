@@ -8,6 +8,7 @@ using UnityEngine;
 /// </summary>
 public class PrepOverlayToggleButton : ToggleButton
 {
+    public const float RECOMMENDED_SPRITE_SIZE = 1.4f;
     protected SpriteBase overlayIcon;
     public SpriteBase costIcon;
     public SpriteBase costBG;

@@ -258,6 +258,15 @@ public class QuestBase
     }
 
     /// <summary>
+    /// Drops the stored completion events: the quest then completes without its consequences.
+    /// </summary>
+    public void ClearCompletionEvents()
+    {
+        completionEventTypes.Clear();
+        completionEventArgs.Clear();
+    }
+
+    /// <summary>
     /// Fires every stored completion event, in the order they were added.
     /// </summary>
     public virtual void DoCompletion()

@@ -93,7 +93,7 @@ public class SpeechBubblePanel : InfoPanelBase
 	/// <param name="_image">An image that may appear along with the text.</param>
 	/// <param name="_alignment">Alignment of the speech bubble.</param>
 	/// <param name="_anchor">The point that the speech bubble anchors to.</param>
-	public static SpeechBubblePanel CreateNew(string _message, SpriteBase _image, ImageAlign _alignment, Vector2 _anchor, SpeechBubbleAlign _bubbleAlign, SpeechBubbleType _bubbleType)
+	public static SpeechBubblePanel CreateNew(string _message, SpriteBase _image, ImageAlign _alignment, Vector2 _anchor, SpeechBubbleAlign _bubbleAlign = SpeechBubbleAlign.none, SpeechBubbleType _bubbleType = SpeechBubbleType.speech)
 	{
 		return CreateNew(new List<string>(){_message}, new List<ButtonBase>(), _image, _alignment, _anchor, _bubbleAlign, _bubbleType);
 	}
@@ -107,7 +107,7 @@ public class SpeechBubblePanel : InfoPanelBase
     /// <param name="_image">An image that may appear along with the text.</param>
     /// <param name="_alignment">Alignment of the speech bubble.</param>
     /// <param name="_anchor">The point that the speech bubble anchors to.</param>
-    public static SpeechBubblePanel CreateNew(string _message, List<ButtonBase> _buttons, SpriteBase _image, ImageAlign _alignment, Vector2 _anchor, SpeechBubbleAlign _bubbleAlign, SpeechBubbleType _bubbleType)
+    public static SpeechBubblePanel CreateNew(string _message, List<ButtonBase> _buttons, SpriteBase _image, ImageAlign _alignment, Vector2 _anchor, SpeechBubbleAlign _bubbleAlign = SpeechBubbleAlign.none, SpeechBubbleType _bubbleType = SpeechBubbleType.speech)
     {
         return CreateNew(new List<string>() { _message }, _buttons, _image, _alignment, _anchor, _bubbleAlign, _bubbleType);
     }

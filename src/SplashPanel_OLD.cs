@@ -101,7 +101,7 @@ public class SplashPanel_OLD : InfoPanelBase
 		base.SetupDDGameObject();
 
 		// Calling this prevents this Popup from being destroyed at any time (except exiting to desktop)
-		this.RemoveOn = DDGameObject.RemoveOnEnum.Never;
+		this.RemoveOn = RemoveOnEnum.Never;
 	}
 	public static SplashPanel_OLD CreateNew()
 	{

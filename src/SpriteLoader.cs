@@ -694,6 +694,11 @@ public class SpriteLoader {
         return CreateBlankSprite(1f, 1f, false, false);
     }
 
+    public SpriteBase CreateBlankSprite(float _width, float _height)
+    {
+        return CreateBlankSprite(_width, _height, false, false);
+    }
+
     public SpriteBase CreateBlankSprite(float _width, float _height, bool _forRenderToTexture)
     {
         return CreateBlankSprite(_width, _height, _forRenderToTexture, false);
@@ -749,6 +754,22 @@ public class SpriteLoader {
 
         return sprite;
 
+    }
+
+    /// <summary>
+    /// At the sheet's own cell size, 30 pixels a unit (1 by 1 for an unknown sheet).
+    /// </summary>
+    public SpriteBase GetSpriteFromNumber(int _spriteNumber)
+    {
+        SpriteSheet sheet = GetSpriteSheet(_spriteNumber & ~1023);
+        if (sheet == null)
+            return GetSpriteFromNumber(_spriteNumber, 1f, 1f);
+        return GetSpriteFromNumber(_spriteNumber, sheet.SpriteWidth / PIXELS_IN_METERS, sheet.SpriteHeight / PIXELS_IN_METERS);
+    }
+
+    public SpriteBase GetSpriteFromNumber(int _spriteNumber, float _inGameSize)
+    {
+        return GetSpriteFromNumber(_spriteNumber, _inGameSize, _inGameSize);
     }
 
     public SpriteBase GetSpriteFromNumber(int _spriteNumber, float _inGameWidth, float _inGameHeight)
@@ -1025,6 +1046,19 @@ public class SpriteLoader {
     /// Nine-slice style panel whose edges and centre are tiled, not stretched. The corners are
     /// _edgePixelsX by _edgePixelsY pixels of the source region.
     /// </summary>
+    /// <summary>
+    /// With 26-pixel edges, as the score atlas frames use.
+    /// </summary>
+    public SpriteBase CreateBorderedSprite(string _spritePath, Vector4 _uvOffsets, float _spriteWidth, float _spriteHeight)
+    {
+        return CreateBorderedSprite(_spritePath, _uvOffsets, _spriteWidth, _spriteHeight, 26, 26, false);
+    }
+
+    public SpriteBase CreateBorderedSprite(string _spritePath, Vector4 _uvOffsets, float _spriteWidth, float _spriteHeight, int _edgePixelsX, int _edgePixelsY)
+    {
+        return CreateBorderedSprite(_spritePath, _uvOffsets, _spriteWidth, _spriteHeight, _edgePixelsX, _edgePixelsY, false);
+    }
+
     public SpriteBase CreateBorderedSprite(string _spritePath, Vector4 _uvOffsets, float _spriteWidth, float _spriteHeight, int _edgePixelsX, int _edgePixelsY, bool _flipRepeat)
     {
 
@@ -1458,6 +1492,12 @@ public class SpriteLoader {
     /// Same layout as CreatePaperSprite, using the small atlas with 235-pixel quadrants, 200-pixel
     /// tiles, 13-pixel edges and no random edge choice.
     /// </summary>
+    public SpriteBase CreateSmallPaperSprite(float _spriteWidth, float _spriteHeight)
+    {
+        // As CreatePaperSprite: one of the four atlas variants at random.
+        return CreateSmallPaperSprite(_spriteWidth, _spriteHeight, UnityEngine.Random.Range(0, 4));
+    }
+
     public SpriteBase CreateSmallPaperSprite(float _spriteWidth, float _spriteHeight, int _texture)
     {
         // Paper sprite is a special all-in-one function that renders a complete paper-type element as a single object.

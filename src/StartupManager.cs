@@ -62,6 +62,7 @@ public class StartupManager : MonoBehaviour
         EventManager.AddHandler(new SceneHandler());
         EventManager.AddHandler(new DailyRunHandler());
         EventManager.AddHandler(new StatsHandler());
+        EventManager.AddHandler(new MouseOverHandler());
 
         // The panels the scene file does not hold are made here.
         panels.Add(CreatePanel<StartupPlayPanel>("PlayPanel"));

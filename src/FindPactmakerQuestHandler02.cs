@@ -1,0 +1,16 @@
+/// <summary>
+/// Completes its quest when the Pactmaker's second trace is found in the dungeon (FindPactmakerEvent, raised by the quest's set piece).
+/// </summary>
+public class FindPactmakerQuestHandler02 : QuestHandlerBase
+{
+    public FindPactmakerQuestHandler02(QuestBase _parentQuest)
+        : base(_parentQuest)
+    {
+        typeList.Add(typeof(FindPactmakerEvent));
+    }
+
+    public virtual void ProcessGameEvent(FindPactmakerEvent _event)
+    {
+        parentQuest.Complete = true;
+    }
+}
