@@ -149,7 +149,7 @@ public class AnimParticles : AnimBase
         ParticleShaderEnum _shaderType,
         bool _loops,
         float _emitterLife,
-        bool _regWithManager)
+        bool _regWithManager = false)
     {
         //Check Pool
         AnimParticles aPart = null;

@@ -13,7 +13,8 @@ public class AttackHandler : GameEventHandler
     /// </summary>
     public bool awardDodge;
     /// <summary>
-    /// Forces the next enemy blow to be dodged (a dodge potion sets it).
+    /// Asks for the next enemy blow's dodge to be rolled afresh, so a dodge chance gained since
+    /// (a dodge potion) counts for it.
     /// </summary>
     public bool predictDodge;
 
@@ -60,7 +61,12 @@ public class AttackHandler : GameEventHandler
 
     public bool WillDodge(PlayerObject _player)
     {
-        return predictDodge || dodgeRoll < GetDodgeChance(_player);
+        if (predictDodge)
+        {
+            predictDodge = false;
+            dodgeRoll = Random.Range(0f, 100f);
+        }
+        return dodgeRoll < GetDodgeChance(_player);
     }
 
     protected virtual void ResolveAttack(PlayerObject _player, EnemyBase _enemy, AttackInfoObject _attackInfo, bool _simulate)
@@ -141,7 +147,6 @@ public class AttackHandler : GameEventHandler
             if (!_simulate)
             {
                 awardDodge = true;
-                predictDodge = false;
                 dodgeRoll = Random.Range(0f, 100f);
             }
             RaiseEvent(new PlayerDodgeEvent(_player, _enemy, _attackInfo), _simulate);

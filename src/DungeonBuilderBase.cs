@@ -985,7 +985,7 @@ public class DungeonBuilderBase
     /// <summary>
     /// A default GridPos has x -1, which FinalisePickups treats as "pick a random clear cell".
     /// </summary>
-    public void AddItemEvent(Type _event, object[] _args)
+    public void AddItemEvent(Type _event, params object[] _args)
     {
         AddItemEvent(_event, _args, new GridPos());
     }

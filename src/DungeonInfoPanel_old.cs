@@ -532,11 +532,11 @@ public class DungeonInfoPanel_old : InfoPanelBase
                             AddChild(button);
                             questButtons.Add(button);
 
-                            TextMeshBase text = TextMeshBase.CreateNew("fonts/Arial 24");
-                            text.DefaultColor = questText.DefaultColor;
-                            AddChild(text);
-                            text.Text = quest.Name;
-                            questNames.Add(text);
+                            TextMeshBase questNameText = TextMeshBase.CreateNew("fonts/Arial 24");
+                            questNameText.DefaultColor = questText.DefaultColor;
+                            AddChild(questNameText);
+                            questNameText.Text = quest.Name;
+                            questNames.Add(questNameText);
 
                         }
 

@@ -534,7 +534,7 @@ public class EnemyBase : ActorBase
     /// instead.
     /// </summary>
     /// <returns></returns>
-    public SpriteBase GetPortrait(float _inGameWidth, float _inGameHeight)
+    public SpriteBase GetPortrait(float _inGameWidth = 2f, float _inGameHeight = 2f)
     {
         SpriteBase retval;
 

@@ -12,6 +12,7 @@ public class EnemyDamageHandler : GameEventHandler
         typeList.Add(typeof(PlayerDealSpellDamageEvent));
         typeList.Add(typeof(EnemyPoisonEvent));
         typeList.Add(typeof(EnemyDeathEvent));
+        simulatedTypeList.Add(typeof(PlayerDealSpellDamageEvent));
     }
 
     public virtual void ProcessGameEvent(PlayerDealMeleeDamageEvent _event)
@@ -47,11 +48,26 @@ public class EnemyDamageHandler : GameEventHandler
         GameManager.interfaceManager.PanelStack.RefreshPanels();
     }
 
+    /// <summary>
+    /// A spell's damage; an enemy with magic retaliation that lives through it strikes back.
+    /// </summary>
     public virtual void ProcessGameEvent(PlayerDealSpellDamageEvent _event)
     {
         ShowHit(_event.enemy, _event.damage);
         _event.enemy.TakeDamage(_event.damage);
+        if (_event.enemy.IsAlive && _event.enemy.Effects.CheckEffect(typeof(MagicRetaliationEffect)))
+        {
+            EventManager.AddEvent(new MagicRetaliationEvent(_event.player, _event.enemy, _event.attackInfo));
+        }
         GameManager.interfaceManager.PanelStack.RefreshPanels();
+    }
+
+    public virtual void ProcessSimulatedGameEvent(PlayerDealSpellDamageEvent _event)
+    {
+        if (_event.enemy.Effects.CheckEffect(typeof(MagicRetaliationEffect)) && _event.attackInfo != null && AttackHandler.EnemySurvives(_event.attackInfo))
+        {
+            EventManager.AddSimulatedEvent(new MagicRetaliationEvent(_event.player, _event.enemy, _event.attackInfo));
+        }
     }
 
     /// <summary>

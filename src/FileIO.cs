@@ -782,7 +782,7 @@ public class FileIO {
         saveDataPath = "/sdcard/Android/data/com.SolbeNex.DesktopDungeons";
 
         DirectoryInfo dungeonInfo = new DirectoryInfo(saveDataPath);
-        dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves");
+        Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves");
 
         return new FileInfo(saveDataPath + @"/Saves/tempData.tempSav");
     }
@@ -814,11 +814,11 @@ public class FileIO {
             }
 
             DirectoryInfo dungeonInfo = new DirectoryInfo("/sdcard/Android/data/com.SolbeNex.DesktopDungeons");
-            dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves");
-            dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves/" + directory);
+            Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves");
+            Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves/" + directory);
             if (_profileName != "default")
             {
-                dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName);
+                Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName);
             }
             return new FileInfo(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName + ".sav");
         }
@@ -851,11 +851,11 @@ public class FileIO {
         }
 
         DirectoryInfo dungeonInfo = new DirectoryInfo("/sdcard/Android/data/com.SolbeNex.DesktopDungeons");
-        dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves");
-        dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves/" + directory);
+        Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves");
+        Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves/" + directory);
         if (_profileName != "default")
         {
-            dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName);
+            Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName);
         }
         return new FileInfo(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName + ".sav");
     }
@@ -888,11 +888,11 @@ public class FileIO {
 
 
             DirectoryInfo dungeonInfo = new DirectoryInfo("/sdcard/Android/data/com.SolbeNex.DesktopDungeons");
-            dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves");
-            dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves/" + directory);
+            Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves");
+            Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves/" + directory);
             if (_profileName != "default")
             {
-                dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName);
+                Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName);
             }
             return new FileInfo(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName + "/" + _runGUID + ".run");
         }
@@ -925,11 +925,11 @@ public class FileIO {
         }
 
         DirectoryInfo dungeonInfo = new DirectoryInfo("/sdcard/Android/data/com.SolbeNex.DesktopDungeons");
-        dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves");
-        dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves/" + directory);
+        Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves");
+        Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves/" + directory);
         if (_profileName != "default")
         {
-            dungeonInfo.CreateSubdirectory(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName);
+            Directory.CreateDirectory(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName);
         }
         return new FileInfo(dungeonInfo.FullName + @"/Saves/" + directory + "/" + _profileName + "/" + _runGUID + ".run");
     }
