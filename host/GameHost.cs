@@ -89,23 +89,17 @@ public static class GameHost
 		Engine.RunFrame();
 	}
 
-	// Clicks the centre of the topmost collider under the visible text that shows _text.
+	// Clicks the centre of the visible text that shows _text: the topmost collider there gets it.
 	public static bool Press(string _text)
 	{
 		foreach (ScreenText st in VisibleTexts())
 		{
-			if (Plain(st.text) != _text)
+			if (Plain(st.text) == _text)
 			{
-				continue;
+				Vector3 centre = Camera.main.WorldToScreenPoint(st.textMesh.GetComponent<Renderer>().bounds.center);
+				Click(centre.x, centre.y, 0);
+				return true;
 			}
-			Vector3 centre = Camera.main.WorldToScreenPoint(st.textMesh.GetComponent<Renderer>().bounds.center);
-			Collider hit = Engine.PickCollider(centre);
-			if (hit != null)
-			{
-				centre = Camera.main.WorldToScreenPoint(hit.bounds.center);
-			}
-			Click(centre.x, centre.y, 0);
-			return true;
 		}
 		Out.WriteLine("press: no visible text '" + _text + "'");
 		return false;

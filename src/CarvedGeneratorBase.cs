@@ -3,10 +3,12 @@ using System.Collections.Generic;
 /// <summary>
 /// Shared tools of the generators that carve a level out of solid rock: rooms, corridors, water,
 /// a connectivity check and the choice of the player's start. The outer ring of blocks always
-/// stays wall. Random draws use RandomType.DungeonLayout.
+/// stays wall unless keepRing is cleared. Random draws use RandomType.DungeonLayout.
 /// </summary>
 public class CarvedGeneratorBase : GeneratorBase
 {
+    protected bool keepRing = true;
+
     protected int Rand(int _lower, int _upper)
     {
         if (_upper <= _lower)
@@ -18,6 +20,10 @@ public class CarvedGeneratorBase : GeneratorBase
 
     protected bool Inside(int _x, int _y)
     {
+        if (!keepRing)
+        {
+            return _x >= 0 && _y >= 0 && _x < xBlocks && _y < yBlocks;
+        }
         return _x > 0 && _y > 0 && _x < xBlocks - 1 && _y < yBlocks - 1;
     }
 

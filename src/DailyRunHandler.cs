@@ -356,8 +356,7 @@ public class DailyRunHandler : GameEventHandler
         form.AddField("xp", _event.totalXP);
         form.AddField("piety", _event.pietyGained);
         form.AddField("damage", _event.totalDamageDealt);
-        if (info.ScoreData != null)
-            form.AddField("time", info.ScoreData.playTime);
+        form.AddField("time", info.ScoreData.playTime);
         WWW webConnection = new WWW(dailyURL + Guid.NewGuid().ToString(), form);
 
         float counter = 0;

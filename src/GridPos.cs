@@ -32,6 +32,7 @@ public class GridPos
     // Operatoren
     public static bool operator == (GridPos _a, GridPos _b)
     {
+        if (ReferenceEquals(_a, null) || ReferenceEquals(_b, null)) return ReferenceEquals(_a, _b);
         if(_a.x == _b.x && _a.y == _b.y)
             return true;
 
@@ -40,6 +41,7 @@ public class GridPos
 
     public static bool operator != (GridPos _a, GridPos _b)
     {
+        if (ReferenceEquals(_a, null) || ReferenceEquals(_b, null)) return !ReferenceEquals(_a, _b);
         if(_a.x != _b.x || _a.y != _b.y)
             return true;
 

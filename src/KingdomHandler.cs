@@ -46,6 +46,7 @@ public class KingdomHandler : GameEventHandler
         typeList.Add(typeof(DungeonRunQueueUploadEvent));
         typeList.Add(typeof(ResetRandomQuestEvent));
         typeList.Add(typeof(RecoverRunEvent));
+        typeList.Add(typeof(UIHideLoadingPanelEvent));
     }
 
     private static bool Loading
@@ -667,6 +668,30 @@ public class KingdomHandler : GameEventHandler
             fileIO.DeleteRunFromScoreScreen();
         else
             fileIO.LoadRunFromScoreScreen();
+    }
+
+    /// <summary>
+    /// The live-fire tutorial hides the kingdom and is played at once: until its dungeon has been
+    /// won, its building's button is pressed for the player when the kingdom has loaded.
+    /// </summary>
+    public virtual void ProcessGameEvent(UIHideLoadingPanelEvent _event)
+    {
+        QuestBase liveFire = KingdomManager.questManager.GetCurrentQuest(typeof(TutorialLiveFireQuest));
+        if (liveFire == null || liveFire.Complete)
+            return;
+
+        foreach (DungeonBuildingBase dungeon in KingdomManager.kingdom.Dungeons)
+        {
+            if (dungeon.GetType() != typeof(TutorialDungeonLiveFire_Building) || dungeon.BuildingButton == null)
+                continue;
+
+            foreach (DungeonRunSaveData run in dungeon.DungeonRuns)
+            {
+                if (run.Victory)
+                    return;
+            }
+            dungeon.BuildingButton.FireEvent(InputEventType.MouseClick);
+        }
     }
 
     /// <summary>

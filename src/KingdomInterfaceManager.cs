@@ -164,7 +164,7 @@ public class KingdomInterfaceManager : MonoBehaviour
         InfoCarrier info = InfoCarrier.GetInfoCarrier();
 
         kingdomButton.ButtonEnabled = !loading;
-        mapButton.ButtonEnabled = !loading && hasGuild;
+        mapButton.ButtonEnabled = !loading && (hasGuild || kingdom.Dungeons.Count > 0);
         raceClassButton.ButtonEnabled = !loading && hasGuild && info.Dungeon != null;
         prepButton.ButtonEnabled = !loading && hasGuild && info.Dungeon != null && info.RaceChoice != null && info.ClassChoice != null;
         playButton.ButtonEnabled = !loading && info.Dungeon != null && info.RaceChoice != null && info.ClassChoice != null

@@ -55,10 +55,6 @@ public class KingdomManager : MonoBehaviour
 
     void Start()
     {
-        // A finished run left its score behind; a kingdom entered from the start screen has none.
-        if (infoCarrier.ScoreData == null)
-            infoCarrier.ScoreData = new ScoreData();
-
         EventManager.AddHandler(new SaveLoadHandler());
         EventManager.AddHandler(new SalesHandler());
         EventManager.AddHandler(new BlackMarketHandler());
@@ -134,6 +130,7 @@ public class KingdomManager : MonoBehaviour
             saveData.UniqueSaveID = Guid.NewGuid().ToString();
 
         saveData.profileName = info.ProfileName;
+        saveData.BasicTutorial = info.ForceBasicTutorial || (oldData != null && oldData.BasicTutorial);
         saveData.KingdomBuilderList = new List<GameEvent>(kingdom.History);
         saveData.KingdomGold = kingdom.Gold;
         saveData.MonsterTrophyValues = new Dictionary<Type, int>(kingdom.MonsterTrophyValues);
@@ -171,6 +168,10 @@ public class KingdomManager : MonoBehaviour
             _saveData = new SaveData();
             _saveData.profileName = info.ProfileName;
         }
+
+        // The tutorial the kingdom was made with stays its tutorial.
+        if (_saveData.BasicTutorial)
+            info.ForceBasicTutorial = true;
 
         questManager.Clear();
         kingdom.History.Clear();
@@ -213,5 +214,9 @@ public class KingdomManager : MonoBehaviour
         // way) is brought home now.
         EventManager.AddEvent(new RecoverRunEvent());
         EventManager.AddEvent(new LoadDungeonRunsEvent(info.ProfileName));
+
+        // A kingdom never saved (just made) is saved once it has loaded.
+        if (_saveData.orderStamp == 0)
+            EventManager.AddEventAtEndOfQueue(new SaveKingdomEvent(info.ProfileName, typeof(LoadKingdomStartEvent)));
     }
 }

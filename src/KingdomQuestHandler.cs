@@ -157,7 +157,7 @@ public class KingdomQuestHandler : GameEventHandler
     public virtual void ProcessGameEvent(QuestUpdateEvent _event)
     {
         InfoCarrier info = InfoCarrier.GetInfoCarrier();
-        bool survived = info.ScoreData != null && info.ScoreData.survival;
+        bool survived = info.ScoreData.survival;
 
         if (info.QuestData != null)
         {

@@ -1,6 +1,7 @@
 /// <summary>
 /// An open area (OpenAreaGenerator) with water: after the rock, _waterBlocks blocks of water
-/// (fliers only) spread out from the middle of the level, never cutting the floor in two.
+/// (fliers only) spread out from the middle of the level, never cutting the floor in two nor
+/// covering more than a quarter of it.
 /// </summary>
 public class OasisGenerator : OpenAreaGenerator
 {
@@ -15,7 +16,7 @@ public class OasisGenerator : OpenAreaGenerator
     public override GridPos Generate(GridLevel _gridLevel)
     {
         base.Generate(_gridLevel);
-        int minOpen = (xBlocks - 2) * (yBlocks - 2) / 3;
+        int minOpen = CountOpen() * 3 / 4;
         int placed = 0;
         int x = xBlocks / 2;
         int y = yBlocks / 2;

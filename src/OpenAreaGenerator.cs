@@ -1,7 +1,9 @@
 /// <summary>
 /// An open cave floor broken by rock: the whole inside of the level is open ground, then
 /// _obstacleNumber clumps of rock (_minSize to _maxSize blocks across) are dropped on it. A clump
-/// that would cut part of the floor off is left out; without _overlap clumps keep a block apart.
+/// that would cut part of the floor off, or leave less than two thirds of it open, is left out;
+/// without _overlap clumps keep a block apart. Levels under 10 blocks across (small side rooms)
+/// use every block, with no ring of rock.
 /// </summary>
 public class OpenAreaGenerator : CarvedGeneratorBase
 {
@@ -18,30 +20,32 @@ public class OpenAreaGenerator : CarvedGeneratorBase
         minSize = _minSize < 1 ? 1 : _minSize;
         maxSize = _maxSize < minSize ? minSize : _maxSize;
         overlap = _overlap;
+        keepRing = _xBlocks >= 10 && _yBlocks >= 10;
     }
 
     public override GridPos Generate(GridLevel _gridLevel)
     {
         base.Generate(_gridLevel);
         gridLevel.ResetGrid();
-        CarveRect(1, 1, xBlocks - 2, yBlocks - 2, GridFlags.Passable);
+        CarveRect(0, 0, xBlocks, yBlocks, GridFlags.Passable);
         PlaceObstacles(GridFlags.Destructible, obstacleNumber);
         return PickStart();
     }
 
     /// <summary>
-    /// Drops up to _count clumps of _flags (rock or water), each kept only if the floor stays in
-    /// one piece and at least a third of the level stays open.
+    /// Drops up to _count clumps of _flags, each kept only if the floor stays in one piece and at
+    /// least two thirds of it stays open.
     /// </summary>
     protected void PlaceObstacles(GridFlags _flags, int _count)
     {
-        int minOpen = (xBlocks - 2) * (yBlocks - 2) / 3;
+        int minOpen = CountOpen() * 2 / 3;
         for (int n = 0; n < _count; n++)
         {
             int width = Rand(minSize, maxSize + 1);
             int height = Rand(minSize, maxSize + 1);
-            int x = Rand(1, xBlocks - 1 - width + 1);
-            int y = Rand(1, yBlocks - 1 - height + 1);
+            int edge = keepRing ? 1 : 0;
+            int x = Rand(edge, xBlocks - edge - width + 1);
+            int y = Rand(edge, yBlocks - edge - height + 1);
             if (!overlap && !FloorAround(x, y, width, height))
             {
                 continue;

@@ -16,6 +16,8 @@ public class SaveData
     public List<GameEvent> kingdomBuilderList;
     public bool tutorialEnabled;
 
+    private bool basicTutorial;
+
     private string uniqueSaveID;
     private int kingdomGold;
     private Dictionary<Type, int> monsterTrophyValues;
@@ -39,6 +41,7 @@ public class SaveData
         orderStampUpload = 0;
         kingdomBuilderList = new List<GameEvent>();
         tutorialEnabled = false;
+        basicTutorial = false;
 
         uniqueSaveID = string.Empty;
         kingdomGold = 0;
@@ -96,6 +99,16 @@ public class SaveData
     {
         get { return tutorialEnabled; }
         set { tutorialEnabled = value; }
+    }
+
+    /// <summary>
+    /// The kingdom was made for a player's very first profile, which takes the basic tutorial
+    /// rather than the live-fire one.
+    /// </summary>
+    public bool BasicTutorial
+    {
+        get { return basicTutorial; }
+        set { basicTutorial = value; }
     }
 
     public string UniqueSaveID

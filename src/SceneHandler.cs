@@ -38,7 +38,7 @@ public class SceneHandler : GameEventHandler
         InfoCarrier info = InfoCarrier.GetInfoCarrier();
 
         info.LootData = new LootData();
-        info.ScoreData = null;
+        info.ScoreData = new ScoreData();
         info.ReturnedFromDungeon = false;
         info.IsPuzzleDungeon = false;
         info.IsValueDungeon = false;

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The record of one run that the score screen shows: outcome, counts of what the hero did, the
-/// bosses, the activities and the badges earned.
+/// bosses, the activities and the badges earned. A value: the run's handler fills its own copy
+/// and hands it to the carrier at the end.
 /// </summary>
-public class ScoreData
+public struct ScoreData
 {
     public bool victory;
     public bool survival;
@@ -40,12 +41,4 @@ public class ScoreData
     public List<Type> bossList;
     public List<AccoladeBase> accolades;
     public List<ActivityListStruct> activityList;
-
-    public ScoreData()
-    {
-        advName = string.Empty;
-        bossList = new List<Type>();
-        accolades = new List<AccoladeBase>();
-        activityList = new List<ActivityListStruct>();
-    }
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Rooms joined by corridors. Square rooms of _minRoomSize to _maxRoomSize blocks are dug until
-/// about 40% of the level is open, each one joined to the one before by an L-shaped corridor, so
+/// about half of the level is open, each one joined to the one before by an L-shaped corridor, so
 /// every room is reachable. Without _roomOverlap a room needs a ring of rock around it (after 100
 /// failed tries it may overlap anyway).
 /// </summary>
@@ -30,8 +30,8 @@ public class StandardGenerator : CarvedGeneratorBase
     {
         base.Generate(_gridLevel);
         gridLevel.ResetGrid();
-        int target = (xBlocks - 2) * (yBlocks - 2) * 2 / 5;
-        GridPos lastCentre = null;
+        int target = (xBlocks - 2) * (yBlocks - 2) / 2;
+        GridPos lastCentre = new GridPos(-1, -1);
         int tries = 0;
         while (CountOpen() < target && tries < 1000)
         {
@@ -45,7 +45,7 @@ public class StandardGenerator : CarvedGeneratorBase
             }
             CarveRect(x, y, size, size, GridFlags.Passable);
             GridPos centre = new GridPos(x + size / 2, y + size / 2);
-            if (lastCentre != null)
+            if (lastCentre.x >= 0)
             {
                 CarvePath(lastCentre, centre);
             }

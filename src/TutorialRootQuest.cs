@@ -1,7 +1,7 @@
 /// <summary>
-/// The first quest of every kingdom, added and completed as it is made: the tutorial dungeons and
-/// their quests appear. The live-fire tutorial is offered unless the basic one is forced (the very
-/// first profile of a player).
+/// The first quest of every kingdom, added and completed as it is made: the tutorial dungeon and
+/// its quest appear. A player's very first profile takes the basic tutorial (its dungeon on the
+/// map); any other takes the live-fire tutorial, which starts at once.
 /// </summary>
 public class TutorialRootQuest : QuestBase
 {
@@ -11,9 +11,12 @@ public class TutorialRootQuest : QuestBase
         hidden = true;
 
         AddCompletionEvent(typeof(SetKingdomGoldEvent), new object[] { 0 });
-        AddCompletionEvent(typeof(DungeonBuildingSpawnEvent), new object[] { typeof(TutorialDungeon01_Building) });
-        AddCompletionEvent(typeof(QuestAddEvent), new object[] { typeof(TutorialDungeon01Quest) });
-        if (!InfoCarrier.GetInfoCarrier().ForceBasicTutorial)
+        if (InfoCarrier.GetInfoCarrier().ForceBasicTutorial)
+        {
+            AddCompletionEvent(typeof(DungeonBuildingSpawnEvent), new object[] { typeof(TutorialDungeon01_Building) });
+            AddCompletionEvent(typeof(QuestAddEvent), new object[] { typeof(TutorialDungeon01Quest) });
+        }
+        else
         {
             AddCompletionEvent(typeof(DungeonBuildingSpawnEvent), new object[] { typeof(TutorialDungeonLiveFire_Building) });
             AddCompletionEvent(typeof(QuestAddEvent), new object[] { typeof(TutorialLiveFireQuest) });

@@ -1,0 +1,107 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The startup jobs, through the host's start and the buttons a player presses.
+public class StartupTests
+{
+	public const string Saves = "/sdcard/Android/data/com.SolbeNex.DesktopDungeons/Saves/DD_Saves_Default/";
+
+	public static void Boot()
+	{
+		GameHost.Start();
+		Engine.RunFrames(30);
+	}
+
+	public static bool Shows(string _text)
+	{
+		return GameHost.ScreenLines().Any(_line => _line.StartsWith(_text + " @"));
+	}
+
+	public static void Press(string _text)
+	{
+		Assert.True(GameHost.Press(_text), "no button shows " + _text);
+		Engine.RunFrames(10);
+	}
+
+	// Change profile, New profile, type the name, New profile.
+	public static void CreateProfile(string _name)
+	{
+		if (FileIO.IsValidFilename(_name))
+		{
+			File.Delete(Saves + _name + ".sav");
+		}
+		Boot();
+		Press("Change profile");
+		Press("New profile");
+		GameHost.Execute("type " + _name);
+		Assert.True(GameHost.Press("New profile"));
+	}
+
+	[Fact]
+	public void ANewProfileIsSavedAndLeavesForTheKingdom()
+	{
+		CreateProfile("TestNew");
+		Assert.Equal("KingdomScene", Application.loadedLevelName);
+		Assert.True(File.Exists(Saves + "TestNew.sav"));
+	}
+
+	[Fact]
+	public void AnInvalidNameIsRefused()
+	{
+		CreateProfile("bad/name");
+		Assert.Equal("StartupScene", Application.loadedLevelName);
+		Assert.Equal(StartupScreenStates.profile_create_invalidName, StartupManager.CurrentState);
+	}
+
+	[Fact]
+	public void AProfileIsChosenViewedAndDeleted()
+	{
+		CreateProfile("TestView");
+		Boot();
+		Press("Change profile");
+		Press("TestView");
+		Assert.Equal(StartupScreenStates.profile_choose_view, StartupManager.CurrentState);
+		Press("Delete");
+		Engine.RunFrames(20);
+		Assert.False(File.Exists(Saves + "TestView.sav"));
+		Assert.False(Shows("TestView"));
+	}
+
+	[Fact]
+	public void TheAccountServiceRefusesTheLogIn()
+	{
+		CreateProfile("TestEntry");
+		Boot();
+		Press("Log in to sync");
+		GameHost.Execute("type someone");
+		GameHost.Click(400, 385, 0);
+		GameHost.Execute("type secret");
+		GameHost.Execute("key Return");
+		Engine.RunFrames(30);
+		Assert.Equal(StartupScreenStates.login_error_invalid, StartupManager.CurrentState);
+		Assert.True(Shows("Wrong user name or password."));
+		Assert.Equal(string.Empty, InfoCarrier.GetInfoCarrier().username);
+	}
+
+	[Fact]
+	public void PlayLeavesForTheKingdom()
+	{
+		CreateProfile("TestPlay");
+		Boot();
+		Assert.True(GameHost.Press("Play"));
+		Assert.Equal("KingdomScene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void QuitEndsTheGame()
+	{
+		CreateProfile("TestEntry");
+		Boot();
+		Press("Quit");
+		Assert.True(Application.quitRequested);
+	}
+}
