@@ -16,6 +16,7 @@ public class BuildingBase
     protected DDGameObject interestIndicator;
     protected DDGameObject upgradeIndicator;
     protected SpriteBase prepGrouping;
+    protected TextMeshBase nameLabel;
     protected List<PrepOverlayToggleButton> prepButtons;
     protected List<PrepOverlayToggleButton> raceClassButtons;
     protected ToggleButtonGroup prepButtonsGroup;
@@ -280,6 +281,22 @@ public class BuildingBase
             {
                 buildingButton = layerButton;
                 buildingButton.name = "BuildingLayerButton_" + layerButtonName;
+
+                // A layer without art of its own sits at the panel's corner: the building is put
+                // at its overlay point instead, with its name on it.
+                Vector3 local = buildingButton.transform.localPosition;
+                if (local.x == 0f && local.y == 0f && (overlayCenterPoint.x != 0f || overlayCenterPoint.y != 0f))
+                {
+                    buildingButton.transform.localPosition = new Vector3(overlayCenterPoint.x - buildingButton.Width / 2f,
+                        overlayCenterPoint.y + 20f - buildingButton.Height / 2f, local.z);
+                }
+                if (nameLabel == null)
+                {
+                    nameLabel = TextMeshBase.CreateNew("fonts/DDCalli_15");
+                    buildingButton.AddChild(nameLabel);
+                }
+                nameLabel.Text = Title;
+                nameLabel.transform.localPosition = new Vector3(buildingButton.Width / 2f - nameLabel.Width / 2f, -0.05f, -0.1f);
             }
         }
 
@@ -576,6 +593,8 @@ public class BuildingBase
             interestIndicator.Destroy();
         if (upgradeIndicator != null)
             upgradeIndicator.Destroy();
+        if (nameLabel != null)
+            nameLabel.Destroy();
         if (buildingPanel != null)
             buildingPanel.Destroy();
 

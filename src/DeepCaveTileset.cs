@@ -1,7 +1,7 @@
 /// <summary>
 /// The deep cave look, from the "textures/Tilesets/DeepCave" sheet (8 x 8 tiles), laid out like
 /// TilesetDungeonTest: floor 0-3, wall 4 with edge walls 8-11, water 12, decorations 5-7 on a
-/// quarter to a half of the floors, and stairs and signpost at 32-34.
+/// quarter to a half of the floors, and stairs and signpost at 32-34 (their 2x2 quarters at 40-45 and 48-53).
 /// </summary>
 public class DeepCaveTileset : Tileset
 {
@@ -41,8 +41,20 @@ public class DeepCaveTileset : Tileset
         optionalTilePatterns.Add(pattern);
 
         customTileGraphics.Add(CustomTileGraphic.StairsUp, 32);
+        customTileGraphics.Add(CustomTileGraphic.StairsUpBL, 44);
+        customTileGraphics.Add(CustomTileGraphic.StairsUpBR, 45);
+        customTileGraphics.Add(CustomTileGraphic.StairsUpTL, 52);
+        customTileGraphics.Add(CustomTileGraphic.StairsUpTR, 53);
         customTileGraphics.Add(CustomTileGraphic.StairsDown, 33);
+        customTileGraphics.Add(CustomTileGraphic.StairsDownBL, 40);
+        customTileGraphics.Add(CustomTileGraphic.StairsDownBR, 41);
+        customTileGraphics.Add(CustomTileGraphic.StairsDownTL, 48);
+        customTileGraphics.Add(CustomTileGraphic.StairsDownTR, 49);
         customTileGraphics.Add(CustomTileGraphic.SignPost, 34);
+        customTileGraphics.Add(CustomTileGraphic.SignPostBL, 42);
+        customTileGraphics.Add(CustomTileGraphic.SignPostBR, 43);
+        customTileGraphics.Add(CustomTileGraphic.SignPostTL, 50);
+        customTileGraphics.Add(CustomTileGraphic.SignPostTR, 51);
     }
 
     void AddWallEdge(GridFlags _top, GridFlags _bottom, GridFlags _left, GridFlags _right, int _tile)

@@ -53,7 +53,6 @@ public class ItemDrawerPanel : DDGameObject
 	public static ItemDrawerPanel CreateNew(EnemySelectedInfoPanel _parentPanel, out SpriteBase _drawerSprite)
 	{
 		ItemDrawerPanel drawer = new GameObject("Item Drawer").AddComponent<ItemDrawerPanel>();
-		drawer.parentPanel = _parentPanel;
 		_parentPanel.AddChild(drawer);
 		drawer.transform.localPosition = new Vector3(CLOSED_X, DRAWER_Y, DRAWER_Z);
 
@@ -76,6 +75,8 @@ public class ItemDrawerPanel : DDGameObject
 		drawer.isOpen = false;
 		drawer.isHidden = false;
 		drawer.PlaceDrawer();
+		// Set after the first placement: the parent only holds the drawer once this returns.
+		drawer.parentPanel = _parentPanel;
 
 		_drawerSprite = drawer.drawerSprite;
 		return drawer;

@@ -174,6 +174,8 @@ public class KingdomManager : MonoBehaviour
             info.ForceBasicTutorial = true;
 
         questManager.Clear();
+        // The buildings and quests make their badges available again as they are replayed.
+        info.AvailableAccolades = AccoladesEnum.None;
         kingdom.History.Clear();
         kingdom.History.AddRange(_saveData.KingdomBuilderList);
 

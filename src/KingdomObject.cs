@@ -12,6 +12,8 @@ public class KingdomObject
 
     // The treasury starts with this cap until a bank raises it.
     private const int startingGoldMax = 1000;
+    // Veto slots every kingdom has; quests add more, up to seven.
+    private const int startingVetoSlots = 3;
 
     private int gold;
     private int goldMax;
@@ -56,6 +58,8 @@ public class KingdomObject
         gods = new List<Type>();
         shopItems = new List<Type>();
         vetoItems = new List<Type>();
+        for (int i = 0; i < startingVetoSlots; i++)
+            vetoItems.Add(null);
         potions = new PotionSlot();
         monsterTrophyValues = new Dictionary<Type, int>();
         unattachedRuns = new List<DungeonRunSaveData>();

@@ -178,8 +178,8 @@ public class KingdomQuestHandler : GameEventHandler
     }
 
     /// <summary>
-    /// Completes every quest whose handler has set it complete, then adds the queued quests. At
-    /// the end of the quest completion state the kingdom goes back to its buildings.
+    /// Completes every quest whose handler has set it complete, then adds the queued quests. The
+    /// quest completion state ends with the kingdom back to normal.
     /// </summary>
     public virtual void ProcessGameEvent(ProcessQuestsEvent _event)
     {
@@ -195,7 +195,7 @@ public class KingdomQuestHandler : GameEventHandler
             EventManager.AddEventAtEndOfQueue(new QuestAddEvent(queued));
 
         if (KingdomManager.kingdom.CurrentState == KingdomState.QuestCompletion && !Loading)
-            EventManager.AddEventAtEndOfQueue(new SetStateEvent(KingdomState.Building));
+            EventManager.AddEventAtEndOfQueue(new SetStateEvent(KingdomState.Normal));
     }
 
     /// <summary>
