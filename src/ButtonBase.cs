@@ -323,7 +323,7 @@ public class ButtonBase : DDGameObject
 	public void AddEvent(InputEventType _inputEvent, Type _eventType, params object[] _arguments)
 	{
 		eventTypes[(int)_inputEvent].Add(_eventType);
-		eventArgs[(int)_inputEvent].Add(_arguments == null ? new object[] { null } : _arguments);
+		eventArgs[(int)_inputEvent].Add(_arguments == null ? new object[0] : _arguments);
 	}
 
 	/// <summary>
