@@ -298,7 +298,7 @@ public class ButtonBase : DDGameObject
 			if (sprite != null && sprite.Parent != this)
 			{
 				AddChild(sprite);
-				sprite.transform.localPosition = new Vector3(0, 0, 0.2f);
+				sprite.transform.localPosition = new Vector3(0, 0, 0f);
 			}
 		}
 

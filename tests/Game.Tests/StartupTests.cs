@@ -60,15 +60,15 @@ public class StartupTests
 	[Fact]
 	public void AProfileIsChosenViewedAndDeleted()
 	{
-		CreateProfile("TestView");
+		CreateProfile("AAView");
 		Boot();
 		Press("Change profile");
-		Press("TestView");
+		Press("AAView");
 		Assert.Equal(StartupScreenStates.profile_choose_view, StartupManager.CurrentState);
 		Press("Delete");
 		Engine.RunFrames(20);
-		Assert.False(File.Exists(Saves + "TestView.sav"));
-		Assert.False(Shows("TestView"));
+		Assert.False(File.Exists(Saves + "AAView.sav"));
+		Assert.False(Shows("AAView"));
 	}
 
 	[Fact]
