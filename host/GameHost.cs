@@ -16,9 +16,16 @@ public static class GameHost
 	static bool registered;
 	static Assembly game;
 
-	// Registers everything once, then loads the startup scene.
+	// Registers everything once, then loads the startup scene, as a fresh start of the program does:
+	// a carrier left from an earlier start (in the tests) goes first.
 	public static void Start()
 	{
+		GameObject leftover = GameObject.Find("InfoCarrier");
+		if (leftover != null)
+		{
+			leftover.name = "InfoCarrier (left over)";
+			UnityEngine.Object.Destroy(leftover);
+		}
 		if (!registered)
 		{
 			registered = true;

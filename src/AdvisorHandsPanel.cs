@@ -239,6 +239,7 @@ public class AdvisorHandsPanel : InfoPanelBase
 			}
 			else if (queueDestruction)
 			{
+				queueDestruction = false;
 				FireDeathEvents();
 			}
 		}

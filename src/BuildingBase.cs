@@ -296,7 +296,8 @@ public class BuildingBase
                     buildingButton.AddChild(nameLabel);
                 }
                 nameLabel.Text = Title;
-                nameLabel.transform.localPosition = new Vector3(buildingButton.Width / 2f - nameLabel.Width / 2f, -0.05f, -0.1f);
+                // Text hangs down from its position: the name is centred on the button.
+                nameLabel.transform.localPosition = new Vector3(buildingButton.Width / 2f - nameLabel.Width / 2f, buildingButton.Height / 2f + nameLabel.Height / 2f, -0.1f);
             }
         }
 
@@ -520,7 +521,8 @@ public class BuildingBase
             button.MouseOut();
         }
 
-        bool showClasses = kingdomStates == KingdomState.RaceClassChoice && !KingdomManager.kingdom.RaceClassSelectionCollated;
+        // The monster races' pairings are gathered on the race/class panel; the classes stay here.
+        bool showClasses = kingdomStates == KingdomState.RaceClassChoice;
         foreach (PrepOverlayToggleButton button in raceClassButtons)
         {
             button.Visible = showClasses;

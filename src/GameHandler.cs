@@ -12,6 +12,20 @@ public class GameHandler : GameEventHandler
         typeList.Add(typeof(QuitGameEvent));
         typeList.Add(typeof(RestartWithProfileEvent));
         typeList.Add(typeof(OpenURLEvent));
+        typeList.Add(typeof(SetDungeonEvent));
+    }
+
+    /// <summary>
+    /// The next run's dungeon, chosen in the dungeon scene (the tutorial's end offers one).
+    /// </summary>
+    public virtual void ProcessGameEvent(SetDungeonEvent _event)
+    {
+        if (_event.dungeon == null)
+            return;
+        InfoCarrier info = InfoCarrier.GetInfoCarrier();
+        info.Dungeon = _event.dungeon.GetType();
+        info.DungeonName = _event.dungeonName;
+        info.IsPuzzleDungeon = _event.isPuzzle;
     }
 
     /// <summary>

@@ -95,8 +95,19 @@ public class InfoCarrier : MonoBehaviour
     public bool AwardDailyGoldBonus;
     public bool ShowDailyGoldBonusToast;
 
-    // The finished run, carried back to the score screen and the kingdom.
-    public string RunGuid;
+    // The finished run, carried back to the score screen and the kingdom. The run id is cleared
+    // once the run is recorded; a run started again (a restart) gets a new one when asked.
+    private string runGuid;
+    public string RunGuid
+    {
+        get
+        {
+            if (runGuid == null)
+                runGuid = Guid.NewGuid().ToString();
+            return runGuid;
+        }
+        set { runGuid = value; }
+    }
     public bool ReturnedFromDungeon;
     public LootData LootData = new LootData();
     public ScoreData ScoreData;

@@ -244,9 +244,10 @@ public class KingdomInterfaceHandler : GameEventHandler
         }
     }
 
+    // The codex opens on its contents page, as its page buttons open the others.
     public virtual void ProcessGameEvent(UIShowCodexEvent _event)
     {
-        CodexMainPanel.CreateNew();
+        EventManager.AddEvent(new CodexSetPageEvent(CodexCategoryEnum.contents, 0));
     }
 
     public virtual void ProcessGameEvent(UIShowSettingsEvent _event)

@@ -198,7 +198,14 @@ public class KingdomInterfaceManager : MonoBehaviour
     /// </summary>
     public void SetState(KingdomState _state)
     {
-        ShowMap(_state == KingdomState.Map || _state == KingdomState.Outpost);
+        // Until a dungeon stands on the world map, the dungeons are chosen on the kingdom itself.
+        bool worldMap = false;
+        foreach (DungeonBuildingBase dungeon in KingdomManager.kingdom.Dungeons)
+        {
+            if (dungeon.BuildingButton != null && mainMapPanel != null && dungeon.BuildingButton.transform.parent == mainMapPanel.transform)
+                worldMap = true;
+        }
+        ShowMap(worldMap && (_state == KingdomState.Map || _state == KingdomState.Outpost));
 
         if (raceChoicePanel != null)
             raceChoicePanel.SetState(_state);

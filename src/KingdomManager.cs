@@ -55,6 +55,9 @@ public class KingdomManager : MonoBehaviour
 
     void Start()
     {
+        // A save still counted by the scene left behind (its completions went to that scene's
+        // handler) must not hold this scene's saves back for ever.
+        infoCarrier.IsSaving = false;
         EventManager.AddHandler(new SaveLoadHandler());
         EventManager.AddHandler(new SalesHandler());
         EventManager.AddHandler(new BlackMarketHandler());
@@ -70,6 +73,9 @@ public class KingdomManager : MonoBehaviour
         EventManager.AddHandler(new SceneHandler());
         EventManager.AddHandler(new LoginHandler());
         EventManager.AddHandler(new MouseOverHandler());
+        EventManager.AddHandler(new SoundHandler());
+        EventManager.AddHandler(new SlideSelectorHandler());
+        EventManager.AddHandler(new SettingsHandler());
 
         interfaceManager.CreatePanels();
 

@@ -284,7 +284,7 @@ public class KingdomObject
     }
 
     /// <summary>
-    /// Every class a dungeon can be won with; the rat monarch only in the special edition.
+    /// Every class a dungeon can be won with (the dungeon panels grid all 21, five to a row).
     /// </summary>
     public static List<Type> GetFullClassList()
     {
@@ -309,11 +309,9 @@ public class KingdomObject
             typeof(ClassGoatMan),
             typeof(ClassHalfDragon),
             typeof(ClassVampire),
-            typeof(ClassGorgon)
+            typeof(ClassGorgon),
+            typeof(ClassRatMonarch)
         };
-
-        if (InfoCarrier.GetInfoCarrier() != null && InfoCarrier.GetInfoCarrier().SpecialEdition)
-            classes.Add(typeof(ClassRatMonarch));
 
         return classes;
     }

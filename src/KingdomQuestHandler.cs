@@ -85,8 +85,9 @@ public class KingdomQuestHandler : GameEventHandler
     }
 
     /// <summary>
-    /// Completes a quest once: its handler stops, it moves to the complete quests, its completion
-    /// events fire, and (with a reward) the reward is paid and its toast shown.
+    /// Completes a quest once: its handler stops and it moves to the complete quests. With a reward
+    /// its completion events fire and the reward is paid and its toast shown; without, it is only
+    /// retired (a quest another made needless).
     /// </summary>
     private void CompleteQuest(GameEvent _event, Type _questType, bool _reward)
     {
@@ -115,7 +116,8 @@ public class KingdomQuestHandler : GameEventHandler
         if (InfoCarrier.GetInfoCarrier().ActiveQuest != null && InfoCarrier.GetInfoCarrier().ActiveQuest.GetType() == _questType)
             InfoCarrier.GetInfoCarrier().ActiveQuest = null;
 
-        quest.DoCompletion();
+        if (_reward)
+            quest.DoCompletion();
 
         if (_reward && !Loading)
         {

@@ -48,18 +48,19 @@ public class KingdomStateHandler : GameEventHandler
         if (_event.newState == KingdomState.Map && oldState != KingdomState.Map)
             EventManager.AddEvent(new MapEnteredEvent());
 
-        // The return from a run: task results, then the sale of the loot, then the quests.
+        // The return from a run: task results, then the sale of the loot, then the quests; all
+        // before the save the return queued after TaskCompletion.
         switch (_event.newState)
         {
             case KingdomState.TaskCompletion:
-                EventManager.AddEventAtEndOfQueue(new SetStateEvent(KingdomState.Selling));
+                EventManager.AddEvent(new SetStateEvent(KingdomState.Selling));
                 break;
             case KingdomState.Selling:
-                EventManager.AddEventAtEndOfQueue(new SetStateEvent(KingdomState.QuestCompletion));
+                EventManager.AddEvent(new SetStateEvent(KingdomState.QuestCompletion));
                 break;
             case KingdomState.QuestCompletion:
                 // The quest handlers see this state first and set their quests complete.
-                EventManager.AddEventAtEndOfQueue(new ProcessQuestsEvent());
+                EventManager.AddEvent(new ProcessQuestsEvent());
                 break;
         }
     }

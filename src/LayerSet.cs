@@ -19,6 +19,18 @@ public class LayerSet
 	// Map buttons are a 34 pixel tile.
 	public const float BUTTON_SIZE = 1.1333333f;
 
+	// Where the kingdom's art put its dungeons (the advisor's tutorials point there); other layers
+	// start at the panel's corner.
+	protected static readonly Dictionary<string, Vector2> layerPositions = new Dictionary<string, Vector2>
+	{
+		{ "DungeonA", new Vector2(6.58f, 16.43f) },
+		{ "DungeonB", new Vector2(12.18f, 8.18f) },
+		{ "DungeonC", new Vector2(8.93f, 4.93f) },
+		{ "firstTut", new Vector2(9.43f, 9.43f) },
+		{ "Tutorial3", new Vector2(8.5f, 9.5f) },
+		{ "Tutorial4", new Vector2(13f, 9.5f) },
+	};
+
 	public string LayerSetPath { get { return layerSetPath; } }
 	public LayerPanelBase Panel { get { return panel; } }
 	public bool NeedsUpdate { get { return needsUpdate; } }
@@ -50,7 +62,9 @@ public class LayerSet
 		if (panel != null)
 		{
 			panel.AddChild(button);
-			button.transform.localPosition = new Vector3(0f, 0f, -1f);
+			Vector2 position;
+			layerPositions.TryGetValue(_layerName, out position);
+			button.transform.localPosition = new Vector3(position.x, position.y, -1f);
 		}
 		buttons[_layerName] = button;
 		return button;

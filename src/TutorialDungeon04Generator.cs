@@ -1,23 +1,23 @@
 /// <summary>
-/// The fourth tutorial level (19 x 7): one long hall, the start at (1, 3) at the west end, the gear
+/// The fourth tutorial level (20 x 7): one long hall, the start at (1, 3) at the west end, the gear
 /// laid out along row 3 and the goat at (16, 3).
 /// </summary>
 public class TutorialDungeon04Generator : CarvedGeneratorBase
 {
     static readonly string[] layout =
     {
-        "###################",
-        "#.................#",
-        "#.................#",
-        "#S................#",
-        "#.................#",
-        "#.................#",
-        "###################",
+        "####################",
+        "#..................#",
+        "#..................#",
+        "#S.................#",
+        "#..................#",
+        "#..................#",
+        "####################",
     };
 
     public TutorialDungeon04Generator()
     {
-        xBlocks = 19;
+        xBlocks = 20;
         yBlocks = 7;
     }
 

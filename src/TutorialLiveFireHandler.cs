@@ -1,18 +1,22 @@
 /// <summary>
 /// The live-fire tutorial: the advisor's introduction on the first step, then a word of advice
-/// the first time the player fights, levels up, and wins.
+/// the first time the player fights, levels up, and wins. The level has no exit of its own: the
+/// win opens one where the boss fell.
 /// </summary>
 public class TutorialLiveFireHandler : GameEventHandler
 {
     protected bool introShown;
     protected bool attackShown;
     protected bool levelShown;
+    protected GridLevel bossLevel;
+    protected GridPos bossPos;
 
     public TutorialLiveFireHandler() : base(GameEventPriority.Tutorial_level)
     {
         typeList.Add(typeof(MoveEvent));
         typeList.Add(typeof(AttackEvent));
         typeList.Add(typeof(LevelUpEvent));
+        typeList.Add(typeof(EnemyDeathEvent));
         typeList.Add(typeof(DungeonVictoryEvent));
     }
 
@@ -48,8 +52,19 @@ public class TutorialLiveFireHandler : GameEventHandler
         Say("DungeonTutorial_LiveFire_LevelUp");
     }
 
+    public virtual void ProcessGameEvent(EnemyDeathEvent _event)
+    {
+        if (_event.enemy is EnemyBoss && _event.enemy.ParentLevel != null)
+        {
+            bossLevel = _event.enemy.ParentLevel;
+            bossPos = new GridPos(_event.enemy.GridPosX, _event.enemy.GridPosY);
+        }
+    }
+
     public virtual void ProcessGameEvent(DungeonVictoryEvent _event)
     {
+        if (bossLevel != null)
+            EventManager.AddEventAtEndOfQueue(new DungeonBossExitSpawnEvent(bossLevel, bossPos));
         Say("DungeonTutorial_LiveFire_Victory");
     }
 }

@@ -6,22 +6,9 @@ namespace UnityEngine
 		bool m_enabled = true;
 
 		public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
-		public bool isTrigger { get; set; }
 
 		// The world box; a ray hits it where it enters.
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-
-		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
-		{
-			hitInfo = new RaycastHit();
-			float enter;
-			if (!IntersectBox(bounds, ray, out enter) || enter > distance) return false;
-			hitInfo.point = ray.GetPoint(enter);
-			hitInfo.distance = enter;
-			hitInfo.collider = this;
-			hitInfo.normal = -ray.direction;
-			return true;
-		}
 
 		// Slab test; a flat box (sprite quads) is hit on its plane.
 		internal static bool IntersectBox(Bounds b, Ray ray, out float enter)
@@ -105,8 +92,6 @@ namespace UnityEngine
 	public sealed class MeshCollider : Collider
 	{
 		public Mesh sharedMesh { get; set; }
-		public bool convex { get; set; }
-		public bool smoothSphereCollisions { get; set; }
 
 		internal override void OnEngineAdded()
 		{
@@ -124,21 +109,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class SphereCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
-
-		public override Bounds bounds
-		{
-			get
-			{
-				float r = radius * 2f;
-				return ToWorld(new Bounds(center, new Vector3(r, r, r)));
-			}
-		}
-	}
-
 	public struct Ray
 	{
 		Vector3 m_origin;
@@ -150,17 +120,7 @@ namespace UnityEngine
 			m_direction = direction.normalized;
 		}
 
-		public Vector3 origin { get { return m_origin; } set { m_origin = value; } }
-		public Vector3 direction { get { return m_direction; } set { m_direction = value.normalized; } }
-		public Vector3 GetPoint(float distance) { return m_origin + m_direction * distance; }
-	}
-
-	public struct RaycastHit
-	{
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
-		public Collider collider { get; set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
+		public Vector3 origin { get { return m_origin; } }
+		public Vector3 direction { get { return m_direction; } }
 	}
 }

@@ -19,28 +19,16 @@ namespace UnityEngine
 			set { if ((object)m_gameObject != null) m_gameObject.name = value; else base.name = value; }
 		}
 
-		public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
-		public bool CompareTag(string tag) { return m_gameObject.tag == tag; }
-
 		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return m_gameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
-		public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
-		public T[] GetComponents<T>() where T : Component { return m_gameObject.GetComponents<T>(); }
-		public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
 		public T GetComponentInChildren<T>() where T : Component { return m_gameObject.GetComponentInChildren<T>(); }
-		public Component[] GetComponentsInChildren(Type type) { return m_gameObject.GetComponentsInChildren(type); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return m_gameObject.GetComponentsInChildren<T>(); }
-
-		public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
 
 		public Renderer renderer { get { return m_gameObject.GetComponent<Renderer>(); } }
 		public Camera camera { get { return m_gameObject.GetComponent<Camera>(); } }
 		public Collider collider { get { return m_gameObject.GetComponent<Collider>(); } }
 		public Animation animation { get { return m_gameObject.GetComponent<Animation>(); } }
 		public ParticleEmitter particleEmitter { get { return m_gameObject.GetComponent<ParticleEmitter>(); } }
-		public AudioSource audio { get { return m_gameObject.GetComponent<AudioSource>(); } }
 
 		// Hook for engine components that set themselves up when added (before Awake of scripts).
 		internal virtual void OnEngineAdded() { }

@@ -33,7 +33,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, Type> typeByName = new Dictionary<string, Type>(StringComparer.Ordinal);
 
 		static bool inFrame;
-		static int behaviourOrder;
 
 		internal static bool buildingPrefab;
 		internal static string pendingLevel;
@@ -42,8 +41,6 @@ namespace UnityEngine
 
 		// Raised for every exception a message, coroutine or scene builder threw (after it was logged).
 		public static event Action<Exception> ExceptionThrown;
-
-		public static int exceptionCount { get; private set; }
 
 		public static bool InFrame { get { return inFrame; } }
 
@@ -98,7 +95,7 @@ namespace UnityEngine
 		{
 			if (mb.m_destroyed || !mb.enabled) return false;
 			GameObject go = mb.m_gameObject;
-			return go != null && !go.m_destroyed && !go.m_isPrefab && go.activeInHierarchy;
+			return go != null && !go.m_destroyed && !go.m_isPrefab;
 		}
 
 		static void SendIfHas(MonoBehaviour mb, string message)
@@ -145,7 +142,6 @@ namespace UnityEngine
 			if (c is Camera) cameras.Add((Camera)c);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null) return;
-			mb.m_order = behaviourOrder++;
 			behaviours.Add(mb);
 			if (!c.m_gameObject.m_isPrefab && !Cloner.cloning) Awaken(mb);
 		}
@@ -174,33 +170,13 @@ namespace UnityEngine
 			}
 		}
 
-		// Every live GameObject in creation order.
-		public static List<GameObject> GetLiveGameObjects()
-		{
-			return new List<GameObject>(LiveGameObjects());
-		}
-
 		internal static GameObject FindGameObject(string name)
 		{
 			foreach (GameObject go in gameObjects)
 			{
-				if (!go.m_destroyed && !go.m_isPrefab && go.name == name && go.activeInHierarchy) return go;
+				if (!go.m_destroyed && !go.m_isPrefab && go.name == name) return go;
 			}
 			return null;
-		}
-
-		internal static List<Object> FindObjects(Type type)
-		{
-			List<Object> list = new List<Object>();
-			foreach (GameObject go in LiveGameObjects())
-			{
-				if (type.IsInstanceOfType(go)) list.Add(go);
-				foreach (Component c in go.m_components)
-				{
-					if (!c.m_destroyed && type.IsInstanceOfType(c)) list.Add(c);
-				}
-			}
-			return list;
 		}
 
 		internal static bool TypeMatchesName(Type t, string name)
@@ -242,9 +218,6 @@ namespace UnityEngine
 			p.time = Time.time + delay;
 			pendingDestroys.Add(p);
 		}
-
-		// The end-of-frame destroys (also callable by the host between frames).
-		public static void ProcessDestroys() { ProcessDestroys(true); }
 
 		static void ProcessDestroys(bool all)
 		{
@@ -332,7 +305,6 @@ namespace UnityEngine
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null) return;
 			Coroutines.StopAll(mb);
-			Coroutines.CancelInvoke(mb, null);
 			if (mb.m_awoken)
 			{
 				if (mb.enabled) SendIfHas(mb, "OnDisable");
@@ -366,7 +338,6 @@ namespace UnityEngine
 		// Logged with its stack; the frame goes on.
 		internal static void ReportException(Exception ex, Object context, string where)
 		{
-			exceptionCount++;
 			string who = ReferenceEquals(context, null) ? string.Empty : context.GetType().Name + ".";
 			Debug.LogError("Exception in " + who + where + ": " + ex);
 			Action<Exception> hook = ExceptionThrown;
@@ -386,13 +357,6 @@ namespace UnityEngine
 			}
 		}
 
-		// The nearest enabled collider of an active object at a screen point, along Camera.main's ray
-		// (what a click there reaches).
-		public static Collider PickCollider(Vector3 screenPosition)
-		{
-			return MouseEvents.PickCollider(screenPosition);
-		}
-
 		// Every live TextMesh, with where it shows on the main camera's screen.
 		public static List<ScreenText> GetScreenTexts()
 		{
@@ -400,7 +364,6 @@ namespace UnityEngine
 			Camera cam = Camera.main;
 			foreach (GameObject go in LiveGameObjects())
 			{
-				if (!go.activeInHierarchy) continue;
 				TextMesh tm = go.GetComponent<TextMesh>();
 				if (tm == null) continue;
 				ScreenText st = new ScreenText();

@@ -3,32 +3,9 @@ using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
-	public struct CharacterInfo
-	{
-		public int index;
-		public float width;
-		public int size;
-		public FontStyle style;
-		public Rect uv;
-		public Rect vert;
-		public bool flipped;
-
-		public int advance { get { return (int)width; } }
-	}
-
-	public enum FontStyle
-	{
-		Normal = 0,
-		Bold = 1,
-		Italic = 2,
-		BoldAndItalic = 3
-	}
-
 	public sealed class Font : Object
 	{
 		int m_size;
-
-		public Font() : this("Font") { }
 
 		// "Arial 24" is size 24; a name without a size is taken as 16.
 		public Font(string name)
@@ -47,42 +24,12 @@ namespace UnityEngine
 		public Material material { get; set; }
 		public int fontSize { get { return m_size; } }
 		public int lineHeight { get { return m_size; } }
-		public bool dynamic { get { return false; } }
 
 		// Every character is half the size wide; a line is the size high (in font pixels).
 		public float CharWidth(char c)
 		{
 			if (c == '\n' || c == '\r') return 0f;
 			return Mathf.Round(m_size * 0.5f);
-		}
-
-		public bool HasCharacter(char c) { return c >= ' '; }
-
-		public bool GetCharacterInfo(char ch, out CharacterInfo info)
-		{
-			info = new CharacterInfo();
-			info.index = ch;
-			info.size = m_size;
-			info.width = CharWidth(ch);
-			info.vert = new Rect(0f, 0f, info.width, -m_size);
-			return true;
-		}
-
-		public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) { return GetCharacterInfo(ch, out info); }
-		public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style) { return GetCharacterInfo(ch, out info); }
-
-		public void RequestCharactersInTexture(string characters) { }
-		public void RequestCharactersInTexture(string characters, int size) { }
-		public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
-
-		public CharacterInfo[] characterInfo
-		{
-			get
-			{
-				CharacterInfo[] all = new CharacterInfo[95];
-				for (int i = 0; i < all.Length; i++) GetCharacterInfo((char)(32 + i), out all[i]);
-				return all;
-			}
 		}
 	}
 }

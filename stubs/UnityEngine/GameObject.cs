@@ -9,15 +9,11 @@ namespace UnityEngine
 		internal List<Component> m_components = new List<Component>();
 		internal Transform m_transform;
 		internal bool m_isPrefab;
-		bool m_active = true;
 		int m_layer;
-		string m_tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
 
-		public GameObject(string name) : this(name, null) { }
-
-		public GameObject(string name, params Type[] componentTypes)
+		public GameObject(string name)
 		{
 			base.name = name;
 			m_isPrefab = Engine.buildingPrefab;
@@ -25,10 +21,6 @@ namespace UnityEngine
 			m_transform.Attach(this);
 			m_components.Add(m_transform);
 			Engine.RegisterGameObject(this);
-			if (componentTypes != null)
-			{
-				foreach (Type t in componentTypes) AddComponent(t);
-			}
 		}
 
 		// Bare object for Instantiate: filled in by the cloner.
@@ -41,26 +33,6 @@ namespace UnityEngine
 		public Transform transform { get { return m_transform; } }
 
 		public int layer { get { return m_layer; } set { m_layer = value; } }
-		public string tag { get { return m_tag; } set { m_tag = value; } }
-
-		// Unity 3 style: active applies to this object only; activeInHierarchy also looks at the parents.
-		public bool active { get { return m_active; } set { m_active = value; } }
-		public bool activeSelf { get { return m_active; } }
-		public bool activeInHierarchy
-		{
-			get
-			{
-				Transform t = m_transform;
-				while (t != null)
-				{
-					if (!t.gameObject.m_active) return false;
-					t = t.parent;
-				}
-				return true;
-			}
-		}
-
-		public bool CompareTag(string tag) { return m_tag == tag; }
 
 		public Component AddComponent(Type componentType)
 		{
@@ -121,26 +93,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in m_components)
-			{
-				if (!c.m_destroyed && type.IsInstanceOfType(c)) list.Add(c);
-			}
-			return list.ToArray();
-		}
-
-		public T[] GetComponents<T>() where T : Component
-		{
-			List<T> list = new List<T>();
-			foreach (Component c in m_components)
-			{
-				if (!c.m_destroyed && c is T) list.Add((T)c);
-			}
-			return list.ToArray();
-		}
-
 		public Component GetComponentInChildren(Type type)
 		{
 			Component c = GetComponent(type);
@@ -157,48 +109,8 @@ namespace UnityEngine
 		{
 			return (T)GetComponentInChildren(typeof(T));
 		}
-
-		public Component[] GetComponentsInChildren(Type type)
-		{
-			List<Component> list = new List<Component>();
-			CollectInChildren(type, list);
-			return list.ToArray();
-		}
-
-		public T[] GetComponentsInChildren<T>() where T : Component
-		{
-			List<Component> list = new List<Component>();
-			CollectInChildren(typeof(T), list);
-			T[] result = new T[list.Count];
-			for (int i = 0; i < list.Count; i++) result[i] = (T)list[i];
-			return result;
-		}
-
-		internal void CollectInChildren(Type type, List<Component> list)
-		{
-			list.AddRange(GetComponents(type));
-			for (int i = 0; i < m_transform.childCount; i++)
-			{
-				m_transform.GetChild(i).gameObject.CollectInChildren(type, list);
-			}
-		}
-
-		public void SendMessage(string methodName) { SendMessage(methodName, null); }
-
-		public void SendMessage(string methodName, object value)
-		{
-			foreach (Component c in m_components.ToArray())
-			{
-				if (!c.m_destroyed && c is MonoBehaviour) Messages.Send((MonoBehaviour)c, methodName, value);
-			}
-		}
-
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		// The first live object with exactly this name.
 		public static GameObject Find(string name)
@@ -206,35 +118,10 @@ namespace UnityEngine
 			return Engine.FindGameObject(name);
 		}
 
-		public static GameObject FindWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.LiveGameObjects())
-			{
-				if (go.m_tag == tag) return go;
-			}
-			return null;
-		}
-
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Engine.LiveGameObjects())
-			{
-				if (go.m_tag == tag) list.Add(go);
-			}
-			return list.ToArray();
-		}
-
-		internal void SetActiveFlag(bool value) { m_active = value; }
-
 		internal void CopyHeaderFrom(GameObject original)
 		{
 			base.name = original.name;
-			m_active = original.m_active;
 			m_layer = original.m_layer;
-			m_tag = original.m_tag;
 		}
 	}
 }

@@ -38,13 +38,6 @@ namespace UnityEngine
 		// An axis value (e.g. "Mouse ScrollWheel") for the next frame only.
 		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 
-		// Lets go of every button and key.
-		public static void ReleaseAll()
-		{
-			for (int i = 0; i < mouseHeld.Length; i++) mouseHeld[i] = false;
-			keysHeld.Clear();
-		}
-
 		// ---- Game side ----
 
 		public static Vector3 mousePosition { get { return m_mousePosition; } }
@@ -56,20 +49,6 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keysHeld.Contains(key) && !keysWereHeld.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return !keysHeld.Contains(key) && keysWereHeld.Contains(key); }
-
-		public static bool GetKey(string name) { KeyCode k; return TryKey(name, out k) && GetKey(k); }
-		public static bool GetKeyDown(string name) { KeyCode k; return TryKey(name, out k) && GetKeyDown(k); }
-		public static bool GetKeyUp(string name) { KeyCode k; return TryKey(name, out k) && GetKeyUp(k); }
-
-		static bool TryKey(string name, out KeyCode key)
-		{
-			if (name == "return" || name == "enter") { key = KeyCode.Return; return true; }
-			if (name == "backspace") { key = KeyCode.Backspace; return true; }
-			if (name == "space") { key = KeyCode.Space; return true; }
-			if (name == "escape") { key = KeyCode.Escape; return true; }
-			if (name.EndsWith(" arrow")) name = name.Substring(0, name.Length - 6) + "Arrow";
-			return System.Enum.TryParse(name, true, out key);
-		}
 
 		public static bool anyKey
 		{
@@ -98,15 +77,6 @@ namespace UnityEngine
 			float v;
 			return axes.TryGetValue(axisName, out v) ? v : 0f;
 		}
-
-		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-
-		public static bool GetButton(string buttonName) { return false; }
-		public static bool GetButtonDown(string buttonName) { return false; }
-		public static bool GetButtonUp(string buttonName) { return false; }
-
-		public static int touchCount { get { return 0; } }
-		public static bool multiTouchEnabled { get; set; }
 
 		internal static IList<KeyCode> KeysUp { get { return keysUpThisFrame; } }
 		internal static IList<KeyCode> KeysDown { get { return keysDownThisFrame; } }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a material (shader plus named colours, vectors, floats and textures).
+// Stand-in for the Unity engine: a material (shader plus named colours, vectors and textures).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,7 +8,6 @@ namespace UnityEngine
 		Shader m_shader;
 		Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		Dictionary<string, Vector4> vectors = new Dictionary<string, Vector4>();
-		Dictionary<string, float> floats = new Dictionary<string, float>();
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
@@ -19,21 +18,7 @@ namespace UnityEngine
 			name = string.Empty;
 		}
 
-		public Material(Material source)
-		{
-			CopyPropertiesFromMaterial(source);
-			m_shader = source.m_shader;
-			name = source.name;
-		}
-
-		public Material(string contents)
-		{
-			m_shader = Shader.Find("Diffuse");
-			name = string.Empty;
-		}
-
 		public Shader shader { get { return m_shader; } set { m_shader = value; } }
-		public int renderQueue { get; set; }
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
@@ -49,26 +34,6 @@ namespace UnityEngine
 		}
 
 		public void SetVector(string propertyName, Vector4 vector) { vectors[propertyName] = vector; }
-
-		public Vector4 GetVector(string propertyName)
-		{
-			Vector4 v;
-			if (vectors.TryGetValue(propertyName, out v)) return v;
-			Color c;
-			if (colors.TryGetValue(propertyName, out c)) return c;
-			return Vector4.zero;
-		}
-
-		public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
-
-		public float GetFloat(string propertyName)
-		{
-			float f;
-			return floats.TryGetValue(propertyName, out f) ? f : 0f;
-		}
-
-		public void SetInt(string propertyName, int value) { floats[propertyName] = value; }
-		public int GetInt(string propertyName) { return (int)GetFloat(propertyName); }
 
 		public void SetTexture(string propertyName, Texture texture) { textures[propertyName] = texture; }
 
@@ -94,28 +59,13 @@ namespace UnityEngine
 			return scales.TryGetValue(propertyName, out v) ? v : Vector2.one;
 		}
 
-		public bool HasProperty(string propertyName)
-		{
-			return colors.ContainsKey(propertyName) || vectors.ContainsKey(propertyName) || floats.ContainsKey(propertyName) || textures.ContainsKey(propertyName)
-				|| propertyName == "_Color" || propertyName == "_MainTex";
-		}
-
 		public void CopyPropertiesFromMaterial(Material mat)
 		{
 			colors = new Dictionary<string, Color>(mat.colors);
 			vectors = new Dictionary<string, Vector4>(mat.vectors);
-			floats = new Dictionary<string, float>(mat.floats);
 			textures = new Dictionary<string, Texture>(mat.textures);
 			offsets = new Dictionary<string, Vector2>(mat.offsets);
 			scales = new Dictionary<string, Vector2>(mat.scales);
-		}
-
-		public void Lerp(Material start, Material end, float t)
-		{
-			foreach (KeyValuePair<string, Color> kv in start.colors)
-			{
-				colors[kv.Key] = Color.Lerp(kv.Value, end.GetColor(kv.Key), t);
-			}
 		}
 
 		internal override void OnEngineCloned(Object original)

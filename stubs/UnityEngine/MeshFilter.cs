@@ -20,7 +20,7 @@ namespace UnityEngine
 				}
 				else if (!ReferenceEquals(m_sharedMesh, ownMesh))
 				{
-					ownMesh = Instantiate(m_sharedMesh);
+					ownMesh = (Mesh)Instantiate(m_sharedMesh);
 					ownMesh.name = m_sharedMesh.name + " Instance";
 					m_sharedMesh = ownMesh;
 				}

@@ -31,8 +31,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		internal static bool Has(MonoBehaviour mb, string name) { return Find(mb.GetType(), name, 0) != null; }
-
 		// Calls the message if the script has it; a coroutine result is started.
 		internal static void Send(MonoBehaviour mb, string name, object value)
 		{
@@ -42,13 +40,6 @@ namespace UnityEngine
 				IEnumerator routine = result as IEnumerator;
 				if (routine != null && !mb.m_destroyed) Coroutines.Start(mb, routine, name);
 			}
-		}
-
-		internal static object Call(MonoBehaviour mb, string name, object value)
-		{
-			object result;
-			TryCall(mb, name, value, out result);
-			return result;
 		}
 
 		internal static bool TryCall(MonoBehaviour mb, string name, object value, out object result)

@@ -18,18 +18,17 @@ namespace UnityEngine
 			float bestDistance = float.PositiveInfinity;
 			foreach (GameObject go in Engine.LiveGameObjects())
 			{
-				if (go.layer == 2 || ((1 << go.layer) & cam.cullingMask & cam.eventMask) == 0) continue;
+				if (go.layer == 2 || ((1 << go.layer) & cam.cullingMask) == 0) continue;
 				List<Component> comps = go.m_components;
 				for (int i = 0; i < comps.Count; i++)
 				{
 					Collider c = comps[i] as Collider;
 					if (c == null || c.m_destroyed || !c.enabled) continue;
-					if (!go.activeInHierarchy) break;
-					RaycastHit hit;
-					if (c.Raycast(ray, out hit, float.PositiveInfinity) && hit.distance < bestDistance)
+					float enter;
+					if (Collider.IntersectBox(c.bounds, ray, out enter) && enter < bestDistance)
 					{
 						best = c;
-						bestDistance = hit.distance;
+						bestDistance = enter;
 					}
 				}
 			}
@@ -84,8 +83,5 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		// What is under the mouse now (for the host).
-		internal static GameObject Hovered { get { return hovered; } }
 	}
 }

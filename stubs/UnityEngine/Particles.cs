@@ -8,20 +8,9 @@ namespace UnityEngine
 		public Vector3 position { get; set; }
 		public Vector3 velocity { get; set; }
 		public float energy { get; set; }
-		public float startEnergy { get; set; }
 		public float size { get; set; }
 		public float rotation { get; set; }
 		public float angularVelocity { get; set; }
-		public Color color { get; set; }
-	}
-
-	public enum ParticleRenderMode
-	{
-		Billboard = 0,
-		Stretch = 3,
-		SortedBillboard = 2,
-		HorizontalBillboard = 4,
-		VerticalBillboard = 5
 	}
 
 	// Keeps its live particles; each loses energy with time and is gone at zero.
@@ -39,7 +28,6 @@ namespace UnityEngine
 		public float maxEnergy { get; set; } = 3f;
 		public float minEmission { get; set; } = 50f;
 		public float maxEmission { get; set; } = 50f;
-		public float emitterVelocityScale { get; set; } = 0.05f;
 		public Vector3 worldVelocity { get; set; }
 		public Vector3 localVelocity { get; set; }
 		public Vector3 rndVelocity { get; set; }
@@ -50,46 +38,23 @@ namespace UnityEngine
 
 		public int particleCount { get { return live.Count; } }
 
-		public Particle[] particles
-		{
-			get { return live.ToArray(); }
-			set
-			{
-				live = new List<Particle>();
-				if (value != null)
-				{
-					foreach (Particle p in value) if (p.energy > 0f) live.Add(p);
-				}
-			}
-		}
-
-		public void ClearParticles() { live.Clear(); }
-
-		// As many as the emission range gives for one second.
-		public void Emit() { Emit(Mathf.RoundToInt(Random.Range(minEmission, maxEmission))); }
-
 		public void Emit(int count)
 		{
 			for (int i = 0; i < count; i++)
 			{
 				Vector3 vel = worldVelocity + localVelocity + Vector3.Scale(rndVelocity, new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), Random.Range(-1f, 1f)));
 				float energy = Random.Range(minEnergy, maxEnergy);
-				Add(useWorldSpace ? transform.position : Vector3.zero, vel, Random.Range(minSize, maxSize), energy, Color.white,
+				Add(useWorldSpace ? transform.position : Vector3.zero, vel, Random.Range(minSize, maxSize), energy,
 					rndRotation ? Random.Range(0f, 360f) : 0f, angularVelocity + Random.Range(-rndAngularVelocity, rndAngularVelocity));
 			}
 		}
 
-		public void Emit(Vector3 pos, Vector3 velocity, float size, float energy, Color color)
-		{
-			Add(pos, velocity, size, energy, color, 0f, 0f);
-		}
-
 		public void Emit(Vector3 pos, Vector3 velocity, float size, float energy, Color color, float rotation, float angularVelocity)
 		{
-			Add(pos, velocity, size, energy, color, rotation, angularVelocity);
+			Add(pos, velocity, size, energy, rotation, angularVelocity);
 		}
 
-		void Add(Vector3 pos, Vector3 velocity, float size, float energy, Color color, float rotation, float angular)
+		void Add(Vector3 pos, Vector3 velocity, float size, float energy, float rotation, float angular)
 		{
 			if (energy <= 0f) return;
 			Particle p = new Particle();
@@ -97,15 +62,11 @@ namespace UnityEngine
 			p.velocity = velocity;
 			p.size = size;
 			p.energy = energy;
-			p.startEnergy = energy;
-			p.color = color;
 			p.rotation = rotation;
 			p.angularVelocity = angular;
 			live.Add(p);
 			hadParticles = true;
 		}
-
-		public void Simulate(float deltaTime) { Age(deltaTime); }
 
 		void Age(float deltaTime)
 		{
@@ -147,18 +108,10 @@ namespace UnityEngine
 
 	public class EllipsoidParticleEmitter : ParticleEmitter
 	{
-		public Vector3 ellipsoid { get; set; } = Vector3.one;
-		public float minEmitterRange { get; set; }
-		public bool oneShot { get; set; }
 	}
 
 	public class MeshParticleEmitter : ParticleEmitter
 	{
-		public Mesh mesh { get; set; }
-		public bool interpolateTriangles { get; set; }
-		public bool systematic { get; set; }
-		public float minNormalVelocity { get; set; }
-		public float maxNormalVelocity { get; set; }
 	}
 
 	// Colour over life, forces and size growth (kept as settings); can destroy its object once the particles are gone.
@@ -168,11 +121,7 @@ namespace UnityEngine
 		public Vector3 force { get; set; }
 		public Vector3 rndForce { get; set; }
 		public float sizeGrow { get; set; }
-		public float damping { get; set; } = 1f;
-		public bool doesAnimateColor { get; set; } = true;
 		public bool autodestruct { get; set; }
-		public Vector3 worldRotationAxis { get; set; }
-		public Vector3 localRotationAxis { get; set; }
 
 		void ITicker.Tick(float deltaTime)
 		{
@@ -187,11 +136,5 @@ namespace UnityEngine
 		public float uvAnimationCycles { get; set; }
 		public int uvAnimationXTile { get; set; } = 1;
 		public int uvAnimationYTile { get; set; } = 1;
-		public float lengthScale { get; set; }
-		public float velocityScale { get; set; }
-		public float cameraVelocityScale { get; set; }
-		public float maxParticleSize { get; set; } = 0.25f;
-		public ParticleRenderMode particleRenderMode { get; set; }
-		public Rect[] uvTiles { get; set; }
 	}
 }

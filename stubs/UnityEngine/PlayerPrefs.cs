@@ -14,17 +14,10 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		static string m_folder;
 		static Dictionary<string, string> values;
 
-		// The folder holding the `.playerprefs` file; the current directory unless the host sets it.
-		public static string folder
-		{
-			get { return m_folder ?? Directory.GetCurrentDirectory(); }
-			set { m_folder = value; values = null; }
-		}
-
-		public static string filePath { get { return Path.Combine(folder, ".playerprefs"); } }
+		// `.playerprefs` in the current directory.
+		static string filePath { get { return Path.Combine(Directory.GetCurrentDirectory(), ".playerprefs"); } }
 
 		// One entry a line: key, tab, kind letter (s, i, f), tab, value with \\, \t and \n escaped.
 		static Dictionary<string, string> Values()
@@ -78,26 +71,15 @@ namespace UnityEngine
 		}
 
 		public static void SetString(string key, string value) { Set(key, "s\t" + (value ?? string.Empty)); }
-		public static void SetInt(string key, int value) { Set(key, "i\t" + value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetFloat(string key, float value) { Set(key, "f\t" + value.ToString("R", CultureInfo.InvariantCulture)); }
 
-		public static string GetString(string key) { return GetString(key, string.Empty); }
-		public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
+		public static string GetString(string key) { return Get(key, 's') ?? string.Empty; }
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue)
-		{
-			string v = Get(key, 'i');
-			int r;
-			return v != null && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out r) ? r : defaultValue;
-		}
-
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue)
+		public static float GetFloat(string key)
 		{
 			string v = Get(key, 'f');
 			float r;
-			return v != null && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out r) ? r : defaultValue;
+			return v != null && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out r) ? r : 0f;
 		}
 
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
@@ -105,12 +87,6 @@ namespace UnityEngine
 		public static void DeleteKey(string key)
 		{
 			if (Values().Remove(key)) Save();
-		}
-
-		public static void DeleteAll()
-		{
-			Values().Clear();
-			Save();
 		}
 
 		public static void Save()

@@ -14,20 +14,6 @@ namespace UnityEngine
 
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-		public float this[int index]
-		{
-			get { switch (index) { case 0: return x; case 1: return y; case 2: return z; default: return w; } }
-			set { switch (index) { case 0: x = value; break; case 1: y = value; break; case 2: z = value; break; default: w = value; break; } }
-		}
-
-		public Vector3 eulerAngles
-		{
-			get { return ToEuler(this); }
-			set { this = Euler(value); }
-		}
-
-		public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
-
 		// A zero quaternion (new Quaternion()) is taken as no rotation, as the engine does.
 		internal Quaternion Normalised()
 		{
@@ -61,34 +47,6 @@ namespace UnityEngine
 
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
-		static Vector3 ToEuler(Quaternion q)
-		{
-			q = q.Normalised();
-			// Inverse of the y * x * z composition.
-			float sinX = 2f * (q.w * q.x - q.y * q.z);
-			float ex, ey, ez;
-			if (Math.Abs(sinX) >= 0.99999f)
-			{
-				ex = Math.Sign(sinX) * 90f;
-				ey = (float)Math.Atan2(-2f * (q.x * q.z - q.w * q.y), 1f - 2f * (q.y * q.y + q.z * q.z)) * Mathf.Rad2Deg;
-				ez = 0f;
-			}
-			else
-			{
-				ex = (float)Math.Asin(sinX) * Mathf.Rad2Deg;
-				ey = (float)Math.Atan2(2f * (q.x * q.z + q.w * q.y), 1f - 2f * (q.x * q.x + q.y * q.y)) * Mathf.Rad2Deg;
-				ez = (float)Math.Atan2(2f * (q.x * q.y + q.w * q.z), 1f - 2f * (q.x * q.x + q.z * q.z)) * Mathf.Rad2Deg;
-			}
-			return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
-		}
-
-		static float Wrap(float a)
-		{
-			a %= 360f;
-			if (a < 0f) a += 360f;
-			return a;
-		}
-
 		public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
 		{
 			Vector3 a = Vector3.Normalize(fromDirection);
@@ -104,20 +62,6 @@ namespace UnityEngine
 			Vector3 c = Vector3.Cross(a, b);
 			return new Quaternion(c.x, c.y, c.z, 1f + d).Normalised();
 		}
-
-		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
-		{
-			forward = Vector3.Normalize(forward);
-			if (forward.sqrMagnitude < 1E-06f) return identity;
-			Quaternion q1 = FromToRotation(Vector3.forward, forward);
-			Vector3 newUp = q1 * Vector3.up;
-			Vector3 right = Vector3.Cross(upwards, forward);
-			Vector3 wantUp = Vector3.Cross(forward, right);
-			if (wantUp.sqrMagnitude < 1E-06f) return q1;
-			return FromToRotation(newUp, wantUp) * q1;
-		}
-
-		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
 		{
@@ -142,26 +86,6 @@ namespace UnityEngine
 			return new Quaternion(a.x * k0 + b.x * k1, a.y * k0 + b.y * k1, a.z * k0 + b.z * k1, a.w * k0 + b.w * k1).Normalised();
 		}
 
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-			return new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).Normalised();
-		}
-
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float angle = Angle(from, to);
-			if (angle == 0f) return to;
-			return Slerp(from, to, Math.Min(1f, maxDegreesDelta / angle));
-		}
-
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float d = Math.Min(Math.Abs(Dot(a.Normalised(), b.Normalised())), 1f);
-			return (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
-		}
-
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
@@ -183,9 +107,6 @@ namespace UnityEngine
 				(xy + wz) * point.x + (1f - (xx + zz)) * point.y + (yz - wx) * point.z,
 				(xz - wy) * point.x + (yz + wx) * point.y + (1f - (xx + yy)) * point.z);
 		}
-
-		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
 
 		public bool Equals(Quaternion other) { return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w); }
 		public override bool Equals(object other) { return other is Quaternion && Equals((Quaternion)other); }

@@ -8,20 +8,6 @@ namespace UnityEngine
 		Material instanced;
 
 		public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
-		public bool castShadows { get; set; }
-		public bool receiveShadows { get; set; }
-		public int sortingOrder { get; set; }
-		public int lightmapIndex { get; set; }
-
-		public bool isVisible
-		{
-			get
-			{
-				if (!m_enabled || m_gameObject == null || !m_gameObject.activeInHierarchy) return false;
-				Camera cam = Camera.main;
-				return cam == null || cam.CanSee(bounds);
-			}
-		}
 
 		public Material sharedMaterial
 		{
@@ -42,29 +28,13 @@ namespace UnityEngine
 				if (m == null) return null;
 				if (!ReferenceEquals(m, instanced))
 				{
-					instanced = Instantiate(m);
+					instanced = (Material)Instantiate(m);
 					instanced.name = m.name + " (Instance)";
 					sharedMaterial = instanced;
 				}
 				return instanced;
 			}
 			set { sharedMaterial = value; }
-		}
-
-		public Material[] sharedMaterials
-		{
-			get { return (Material[])m_materials.Clone(); }
-			set { m_materials = value == null ? new Material[0] : (Material[])value.Clone(); }
-		}
-
-		public Material[] materials
-		{
-			get
-			{
-				if (m_materials.Length > 0) { Material first = material; }
-				return (Material[])m_materials.Clone();
-			}
-			set { sharedMaterials = value; }
 		}
 
 		// The world box of what is shown.
@@ -106,25 +76,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class SkinnedMeshRenderer : Renderer
-	{
-		public Mesh sharedMesh { get; set; }
-	}
-
 	public sealed class TrailRenderer : Renderer
 	{
 		public float time { get; set; } = 5f;
 		public float startWidth { get; set; } = 1f;
 		public float endWidth { get; set; }
 		public bool autodestruct { get; set; }
-	}
-
-	public sealed class LineRenderer : Renderer
-	{
-		public bool useWorldSpace { get; set; } = true;
-		public void SetVertexCount(int count) { }
-		public void SetPosition(int index, Vector3 position) { }
-		public void SetWidth(float start, float end) { }
-		public void SetColors(Color start, Color end) { }
 	}
 }

@@ -33,13 +33,6 @@ namespace UnityEngine
 				}
 				return m_root;
 			}
-			set
-			{
-				m_root = value;
-				rootSearched = true;
-				files = null;
-				loaded.Clear();
-			}
 		}
 
 		static string Key(string path)
@@ -104,8 +97,6 @@ namespace UnityEngine
 		}
 
 		public static Object Load(string path) { return Load(path, null); }
-
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
 		// Case-insensitive. Prefabs first, then text files, then a blank placeholder for the folder's kind.
 		public static Object Load(string path, Type systemTypeInstance)
@@ -177,22 +168,6 @@ namespace UnityEngine
 		static bool IsKind(Type asked, Type kind)
 		{
 			return asked != null && asked != typeof(Object) && asked.IsAssignableFrom(kind);
-		}
-
-		public static Object[] LoadAll(string path)
-		{
-			List<Object> list = new List<Object>();
-			string prefix = Key(path);
-			if (files == null) IndexFiles();
-			foreach (string key in new List<string>(files.Keys))
-			{
-				if (prefix.Length == 0 || key.StartsWith(prefix + "/")) list.Add(Load(key));
-			}
-			foreach (KeyValuePair<string, GameObject> kv in prefabs)
-			{
-				if (prefix.Length == 0 || kv.Key.StartsWith(prefix + "/")) list.Add(kv.Value);
-			}
-			return list.ToArray();
 		}
 
 		// The asset is gone: it compares equal to null afterwards.

@@ -8,17 +8,5 @@ namespace UnityEngine
 
 		public static int width { get { return m_width; } set { m_width = value; } }
 		public static int height { get { return m_height; } set { m_height = value; } }
-		public static bool fullScreen { get; set; }
-		public static float dpi { get { return 96f; } }
-		public static bool showCursor { get; set; }
-		public static bool lockCursor { get; set; }
-		public static int sleepTimeout { get; set; }
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			m_width = width;
-			m_height = height;
-			fullScreen = fullscreen;
-		}
 	}
 }

@@ -21,8 +21,5 @@ namespace UnityEngine
 			}
 			return s;
 		}
-
-		public bool isSupported { get { return true; } }
-		public int renderQueue { get { return 2000; } }
 	}
 }

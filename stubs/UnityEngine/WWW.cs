@@ -12,23 +12,17 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
-		readonly string m_url;
 		volatile bool done;
 		string m_error;
 		byte[] m_bytes = new byte[0];
-		Dictionary<string, string> headers = new Dictionary<string, string>();
-		Task task;
 
 		public WWW(string url) : this(url, (byte[])null, null) { }
 
 		// Form fields go as a POST.
 		public WWW(string url, WWWForm form) : this(url, form == null ? null : form.data, form == null ? null : form.headers) { }
 
-		public WWW(string url, byte[] postData) : this(url, postData, null) { }
-
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
-			m_url = url;
 			if (url != null && url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
 			{
 				ReadFile(url.Substring("file://".Length));
@@ -39,7 +33,7 @@ namespace UnityEngine
 				Fail("Unsupported URL");
 				return;
 			}
-			task = Task.Run(() => Request(url, postData, headers));
+			Task.Run(() => Request(url, postData, headers));
 		}
 
 		void ReadFile(string path)
@@ -87,11 +81,6 @@ namespace UnityEngine
 				using (HttpResponseMessage response = await client.SendAsync(msg).ConfigureAwait(false))
 				{
 					byte[] body = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-					Dictionary<string, string> h = new Dictionary<string, string>();
-					foreach (var kv in response.Headers) h[kv.Key.ToUpperInvariant()] = string.Join(", ", kv.Value);
-					foreach (var kv in response.Content.Headers) h[kv.Key.ToUpperInvariant()] = string.Join(", ", kv.Value);
-					h["STATUS"] = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
-					headers = h;
 					m_bytes = body;
 					if (!response.IsSuccessStatusCode) m_error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
@@ -102,16 +91,10 @@ namespace UnityEngine
 			}
 			done = true;
 		}
-
-		public string url { get { return m_url; } }
 		public bool isDone { get { return done; } }
-		public float progress { get { return done ? 1f : 0f; } }
-		public float uploadProgress { get { return done ? 1f : 0f; } }
 
 		// Null when the request worked.
 		public string error { get { return done ? m_error : null; } }
-
-		public byte[] bytes { get { return done ? (byte[])m_bytes.Clone() : new byte[0]; } }
 
 		public string text
 		{
@@ -120,18 +103,6 @@ namespace UnityEngine
 				if (!done) return string.Empty;
 				int skip = m_bytes.Length >= 3 && m_bytes[0] == 0xEF && m_bytes[1] == 0xBB && m_bytes[2] == 0xBF ? 3 : 0;
 				return Encoding.UTF8.GetString(m_bytes, skip, m_bytes.Length - skip);
-			}
-		}
-
-		public Dictionary<string, string> responseHeaders { get { return done ? headers : new Dictionary<string, string>(); } }
-
-		public Texture2D texture
-		{
-			get
-			{
-				Texture2D tex = new Texture2D(2, 2);
-				LoadImageIntoTexture(tex);
-				return tex;
 			}
 		}
 
@@ -145,9 +116,6 @@ namespace UnityEngine
 		}
 
 		public void Dispose() { }
-
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s.Replace("+", " ")); }
 	}
 
 	// Fields for a POST, sent url-encoded.
@@ -159,10 +127,6 @@ namespace UnityEngine
 
 		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value ?? string.Empty)); }
 		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-
-		public void AddBinaryData(string fieldName, byte[] contents) { AddField(fieldName, Convert.ToBase64String(contents)); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType) { AddBinaryData(fieldName, contents); }
 
 		public Dictionary<string, string> headers
 		{

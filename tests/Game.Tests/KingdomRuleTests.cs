@@ -1,0 +1,170 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The rules the kingdom jobs rest on: gold, preparations, race and class, quests, lockers, saves.
+public class KingdomRuleTests
+{
+	static void Raise(GameEvent _event)
+	{
+		KingdomTests.Raise(_event);
+	}
+
+	static T Building<T>() where T : BuildingBase
+	{
+		return (T)KingdomManager.kingdom.Buildings.FirstOrDefault(_b => _b.GetType() == typeof(T));
+	}
+
+	[Fact]
+	public void AnUpgradeIsRefusedWithoutTheGoldAndChargedWithIt()
+	{
+		KingdomTests.KingdomAfterTutorial("RKRUp");
+		AdventurersGuild_lvl0 outpost = Building<AdventurersGuild_lvl0>();
+		Raise(new SetKingdomGoldEvent(149));
+		Raise(new UIShowBuildingPanelEvent(outpost));
+		Raise(new UIBuildingUpgradeEvent(outpost));
+		Assert.NotNull(Building<AdventurersGuild_lvl0>());
+		Assert.Equal(149, KingdomManager.kingdom.Gold);
+
+		Raise(new SetKingdomGoldEvent(160));
+		Raise(new UIBuildingUpgradeEvent(outpost));
+		Assert.Null(Building<AdventurersGuild_lvl0>());
+		Assert.NotNull(Building<AdventurersGuild_lvl1>());
+		Assert.Equal(10, KingdomManager.kingdom.Gold);
+	}
+
+	[Fact]
+	public void GoldEarnedStopsAtTheCapAndSpendingStopsAtNothing()
+	{
+		KingdomTests.KingdomAfterTutorial("RKRCap");
+		Raise(new SetKingdomGoldCapEvent(1500));
+		Raise(new AddKingdomGoldEvent(2000));
+		Assert.Equal(1500, KingdomManager.kingdom.Gold);
+		// Gold above a lowered cap is kept, but no more comes in.
+		Raise(new SetKingdomGoldCapEvent(1000));
+		Raise(new AddKingdomGoldEvent(10));
+		Assert.Equal(1500, KingdomManager.kingdom.Gold);
+		Raise(new AddKingdomGoldEvent(-2000));
+		Assert.Equal(0, KingdomManager.kingdom.Gold);
+	}
+
+	[Fact]
+	public void APreparationMustBeAffordableAndIsChargedWhenTheRunStarts()
+	{
+		KingdomTests.KingdomWithDungeons("RKRPrep");
+		Raise(new BuildingSpawnEvent(typeof(Witch_lvl1)));
+		Witch_Potion health = (Witch_Potion)Building<Witch_lvl1>().Slots.First(_s => _s is Witch_Health);
+		Raise(new SetKingdomGoldEvent(9));
+		Raise(new SetPotionPrepEvent(health, true));
+		Assert.False(health.Toggle);
+		Assert.Empty(KingdomManager.kingdom.Potions.PotionList);
+
+		Raise(new SetKingdomGoldEvent(25));
+		Raise(new SetPotionPrepEvent(health, true));
+		Assert.True(health.Toggle);
+		Assert.Equal(10, KingdomManager.kingdom.PreparationCost);
+
+		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
+		Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		Raise(new GoPlayEvent());
+		Assert.Equal(15, KingdomManager.kingdom.Gold);
+	}
+
+	[Fact]
+	public void AMonsterRacePlaysOnlyItsOwnClass()
+	{
+		KingdomTests.KingdomAfterTutorial("RKRRace");
+		Raise(new QuestCompleteWithoutRewardEvent(typeof(VampireClassQuest)));
+		Raise(new BuildingSpawnEvent(typeof(Alchemist_lvl1)));
+		Raise(new SetStateEvent(KingdomState.RaceClassChoice));
+		InfoCarrier info = InfoCarrier.GetInfoCarrier();
+
+		Raise(new RaceChoiceEvent(typeof(RaceVampire), "Vampire"));
+		Assert.Equal(typeof(ClassVampire), info.ClassChoice);
+		Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		Assert.Equal(typeof(ClassVampire), info.ClassChoice);
+		Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		Assert.Null(info.ClassChoice);
+		Assert.Contains(typeof(RaceVampire), KingdomManager.kingdom.RestrictedRaceClassList);
+	}
+
+	[Fact]
+	public void ACompletedQuestPaysItsRewardAndARetiredOneDoesNot()
+	{
+		KingdomTests.KingdomAfterTutorial("RKRQuest");
+		QuestManager quests = KingdomManager.questManager;
+		Raise(new SetKingdomGoldEvent(0));
+		Raise(new QuestAddEvent(typeof(EasyFighterQuest)));
+		quests.GetCurrentQuest(typeof(EasyFighterQuest)).Complete = true;
+		Raise(new SetStateEvent(KingdomState.QuestCompletion));
+		Engine.RunFrames(10);
+		Assert.Contains(typeof(EasyFighterQuest), quests.CompleteQuests);
+		Assert.Equal(150, KingdomManager.kingdom.Gold);
+		Assert.True(quests.IsKnown(typeof(FighterQuest_02_Intro)));
+
+		// Retired without reward: no gold and none of its completion events.
+		Raise(new QuestAddEvent(typeof(FindOrcsQuest)));
+		Raise(new QuestCompleteWithoutRewardEvent(typeof(FindOrcsQuest)));
+		Assert.Contains(typeof(FindOrcsQuest), quests.CompleteQuests);
+		Assert.Equal(150, KingdomManager.kingdom.Gold);
+		Assert.Null(Building<OrcHome_lvl0>());
+	}
+
+	[Fact]
+	public void ALockerCostsHalfTheItemsValue()
+	{
+		KingdomTests.KingdomAfterTutorial("RKRLock");
+		// Lockers open with the guild's second level.
+		Raise(new SetKingdomGoldEvent(150));
+		Raise(new UIBuildingUpgradeEvent(ShowPanel(Building<AdventurersGuild_lvl0>())));
+		// Panels wait for the building's animation.
+		Engine.RunFrames(200);
+		Raise(new SetKingdomGoldEvent(1000));
+		Raise(new AllowBuildingUpgradeEvent(typeof(AdventurersGuild_lvl1)));
+		Raise(new UIBuildingUpgradeEvent(ShowPanel(Building<AdventurersGuild_lvl1>())));
+		Engine.RunFrames(200);
+		AdventurersGuild_lvl2 guild = Building<AdventurersGuild_lvl2>();
+		ShowPanel(guild);
+		Raise(new SetKingdomGoldEvent(500));
+		int locker = guild.Slots.FindIndex(_s => _s is LockerSlot);
+		Assert.True(locker >= 0);
+		InventoryItem item = new HealthPotionItem();
+		Raise(new DragLockerableItemEvent(item, PrepOverlayButton.CreateNew(PrepType.Prep)));
+		Raise(new RealeaseOnLockerEvent(locker, guild.BuildingPanel, null));
+		Assert.Equal(500 - item.Value / 2, KingdomManager.kingdom.Gold);
+		Assert.IsType<HealthPotionItem>(guild.Slots[locker].Item);
+	}
+
+	// Opens the building's panel (the building button toggles it), unless the advisor opened it.
+	static BuildingBase ShowPanel(BuildingBase _building)
+	{
+		if (_building.BuildingPanel == null || !_building.BuildingPanel.Visible)
+			Raise(new UIShowBuildingPanelEvent(_building));
+		return _building;
+	}
+
+	[Fact]
+	public void ASaveGoesThroughTheGamesSerializerAndComesBackTheSame()
+	{
+		KingdomTests.KingdomAfterTutorial("RKRXml");
+		InfoCarrier.GetInfoCarrier().SelectorOpacity = 0.5f;
+		SaveData save = KingdomManager.GetKingdomSaveData();
+		FileIO fileIO = new FileIO();
+		SaveData back = fileIO.DeserializeObject(fileIO.SerializeObject(save));
+		Assert.Equal("RKRXml", back.ProfileName);
+		Assert.Equal(save.KingdomGold, back.KingdomGold);
+		Assert.Equal(0.5f, back.SelectorOpacity);
+		Assert.Equal(save.KingdomBuilderList.Select(_e => _e.ToString()), back.KingdomBuilderList.Select(_e => _e.ToString()));
+	}
+
+	[Fact]
+	public void HexThatIsNotHexGivesNull()
+	{
+		Assert.Equal(new byte[] { 0x0A, 0x1B }, MyBitConverter.HexStringToBytes("0A1b"));
+		Assert.Null(MyBitConverter.HexStringToBytes("0A1"));
+		Assert.Null(MyBitConverter.HexStringToBytes("0G"));
+		Assert.Null(MyBitConverter.HexStringToBytes(null));
+	}
+}

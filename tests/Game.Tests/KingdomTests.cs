@@ -1,0 +1,182 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The kingdom jobs, from the start screen, through the buttons a player presses or the events they raise.
+public class KingdomTests
+{
+	// A new profile whose live-fire dungeon was won: the quest's completion joins the history (with
+	// the 150 gold it pays), the profile is saved and played from the start screen.
+	public static void KingdomAfterTutorial(string _name)
+	{
+		StartupTests.CreateProfile(_name);
+		Engine.RunFrames(30);
+		KingdomManager.kingdom.History.Add(new QuestCompleteEvent(typeof(TutorialLiveFireQuest)));
+		SaveData save = KingdomManager.GetKingdomSaveData();
+		save.KingdomGold = 150;
+		new FileIO().SerializeAndSave(save, _name, save.OrderStamp + 1, false);
+		PlayProfile(_name);
+	}
+
+	// The start screen shows the last profile saved (default.sav, which other runs write too).
+	public static void PlayProfile(string _name)
+	{
+		StartupTests.Boot();
+		for (int i = 0; i < 3 && !StartupTests.Shows(_name); i++)
+		{
+			new FileIO().SaveToDisk("default", 0, _name);
+			StartupTests.Boot();
+		}
+		StartupTests.Press("Play");
+		Engine.RunFrames(60);
+	}
+
+	// The advisor's first lessons, then the outpost upgraded from its panel.
+	public static void UpgradeOutpost()
+	{
+		StartupTests.Press("Tap to continue");
+		StartupTests.Press("Tap to continue");
+		StartupTests.Press("Adventurers Guild (ruins)");
+		StartupTests.Press("Upgrade");
+		Engine.RunFrames(30);
+	}
+
+	// After the upgrade: the guild's and the fighter's toasts, the fighter lesson and the
+	// taxidermist's two pages; the starting dungeons stand.
+	public static void KingdomWithDungeons(string _name)
+	{
+		KingdomAfterTutorial(_name);
+		UpgradeOutpost();
+		StartupTests.Press("Continue");
+		StartupTests.Press("Continue");
+		StartupTests.Press("Tap to continue");
+		StartupTests.Press("Continue");
+		StartupTests.Press("Continue");
+	}
+
+	public static void Raise(GameEvent _event)
+	{
+		EventManager.AddEvent(_event);
+		Engine.RunFrames(10);
+	}
+
+	static bool Has<T>()
+	{
+		return KingdomManager.kingdom.Buildings.Any(_b => _b.GetType() == typeof(T));
+	}
+
+	[Fact]
+	public void ANewKingdomGoesStraightIntoTheLiveFireTutorial()
+	{
+		StartupTests.CreateProfile("RKTNew");
+		Engine.RunFrames(30);
+		Assert.Equal("GameplayScene", Application.loadedLevelName);
+		Assert.Equal(typeof(TutorialDungeonLiveFire), InfoCarrier.GetInfoCarrier().Dungeon);
+		Assert.NotNull(KingdomManager.questManager.GetCurrentQuest(typeof(TutorialLiveFireQuest)));
+	}
+
+	[Fact]
+	public void TheOutpostIsUpgradedWithTheTutorialGold()
+	{
+		KingdomAfterTutorial("RKTUp");
+		Assert.Equal("KingdomScene", Application.loadedLevelName);
+		Assert.Equal(150, KingdomManager.kingdom.Gold);
+		Assert.Null(KingdomManager.questManager.GetCurrentQuest(typeof(AdvisorTutorial4Quest)));
+		UpgradeOutpost();
+		Assert.True(Has<AdventurersGuild_lvl1>());
+		Assert.False(Has<AdventurersGuild_lvl0>());
+		Assert.Equal(0, KingdomManager.kingdom.Gold);
+		Assert.True(StartupTests.Shows("Adventurers Guild (level 1)"));
+	}
+
+	[Fact]
+	public void TheSavedKingdomLoadsBackTheSame()
+	{
+		KingdomAfterTutorial("RKTSave");
+		UpgradeOutpost();
+		Engine.RunFrames(30);
+		string[] before = KingdomManager.kingdom.Buildings.Select(_b => _b.GetType().Name).OrderBy(_n => _n).ToArray();
+		int quests = KingdomManager.questManager.CurrentQuests.Count;
+		// The asynchronous save is written on a worker thread.
+		for (int i = 0; i < 100 && InfoCarrier.GetInfoCarrier().IsSaving; i++)
+		{
+			System.Threading.Thread.Sleep(20);
+			Engine.RunFrames(1);
+		}
+		Assert.False(InfoCarrier.GetInfoCarrier().IsSaving);
+		PlayProfile("RKTSave");
+		Assert.Equal(before, KingdomManager.kingdom.Buildings.Select(_b => _b.GetType().Name).OrderBy(_n => _n).ToArray());
+		Assert.Equal(quests, KingdomManager.questManager.CurrentQuests.Count);
+		Assert.Equal(0, KingdomManager.kingdom.Gold);
+	}
+
+	[Fact]
+	public void AQuestTakenChoosesItsDungeon()
+	{
+		KingdomWithDungeons("RKTQuest");
+		QuestBase quest = KingdomManager.questManager.GetCurrentQuest(typeof(StartDungeonQuest01));
+		Raise(new SetQuestEvent(quest, quest.Name));
+		InfoCarrier info = InfoCarrier.GetInfoCarrier();
+		Assert.Same(quest, info.ActiveQuest);
+		Assert.Equal(typeof(StartingDungeon01), info.Dungeon);
+		Assert.Equal(KingdomState.RaceClassChoice, KingdomManager.kingdom.CurrentState);
+	}
+
+	[Fact]
+	public void ADungeonRaceAndClassChosenGoIntoTheDungeon()
+	{
+		KingdomWithDungeons("RKTGo");
+		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon02));
+		Raise(new SetStateEvent(KingdomState.Map));
+		Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		Raise(new GoPlayEvent());
+		Engine.RunFrames(30);
+		InfoCarrier info = InfoCarrier.GetInfoCarrier();
+		Assert.Equal("GameplayScene", Application.loadedLevelName);
+		Assert.Equal(typeof(StartingDungeon02), info.Dungeon);
+		Assert.Equal(typeof(RaceHuman), info.RaceChoice);
+		Assert.Equal(typeof(ClassFighter), info.ClassChoice);
+		Assert.Contains(info.Preparations, _p => _p is PotionSlot);
+	}
+
+	[Fact]
+	public void TheCodexOpensOnItsContents()
+	{
+		KingdomWithDungeons("RKTCodex");
+		Raise(new UIShowCodexEvent());
+		Assert.True(StartupTests.Shows("Races"));
+		Assert.True(StartupTests.Shows("1/7"));
+	}
+
+	[Fact]
+	public void SettingsOpenAndChangeTheCarrier()
+	{
+		KingdomWithDungeons("RKTSet");
+		Raise(new UIShowSettingsEvent());
+		Assert.True(StartupTests.Shows("Visuals"));
+		Raise(new SelectorOpacitySetEvent(0.25f));
+		Assert.Equal(0.25f, InfoCarrier.GetInfoCarrier().SelectorOpacity);
+	}
+
+	[Fact]
+	public void AnotherProfileIsChosenFromTheKingdom()
+	{
+		KingdomAfterTutorial("RKTOther");
+		KingdomWithDungeons("RKTProf");
+		Raise(new UIShowProfilesEvent());
+		Engine.RunFrames(20);
+		Assert.True(StartupTests.Shows("Change profile"));
+		// The profile's row in the list raises this.
+		Raise(new RestartWithProfileEvent("RKTOther"));
+		Engine.RunFrames(30);
+		Assert.Equal("StartupScene", Application.loadedLevelName);
+		Assert.True(StartupTests.Shows("RKTOther"));
+		StartupTests.Press("Play");
+		Engine.RunFrames(60);
+		Assert.Equal("KingdomScene", Application.loadedLevelName);
+		Assert.Equal("RKTOther", InfoCarrier.GetInfoCarrier().ProfileName);
+	}
+}
