@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class AbsolutionBoonEffect : AppliedEffect
+public class AbsolutionBoonEffect : BoonEffect
 {
     public AbsolutionBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "AbsolutionBoonEffect", 52240)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_AbsolutionBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_AbsolutionBoonEffect");
-        spriteNum = 52240;
-        borderStyle = 1;
     }
 }

@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class ChaosBoonEffect : AppliedEffect
+public class ChaosBoonEffect : BoonEffect
 {
     public ChaosBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "ChaosBoonEffect", 52244)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_ChaosBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ChaosBoonEffect");
-        spriteNum = 52244;
-        borderStyle = 1;
     }
 }

@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class CleansingBoonEffect : AppliedEffect
+public class CleansingBoonEffect : BoonEffect
 {
     public CleansingBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "CleansingBoonEffect", 52245)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_CleansingBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_CleansingBoonEffect");
-        spriteNum = 52245;
-        borderStyle = 1;
     }
 }

@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class ClearanceBoonEffect : AppliedEffect
+public class ClearanceBoonEffect : BoonEffect
 {
     public ClearanceBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "ClearanceBoonEffect", 52246)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_ClearanceBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ClearanceBoonEffect");
-        spriteNum = 52246;
-        borderStyle = 1;
     }
 }

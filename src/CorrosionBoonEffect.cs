@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class CorrosionBoonEffect : AppliedEffect
+public class CorrosionBoonEffect : BoonEffect
 {
     public CorrosionBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "CorrosionBoonEffect", 52248)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_CorrosionBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_CorrosionBoonEffect");
-        spriteNum = 52248;
-        borderStyle = 1;
     }
 }

@@ -4,32 +4,15 @@
 public class CrushingPotionItem : PotionBaseItem
 {
     public CrushingPotionItem()
-        : base(15, 10, TextManager.getTextManager().GetText("InvItemName_CrushingPotion"), "textures/Bang", InventoryItemType.Usable | InventoryItemType.Physical | InventoryItemType.Consumable)
+        : base("InvItemName_CrushingPotion", "InvItemDescription_CrushingPotion", 17416, InventoryItemUseInfo.Combat | InventoryItemUseInfo.Player)
     {
-        description = TextManager.getTextManager().GetText("InvItemDescription_CrushingPotion");
-        SetAllSpriteNumbers(17416);
-        Charges = 1;
-        ConvertPerCharge = true;
-        valuePerCharge = val;
-        usable = true;
-        useType = InventoryItemUseInfo.Combat | InventoryItemUseInfo.Player;
     }
 
     public override void UseItem()
     {
-        Charges--;
-        Value -= valuePerCharge;
-        if (Value < 0)
-        {
-            Value = 0;
-        }
-        if (Charges <= 0)
-        {
-            EventManager.AddEvent(new InventoryRemoveItemEvent(owner, this));
-        }
+        SpendCharge();
         owner.Effects.AddEffect(typeof(CrushingBlowEffect));
-        EventManager.AddEvent(new QuaffAnyPotionEvent(owner));
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
+        AnnounceQuaff();
         base.UseItem();
     }
 }

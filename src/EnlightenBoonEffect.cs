@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class EnlightenBoonEffect : AppliedEffect
+public class EnlightenBoonEffect : BoonEffect
 {
     public EnlightenBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "EnlightenBoonEffect", 52250)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_EnlightenBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_EnlightenBoonEffect");
-        spriteNum = 52250;
-        borderStyle = 1;
     }
 }

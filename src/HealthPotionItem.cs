@@ -5,32 +5,15 @@
 public class HealthPotionItem : PotionBaseItem
 {
     public HealthPotionItem()
-        : base(15, 10, TextManager.getTextManager().GetText("InvItemName_HealthPotion"), "textures/Bang", InventoryItemType.Usable | InventoryItemType.Physical | InventoryItemType.Consumable)
+        : base("InvItemName_HealthPotion", "InvItemDescription_HealthPotion", 17408, InventoryItemUseInfo.Player | InventoryItemUseInfo.Instant)
     {
-        description = TextManager.getTextManager().GetText("InvItemDescription_HealthPotion");
-        SetAllSpriteNumbers(17408);
-        Charges = 1;
-        ConvertPerCharge = true;
-        valuePerCharge = val;
-        usable = true;
-        useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Instant;
     }
 
     public override void UseItem()
     {
-        Charges--;
-        Value -= valuePerCharge;
-        if (Value < 0)
-        {
-            Value = 0;
-        }
-        if (Charges <= 0)
-        {
-            EventManager.AddEvent(new InventoryRemoveItemEvent(owner, this));
-        }
+        SpendCharge();
         EventManager.AddEvent(new QuaffHealthPotionEvent(owner));
-        EventManager.AddEvent(new QuaffAnyPotionEvent(owner));
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
+        AnnounceQuaff();
         base.UseItem();
     }
 

@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class HumilityBoonEffect : AppliedEffect
+public class HumilityBoonEffect : BoonEffect
 {
     public HumilityBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "HumilityBoonEffect", 52257)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_HumilityBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_HumilityBoonEffect");
-        spriteNum = 52257;
-        borderStyle = 1;
     }
 }

@@ -114,10 +114,13 @@ public class KingdomInterfaceHandler : GameEventHandler
             panel.SetDungeonInfo(_event.building);
             panel.Visible = true;
             panel.transform.position = new Vector3(0.3f, 0.3f, -3f);
+            if (KingdomManager.kingdom.CurrentState == KingdomState.Map)
+                KingdomManager.interfaceManager.ShowChooseDungeon(_event.building);
         }
         else
         {
             panel.MoveOffScreen();
+            KingdomManager.interfaceManager.ShowChooseDungeon(null);
         }
     }
 
@@ -240,7 +243,12 @@ public class KingdomInterfaceHandler : GameEventHandler
         foreach (DungeonBuildingBase dungeon in KingdomManager.kingdom.Dungeons)
         {
             if (dungeon.GetType() == _event.buildingType && dungeon.BuildingButton != null)
+            {
                 dungeon.BuildingButton.SetGlow(_event.glowOn);
+                // A dungeon glows to be picked, which is done in the map state.
+                if (_event.glowOn && KingdomManager.kingdom.CurrentState != KingdomState.Map)
+                    EventManager.AddEvent(new SetStateEvent(KingdomState.Map));
+            }
         }
     }
 
@@ -291,6 +299,7 @@ public class KingdomInterfaceHandler : GameEventHandler
         DungeonInfoPanel panel = KingdomManager.interfaceManager.DungeonInfoPanel;
         if (panel != null)
             panel.MoveOffScreen();
+        KingdomManager.interfaceManager.ShowChooseDungeon(null);
     }
 
     private void HideQuestInfo()

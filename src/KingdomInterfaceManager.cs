@@ -28,6 +28,7 @@ public class KingdomInterfaceManager : MonoBehaviour
     private PaperTextButton codexButton;
     private PaperTextButton settingsButton;
     private PaperTextButton profileButton;
+    private PaperTextButton chooseButton;
 
     private bool showingMap;
 
@@ -85,6 +86,8 @@ public class KingdomInterfaceManager : MonoBehaviour
         raceClassChoicePanel = RaceClassChoicePanel.CreateNew();
         raceChoicePanel.SetState(KingdomState.DEFAULT);
         raceClassChoicePanel.SetState(KingdomState.DEFAULT);
+        // The races are chosen along the top of the screen, where the advisor points.
+        raceChoicePanel.transform.position = new Vector3(0f, 15.2f, raceChoicePanel.transform.position.z);
 
         TextManager textManager = TextManager.getTextManager();
 
@@ -109,9 +112,15 @@ public class KingdomInterfaceManager : MonoBehaviour
         Vector3 position = new Vector3(26.666666f - 4.6f, 18.4f, -4f);
         foreach (PaperTextButton button in menuButtons)
         {
+            if (button == playButton)
+                continue;
             button.transform.position = position;
             position -= new Vector3(0f, button.Height + 0.15f, 0f);
         }
+        // Play, and the choice of the dungeon whose details are shown, sit at the bottom right.
+        playButton.transform.position = new Vector3(26.666666f - 4.6f, 2.4f, -4f);
+        chooseButton = PaperTextButton.CreateNew(4.4f, 1f, textManager.GetText("Kingdom_menu_chooseDungeon"), PaperTextButtonStyles.Black, "fonts/DDCalli_18");
+        ShowChooseDungeon(null);
 
         RefreshPanels();
     }
@@ -122,6 +131,24 @@ public class KingdomInterfaceManager : MonoBehaviour
         button.AddEvent(InputEventType.MouseRelease, _eventType, _args);
         menuButtons.Add(button);
         return button;
+    }
+
+    /// <summary>
+    /// Offers the dungeon whose details are shown to be chosen; null takes the offer away.
+    /// </summary>
+    public void ShowChooseDungeon(DungeonBuildingBase _dungeon)
+    {
+        if (chooseButton == null)
+            return;
+
+        chooseButton.ClearAllEvents();
+        if (_dungeon == null || _dungeon.Dungeon == null)
+        {
+            chooseButton.transform.position = new Vector3(-100f, -100f, -4f);
+            return;
+        }
+        chooseButton.AddEvent(InputEventType.MouseRelease, typeof(SetDungeonEvent), _dungeon.Dungeon, _dungeon.Name, false);
+        chooseButton.transform.position = new Vector3(26.666666f - 4.6f, 3.75f, -4f);
     }
 
     /// <summary>
@@ -206,6 +233,8 @@ public class KingdomInterfaceManager : MonoBehaviour
                 worldMap = true;
         }
         ShowMap(worldMap && (_state == KingdomState.Map || _state == KingdomState.Outpost));
+        if (_state != KingdomState.Map)
+            ShowChooseDungeon(null);
 
         if (raceChoicePanel != null)
             raceChoicePanel.SetState(_state);

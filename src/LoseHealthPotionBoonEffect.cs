@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class LoseHealthPotionBoonEffect : AppliedEffect
+public class LoseHealthPotionBoonEffect : BoonEffect
 {
     public LoseHealthPotionBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "LoseHealthPotionBoonEffect", 52259)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_LoseHealthPotionBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_LoseHealthPotionBoonEffect");
-        spriteNum = 52259;
-        borderStyle = 1;
     }
 }

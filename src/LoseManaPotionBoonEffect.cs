@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class LoseManaPotionBoonEffect : AppliedEffect
+public class LoseManaPotionBoonEffect : BoonEffect
 {
     public LoseManaPotionBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "LoseManaPotionBoonEffect", 52260)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_LoseManaPotionBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_LoseManaPotionBoonEffect");
-        spriteNum = 52260;
-        borderStyle = 1;
     }
 }

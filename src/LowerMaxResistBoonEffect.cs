@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class LowerMaxResistBoonEffect : AppliedEffect
+public class LowerMaxResistBoonEffect : BoonEffect
 {
     public LowerMaxResistBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "LowerMaxResistBoonEffect", 52262)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_LowerMaxResistBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_LowerMaxResistBoonEffect");
-        spriteNum = 52262;
-        borderStyle = 1;
     }
 }

@@ -1,48 +1,15 @@
-using System;
-
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class MagicResistBoonEffect : AppliedEffect
+public class MagicResistBoonEffect : AmountBoonEffect
 {
-    public int amount;
-
     public MagicResistBoonEffect(EffectManager _effectManager) :
         this(_effectManager, 0)
     {
     }
 
     public MagicResistBoonEffect(EffectManager _effectManager, int _amount) :
-        base(_effectManager)
+        base(_effectManager, "MagicResistBoonEffect", 52263, _amount)
     {
-        showCodex = false;
-        amount = _amount;
-        SetText();
-        spriteNum = 52263;
-        borderStyle = 1;
-    }
-
-    // Both texts carry the amount through their {0} placeholder.
-    void SetText()
-    {
-        Description = String.Format(TextManager.getTextManager().GetText("EffectDescription_MagicResistBoonEffect"), amount);
-        ShortDescription = String.Format(TextManager.getTextManager().GetText("EffectShortDescription_MagicResistBoonEffect"), amount);
-    }
-
-    public override void CombineEffect(AppliedEffect _effect)
-    {
-        amount += ((MagicResistBoonEffect)_effect).amount;
-        SetText();
-    }
-
-    public override void SplitEffect(AppliedEffect _effect)
-    {
-        amount -= ((MagicResistBoonEffect)_effect).amount;
-        SetText();
-        // Nothing left removes the last stack, so the manager drops the entry.
-        if (amount == 0)
-        {
-            Remove();
-        }
     }
 }

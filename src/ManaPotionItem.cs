@@ -4,32 +4,15 @@
 public class ManaPotionItem : PotionBaseItem
 {
     public ManaPotionItem()
-        : base(15, 10, TextManager.getTextManager().GetText("InvItemName_ManaPotion"), "textures/Bang", InventoryItemType.Usable | InventoryItemType.Physical | InventoryItemType.Consumable)
+        : base("InvItemName_ManaPotion", "InvItemDescription_ManaPotion", 17409, InventoryItemUseInfo.Player | InventoryItemUseInfo.Instant)
     {
-        description = TextManager.getTextManager().GetText("InvItemDescription_ManaPotion");
-        SetAllSpriteNumbers(17409);
-        Charges = 1;
-        ConvertPerCharge = true;
-        valuePerCharge = val;
-        usable = true;
-        useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Instant;
     }
 
     public override void UseItem()
     {
-        Charges--;
-        Value -= valuePerCharge;
-        if (Value < 0)
-        {
-            Value = 0;
-        }
-        if (Charges <= 0)
-        {
-            EventManager.AddEvent(new InventoryRemoveItemEvent(owner, this));
-        }
+        SpendCharge();
         EventManager.AddEvent(new QuaffManaPotionEvent(owner));
-        EventManager.AddEvent(new QuaffAnyPotionEvent(owner));
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
+        AnnounceQuaff();
         base.UseItem();
     }
 

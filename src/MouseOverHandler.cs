@@ -15,7 +15,12 @@ public class MouseOverHandler : GameEventHandler
     protected const float TOOLTIP_MARGIN = 0.3f;
 
     public MouseOverHandler()
-        : base(1000)
+        : this(1000)
+    {
+    }
+
+    protected MouseOverHandler(int _priority)
+        : base(_priority)
     {
         typeList.Add(typeof(ShowMouseOverButtonEvent));
         typeList.Add(typeof(ShowWindowTooltipEvent));
@@ -64,6 +69,11 @@ public class MouseOverHandler : GameEventHandler
     }
 
     public virtual void ProcessGameEvent(HideMouseOverButtonEvent _event)
+    {
+        HideTooltips();
+    }
+
+    protected void HideTooltips()
     {
         HidePlainTooltip();
         HideWindowTooltip();

@@ -1,48 +1,15 @@
-using System;
-
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class PlantBoonEffect : AppliedEffect
+public class PlantBoonEffect : AmountBoonEffect
 {
-    public int amount;
-
     public PlantBoonEffect(EffectManager _effectManager) :
         this(_effectManager, 0)
     {
     }
 
     public PlantBoonEffect(EffectManager _effectManager, int _amount) :
-        base(_effectManager)
+        base(_effectManager, "PlantBoonEffect", 52273, _amount)
     {
-        showCodex = false;
-        amount = _amount;
-        SetText();
-        spriteNum = 52273;
-        borderStyle = 1;
-    }
-
-    // Both texts carry the amount through their {0} placeholder.
-    void SetText()
-    {
-        Description = String.Format(TextManager.getTextManager().GetText("EffectDescription_PlantBoonEffect"), amount);
-        ShortDescription = String.Format(TextManager.getTextManager().GetText("EffectShortDescription_PlantBoonEffect"), amount);
-    }
-
-    public override void CombineEffect(AppliedEffect _effect)
-    {
-        amount += ((PlantBoonEffect)_effect).amount;
-        SetText();
-    }
-
-    public override void SplitEffect(AppliedEffect _effect)
-    {
-        amount -= ((PlantBoonEffect)_effect).amount;
-        SetText();
-        // Nothing left removes the last stack, so the manager drops the entry.
-        if (amount == 0)
-        {
-            Remove();
-        }
     }
 }

@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class PlantationGainBoonEffect : AppliedEffect
+public class PlantationGainBoonEffect : BoonEffect
 {
     public PlantationGainBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "PlantationGainBoonEffect", 52274)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_PlantationGainBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_PlantationGainBoonEffect");
-        spriteNum = 52274;
-        borderStyle = 1;
     }
 }

@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class PrayerBeadBoonEffect : AppliedEffect
+public class PrayerBeadBoonEffect : BoonEffect
 {
     public PrayerBeadBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "PrayerBeadBoonEffect", 52276)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_PrayerBeadBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_PrayerBeadBoonEffect");
-        spriteNum = 52276;
-        borderStyle = 1;
     }
 }

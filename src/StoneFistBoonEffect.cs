@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class StoneFistBoonEffect : AppliedEffect
+public class StoneFistBoonEffect : BoonEffect
 {
     public StoneFistBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "StoneFistBoonEffect", 52277)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_StoneFistBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_StoneFistBoonEffect");
-        spriteNum = 52277;
-        borderStyle = 1;
     }
 }

@@ -1,48 +1,15 @@
-using System;
-
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class StoneHeartBoonEffect : AppliedEffect
+public class StoneHeartBoonEffect : AmountBoonEffect
 {
-    public int amount;
-
     public StoneHeartBoonEffect(EffectManager _effectManager) :
         this(_effectManager, 0)
     {
     }
 
     public StoneHeartBoonEffect(EffectManager _effectManager, int _amount) :
-        base(_effectManager)
+        base(_effectManager, "StoneHeartBoonEffect", 52278, _amount)
     {
-        showCodex = false;
-        amount = _amount;
-        SetText();
-        spriteNum = 52278;
-        borderStyle = 1;
-    }
-
-    // Both texts carry the amount through their {0} placeholder.
-    void SetText()
-    {
-        Description = String.Format(TextManager.getTextManager().GetText("EffectDescription_StoneHeartBoonEffect"), amount);
-        ShortDescription = String.Format(TextManager.getTextManager().GetText("EffectShortDescription_StoneHeartBoonEffect"), amount);
-    }
-
-    public override void CombineEffect(AppliedEffect _effect)
-    {
-        amount += ((StoneHeartBoonEffect)_effect).amount;
-        SetText();
-    }
-
-    public override void SplitEffect(AppliedEffect _effect)
-    {
-        amount -= ((StoneHeartBoonEffect)_effect).amount;
-        SetText();
-        // Nothing left removes the last stack, so the manager drops the entry.
-        if (amount == 0)
-        {
-            Remove();
-        }
     }
 }

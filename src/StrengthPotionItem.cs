@@ -4,32 +4,15 @@
 public class StrengthPotionItem : PotionBaseItem
 {
     public StrengthPotionItem()
-        : base(15, 10, TextManager.getTextManager().GetText("InvItemName_StrengthPotion"), "textures/Bang", InventoryItemType.Usable | InventoryItemType.Physical | InventoryItemType.Consumable)
+        : base("InvItemName_StrengthPotion", "InvItemDescription_StrengthPotion", 17415, InventoryItemUseInfo.Player | InventoryItemUseInfo.Instant)
     {
-        description = TextManager.getTextManager().GetText("InvItemDescription_StrengthPotion");
-        SetAllSpriteNumbers(17415);
-        Charges = 1;
-        ConvertPerCharge = true;
-        valuePerCharge = val;
-        usable = true;
-        useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Instant;
     }
 
     public override void UseItem()
     {
-        Charges--;
-        Value -= valuePerCharge;
-        if (Value < 0)
-        {
-            Value = 0;
-        }
-        if (Charges <= 0)
-        {
-            EventManager.AddEvent(new InventoryRemoveItemEvent(owner, this));
-        }
+        SpendCharge();
         owner.BaseDamage += 1;
-        EventManager.AddEvent(new QuaffAnyPotionEvent(owner));
-        EventManager.AddEvent(new AudioPotionQuaffEvent(0f));
+        AnnounceQuaff();
         base.UseItem();
     }
 }

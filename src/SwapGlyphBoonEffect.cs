@@ -1,15 +1,10 @@
 /// <summary>
 /// Boon display: shows what taking the boon does; the god's handler does the work.
 /// </summary>
-public class SwapGlyphBoonEffect : AppliedEffect
+public class SwapGlyphBoonEffect : BoonEffect
 {
     public SwapGlyphBoonEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "SwapGlyphBoonEffect", 52281)
     {
-        showCodex = false;
-        Description = TextManager.getTextManager().GetText("EffectDescription_SwapGlyphBoonEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_SwapGlyphBoonEffect");
-        spriteNum = 52281;
-        borderStyle = 1;
     }
 }

@@ -43,7 +43,7 @@ public class KingdomTests
 	}
 
 	// After the upgrade: the guild's and the fighter's toasts, the fighter lesson and the
-	// taxidermist's two pages; the starting dungeons stand.
+	// taxidermist's two pages; the starting dungeons stand and the advisor asks for one.
 	public static void KingdomWithDungeons(string _name)
 	{
 		KingdomAfterTutorial(_name);
@@ -53,11 +53,20 @@ public class KingdomTests
 		StartupTests.Press("Tap to continue");
 		StartupTests.Press("Continue");
 		StartupTests.Press("Continue");
+		Engine.RunFrames(60);
 	}
 
 	public static void Raise(GameEvent _event)
 	{
 		EventManager.AddEvent(_event);
+		Engine.RunFrames(10);
+	}
+
+	// Clicks the middle of a button, as a player would.
+	public static void ClickOn(ButtonBase _button)
+	{
+		Vector3 centre = Camera.main.WorldToScreenPoint(_button.transform.position + new Vector3(_button.Width / 2f, _button.Height / 2f, 0f));
+		GameHost.Click(centre.x, centre.y, 0);
 		Engine.RunFrames(10);
 	}
 
@@ -140,6 +149,30 @@ public class KingdomTests
 		Assert.Equal(typeof(RaceHuman), info.RaceChoice);
 		Assert.Equal(typeof(ClassFighter), info.ClassChoice);
 		Assert.Contains(info.Preparations, _p => _p is PotionSlot);
+	}
+
+	[Fact]
+	public void TheAdvisorLeadsFromAGlowingDungeonToPlay()
+	{
+		KingdomWithDungeons("RKTAdvisor");
+		Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
+		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton);
+		Assert.True(StartupTests.Shows("Choose this dungeon for your | adventure."));
+		// The choice of the dungeon shown, at the bottom right.
+		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
+		GameHost.Click(choose.x, choose.y, 0);
+		Engine.RunFrames(10);
+		Assert.Equal(KingdomState.RaceClassChoice, KingdomManager.kingdom.CurrentState);
+		ClickOn(KingdomManager.kingdom.RaceGroup.GetButton(0));
+		ClickOn(KingdomManager.kingdom.ClassGroup.GetButton(0));
+		Assert.True(StartupTests.Shows("Press play to enter the dungeon."));
+		StartupTests.Press("Play");
+		Engine.RunFrames(30);
+		InfoCarrier info = InfoCarrier.GetInfoCarrier();
+		Assert.Equal("GameplayScene", Application.loadedLevelName);
+		Assert.Equal(typeof(StartingDungeon03), info.Dungeon);
+		Assert.Equal(typeof(RaceHuman), info.RaceChoice);
+		Assert.Equal(typeof(ClassFighter), info.ClassChoice);
 	}
 
 	[Fact]
