@@ -1,14 +1,10 @@
 /// <summary>
 /// Pact display; PlayerObject.HasTakenPact and the pact maker's handler check for it.
 /// </summary>
-public class AlchemistPactEffect : AppliedEffect
+public class AlchemistPactEffect : MarkerEffect
 {
     public AlchemistPactEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "AlchemistPactEffect", 47250)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_AlchemistPactEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_AlchemistPactEffect");
-        spriteNum = 47250;
-        borderStyle = 1;
     }
 }

@@ -128,7 +128,7 @@ public class AttackHandler : GameEventHandler
         {
             // The knock back adds its percentage of the blow; the knock back handler applies the
             // whole loss of health.
-            int percentage = ((KnockBackEffect)_player.Effects.GetEffectInstance(typeof(KnockBackEffect))).knockBackPercentage;
+            int percentage = ((KnockBackEffect)_player.Effects.GetEffectInstance(typeof(KnockBackEffect))).amount;
             healthEnd = Mathf.Max(0, healthEnd - (int)Mathf.Floor(damage * percentage / 100f));
             _attackInfo.enemyHealthEnd = healthEnd;
             RaiseEvent(new EnemyKnockBackEvent(_player, _enemy, _attackInfo), _simulate);

@@ -1,7 +1,7 @@
 /// <summary>
 /// The avatar's chamber (12 x 12): one open hall, the way in at (2, 2) and the avatar at (5, 5).
 /// </summary>
-public class AvatarSetPieceGenerator : CarvedGeneratorBase
+public class AvatarSetPieceGenerator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -20,14 +20,7 @@ public class AvatarSetPieceGenerator : CarvedGeneratorBase
     };
 
     public AvatarSetPieceGenerator()
+        : base(layout)
     {
-        xBlocks = 12;
-        yBlocks = 12;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

@@ -1,14 +1,10 @@
 /// <summary>
 /// Marks a blessed strike; GodHandler removes it once used.
 /// </summary>
-public class BlessStrikeEffect : AppliedEffect
+public class BlessStrikeEffect : MarkerEffect
 {
     public BlessStrikeEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "BlessStrikeEffect", 47256)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_BlessStrikeEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_BlessStrikeEffect");
-        spriteNum = 47256;
-        borderStyle = 1;
     }
 }

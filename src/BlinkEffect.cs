@@ -1,14 +1,10 @@
 /// <summary>
 /// EnemyBase.TakeDamage blinks the enemy to a new place after a hit that does not kill it.
 /// </summary>
-public class BlinkEffect : AppliedEffect
+public class BlinkEffect : MarkerEffect
 {
     public BlinkEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "BlinkEffect", 47257)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_BlinkEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_BlinkEffect");
-        spriteNum = 47257;
-        borderStyle = 1;
     }
 }

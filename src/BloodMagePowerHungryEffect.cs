@@ -1,14 +1,10 @@
 /// <summary>
 /// BloodmageManaPotionHandler checks for it when a mana potion is drunk.
 /// </summary>
-public class BloodMagePowerHungryEffect : AppliedEffect
+public class BloodMagePowerHungryEffect : MarkerEffect
 {
     public BloodMagePowerHungryEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "BloodMagePowerHungryEffect", 47258)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_BloodMagePowerHungryEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_BloodMagePowerHungryEffect");
-        spriteNum = 47258;
-        borderStyle = 1;
     }
 }

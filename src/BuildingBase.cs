@@ -483,14 +483,6 @@ public class BuildingBase
 
         buildingButton.ButtonEnabled = buildingState;
 
-        // Choosing the run puts the building panels away.
-        if ((kingdomStates == KingdomState.Map || kingdomStates == KingdomState.RaceClassChoice || kingdomStates == KingdomState.Preparation)
-            && buildingPanel != null && buildingPanel.Visible)
-        {
-            buildingPanel.Visible = false;
-            buildingPanel.MoveOffScreen();
-        }
-
         if (interestIndicator != null)
             interestIndicator.Visible = buildingState && !visited;
 

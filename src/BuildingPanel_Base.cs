@@ -196,7 +196,7 @@ public class BuildingPanel_Base : InfoPanelBase
 			upgradeButton.MoveOffScreen();
 		}
 
-		if (vetoText.Text.Length > 0)
+		if (!string.IsNullOrEmpty(vetoText.Text))
 		{
 			places.Add(Place(vetoText, MARGIN, y, -0.1f));
 			y -= vetoText.Height + 0.2f;

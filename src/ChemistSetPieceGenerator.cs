@@ -1,7 +1,7 @@
 /// <summary>
 /// The chemist's cave (8 x 6): one room with the chemist at (3, 3) and a meat man at (5, 2).
 /// </summary>
-public class ChemistSetPieceGenerator : CarvedGeneratorBase
+public class ChemistSetPieceGenerator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -14,14 +14,7 @@ public class ChemistSetPieceGenerator : CarvedGeneratorBase
     };
 
     public ChemistSetPieceGenerator()
+        : base(layout)
     {
-        xBlocks = 8;
-        yBlocks = 6;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

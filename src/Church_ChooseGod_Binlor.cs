@@ -1,26 +1,10 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// Preparation: GodBinlor's altar is sure to be in the dungeon.
 /// </summary>
-public class Church_ChooseGod_Binlor : BuildingSlot
+public class Church_ChooseGod_Binlor : ChooseGodSlot
 {
     public Church_ChooseGod_Binlor()
-        : base()
+        : base("Church_ChooseGod_Binlor", 0, typeof(GodBinlor))
     {
-        listText = TextManager.Text("Church_ChooseGod_Binlor_Name");
-        toolTip = TextManager.Text("Church_ChooseGod_Binlor_ToolTip");
-        spriteNumber = (int)SpriteNumberBase.ALTAR_SHEET + 0;
-        cost = 100;
-    }
-
-    /// <summary>
-    /// The run's gods become this one alone, so its altar is the one placed.
-    /// </summary>
-    public override void PrepareRun()
-    {
-        List<System.Type> gods = InfoCarrier.GetInfoCarrier().GodTypes;
-        gods.Clear();
-        gods.Add(typeof(GodBinlor));
     }
 }

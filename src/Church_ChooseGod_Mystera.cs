@@ -1,26 +1,10 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// Preparation: GodMysteraAnnur's altar is sure to be in the dungeon.
 /// </summary>
-public class Church_ChooseGod_Mystera : BuildingSlot
+public class Church_ChooseGod_Mystera : ChooseGodSlot
 {
     public Church_ChooseGod_Mystera()
-        : base()
+        : base("Church_ChooseGod_Mystera", 5, typeof(GodMysteraAnnur))
     {
-        listText = TextManager.Text("Church_ChooseGod_Mystera_Name");
-        toolTip = TextManager.Text("Church_ChooseGod_Mystera_ToolTip");
-        spriteNumber = (int)SpriteNumberBase.ALTAR_SHEET + 5;
-        cost = 100;
-    }
-
-    /// <summary>
-    /// The run's gods become this one alone, so its altar is the one placed.
-    /// </summary>
-    public override void PrepareRun()
-    {
-        List<System.Type> gods = InfoCarrier.GetInfoCarrier().GodTypes;
-        gods.Clear();
-        gods.Add(typeof(GodMysteraAnnur));
     }
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// The crusader's clearing (13 x 7): one open room ringed by the nine altars, the crusader at (6, 4).
 /// </summary>
-public class CrusaderSetPieceGenerator : CarvedGeneratorBase
+public class CrusaderSetPieceGenerator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -15,14 +15,7 @@ public class CrusaderSetPieceGenerator : CarvedGeneratorBase
     };
 
     public CrusaderSetPieceGenerator()
+        : base(layout)
     {
-        xBlocks = 13;
-        yBlocks = 7;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// The cult's goat pen (5 x 6): a small room, the sign at (1, 3) and the sacrificial goat at (1, 1).
 /// </summary>
-public class CultGoatGenerator : CarvedGeneratorBase
+public class CultGoatGenerator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -14,14 +14,7 @@ public class CultGoatGenerator : CarvedGeneratorBase
     };
 
     public CultGoatGenerator()
+        : base(layout)
     {
-        xBlocks = 5;
-        yBlocks = 6;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

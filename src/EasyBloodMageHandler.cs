@@ -1,25 +1,12 @@
 /// <summary>
 /// The blood mage's trial: blood feeds magic, so every kill gives back a point of mana.
-/// The trial is told to the player on the first step.
+/// The trial is told to the player on the first step (TrialHandler).
 /// </summary>
-public class EasyBloodMageHandler : GameEventHandler
+public class EasyBloodMageHandler : TrialHandler
 {
-    protected bool introShown;
-
-    public EasyBloodMageHandler() : base(10)
+    public EasyBloodMageHandler() : base("DungeonSign_EasyBloodMage_Intro")
     {
-        introShown = false;
-        typeList.Add(typeof(MoveEvent));
         typeList.Add(typeof(EnemyDeathEvent));
-    }
-
-    public virtual void ProcessGameEvent(MoveEvent _event)
-    {
-        if (introShown || GameManager.gridManager.CurrentGrid == null)
-            return;
-        introShown = true;
-        SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_EasyBloodMage_Intro"), null, ImageAlign.left,
-            SpeechBubblePanel.ConvertGridPos(GameManager.gridManager.CurrentGrid, _event.xGridPos, _event.yGridPos), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
     }
 
     public virtual void ProcessGameEvent(EnemyDeathEvent _event)

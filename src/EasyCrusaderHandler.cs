@@ -1,26 +1,13 @@
 /// <summary>
 /// The crusader's trial: zeal mends wounds, so every kill heals the player by the enemy's
 /// level.
-/// The trial is told to the player on the first step.
+/// The trial is told to the player on the first step (TrialHandler).
 /// </summary>
-public class EasyCrusaderHandler : GameEventHandler
+public class EasyCrusaderHandler : TrialHandler
 {
-    protected bool introShown;
-
-    public EasyCrusaderHandler() : base(10)
+    public EasyCrusaderHandler() : base("DungeonSign_EasyCrusader_Intro")
     {
-        introShown = false;
-        typeList.Add(typeof(MoveEvent));
         typeList.Add(typeof(EnemyDeathEvent));
-    }
-
-    public virtual void ProcessGameEvent(MoveEvent _event)
-    {
-        if (introShown || GameManager.gridManager.CurrentGrid == null)
-            return;
-        introShown = true;
-        SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_EasyCrusader_Intro"), null, ImageAlign.left,
-            SpeechBubblePanel.ConvertGridPos(GameManager.gridManager.CurrentGrid, _event.xGridPos, _event.yGridPos), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
     }
 
     public virtual void ProcessGameEvent(EnemyDeathEvent _event)

@@ -1,26 +1,13 @@
 /// <summary>
 /// The monk's trial: discipline hardens the body, so every level gained gives two more maximum
 /// health.
-/// The trial is told to the player on the first step.
+/// The trial is told to the player on the first step (TrialHandler).
 /// </summary>
-public class EasyMonkHandler : GameEventHandler
+public class EasyMonkHandler : TrialHandler
 {
-    protected bool introShown;
-
-    public EasyMonkHandler() : base(10)
+    public EasyMonkHandler() : base("DungeonSign_EasyMonk_Intro")
     {
-        introShown = false;
-        typeList.Add(typeof(MoveEvent));
         typeList.Add(typeof(LevelUpEvent));
-    }
-
-    public virtual void ProcessGameEvent(MoveEvent _event)
-    {
-        if (introShown || GameManager.gridManager.CurrentGrid == null)
-            return;
-        introShown = true;
-        SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_EasyMonk_Intro"), null, ImageAlign.left,
-            SpeechBubblePanel.ConvertGridPos(GameManager.gridManager.CurrentGrid, _event.xGridPos, _event.yGridPos), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
     }
 
     public virtual void ProcessGameEvent(LevelUpEvent _event)

@@ -1,26 +1,13 @@
 /// <summary>
 /// The paladin's trial: the undead fall to holy arms, and each one destroyed heals the player
 /// by its level.
-/// The trial is told to the player on the first step.
+/// The trial is told to the player on the first step (TrialHandler).
 /// </summary>
-public class EasyPaladinHandler : GameEventHandler
+public class EasyPaladinHandler : TrialHandler
 {
-    protected bool introShown;
-
-    public EasyPaladinHandler() : base(10)
+    public EasyPaladinHandler() : base("DungeonSign_EasyPaladin_Intro")
     {
-        introShown = false;
-        typeList.Add(typeof(MoveEvent));
         typeList.Add(typeof(EnemyDeathEvent));
-    }
-
-    public virtual void ProcessGameEvent(MoveEvent _event)
-    {
-        if (introShown || GameManager.gridManager.CurrentGrid == null)
-            return;
-        introShown = true;
-        SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_EasyPaladin_Intro"), null, ImageAlign.left,
-            SpeechBubblePanel.ConvertGridPos(GameManager.gridManager.CurrentGrid, _event.xGridPos, _event.yGridPos), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
     }
 
     public virtual void ProcessGameEvent(EnemyDeathEvent _event)

@@ -1,26 +1,13 @@
 /// <summary>
 /// The priest's trial: prayer strengthens medicine, so each health potion heals the player's
 /// level more.
-/// The trial is told to the player on the first step.
+/// The trial is told to the player on the first step (TrialHandler).
 /// </summary>
-public class EasyPriestHandler : GameEventHandler
+public class EasyPriestHandler : TrialHandler
 {
-    protected bool introShown;
-
-    public EasyPriestHandler() : base(10)
+    public EasyPriestHandler() : base("DungeonSign_EasyPriest_Intro")
     {
-        introShown = false;
-        typeList.Add(typeof(MoveEvent));
         typeList.Add(typeof(QuaffHealthPotionEvent));
-    }
-
-    public virtual void ProcessGameEvent(MoveEvent _event)
-    {
-        if (introShown || GameManager.gridManager.CurrentGrid == null)
-            return;
-        introShown = true;
-        SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_EasyPriest_Intro"), null, ImageAlign.left,
-            SpeechBubblePanel.ConvertGridPos(GameManager.gridManager.CurrentGrid, _event.xGridPos, _event.yGridPos), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
     }
 
     public virtual void ProcessGameEvent(QuaffHealthPotionEvent _event)

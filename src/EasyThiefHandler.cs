@@ -1,25 +1,12 @@
 /// <summary>
 /// The thief's trial: every treasure cracked open also yields its level in gold.
-/// The trial is told to the player on the first step.
+/// The trial is told to the player on the first step (TrialHandler).
 /// </summary>
-public class EasyThiefHandler : GameEventHandler
+public class EasyThiefHandler : TrialHandler
 {
-    protected bool introShown;
-
-    public EasyThiefHandler() : base(10)
+    public EasyThiefHandler() : base("DungeonSign_EasyThief_Intro")
     {
-        introShown = false;
-        typeList.Add(typeof(MoveEvent));
         typeList.Add(typeof(EnemyDeathEvent));
-    }
-
-    public virtual void ProcessGameEvent(MoveEvent _event)
-    {
-        if (introShown || GameManager.gridManager.CurrentGrid == null)
-            return;
-        introShown = true;
-        SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_EasyThief_Intro"), null, ImageAlign.left,
-            SpeechBubblePanel.ConvertGridPos(GameManager.gridManager.CurrentGrid, _event.xGridPos, _event.yGridPos), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
     }
 
     public virtual void ProcessGameEvent(EnemyDeathEvent _event)

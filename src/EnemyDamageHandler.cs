@@ -36,7 +36,7 @@ public class EnemyDamageHandler : GameEventHandler
             }
             if (player.Effects.CheckEffect(typeof(PoisonStackStrikeEffect)))
             {
-                int stacks = ((PoisonStackStrikeEffect)player.Effects.GetEffectInstance(typeof(PoisonStackStrikeEffect))).poisonStacks;
+                int stacks = ((PoisonStackStrikeEffect)player.Effects.GetEffectInstance(typeof(PoisonStackStrikeEffect))).amount;
                 enemy.Effects.AddEffectInstance(typeof(PoisonStackEnemyEffect), new PoisonStackEnemyEffect(enemy.Effects, stacks, enemy));
                 EventManager.AddEvent(new EnemyPoisonEvent(player, enemy));
             }

@@ -33,7 +33,7 @@ public class EnemyPoisonHandler : GameEventHandler
     {
         if (_enemy.Effects.CheckEffect(typeof(PoisonStackEnemyEffect)))
         {
-            return ((PoisonStackEnemyEffect)_enemy.Effects.GetEffectInstance(typeof(PoisonStackEnemyEffect))).poisonStacks;
+            return ((PoisonStackEnemyEffect)_enemy.Effects.GetEffectInstance(typeof(PoisonStackEnemyEffect))).amount;
         }
         return 0;
     }

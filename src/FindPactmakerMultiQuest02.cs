@@ -9,14 +9,7 @@ public class FindPactmakerMultiQuest02 : MultiQuestBase
     public FindPactmakerMultiQuest02()
     {
         requiredQuests.Add(typeof(FindPactmakerQuest01));
-        requiredQuests.Add(typeof(FindBinlorQuest));
-        requiredQuests.Add(typeof(FindDraculQuest));
-        requiredQuests.Add(typeof(FindEarthmotherQuest));
-        requiredQuests.Add(typeof(FindGlowingGuardianQuest));
-        requiredQuests.Add(typeof(FindJehoraQuest));
-        requiredQuests.Add(typeof(FindMysteraQuest));
-        requiredQuests.Add(typeof(FindTaurogQuest));
-        requiredQuests.Add(typeof(FindTikkiTookiQuest));
+        AddGodQuests();
         numberNeeded = 6;
         active = true;
         hidden = true;

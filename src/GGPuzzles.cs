@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Puzzle pack opened by finding GlowingGuardian: the advanced puzzle dungeons, each with its own class, played
 /// as a human. Solving all pays 250.
@@ -9,18 +7,12 @@ public class GGPuzzles : PuzzleBase
     public GGPuzzles()
         : base()
     {
-        puzzles.Add(MakePuzzle(new AdvancedPuzzleDungeon01(), typeof(ClassPaladin), "Puzzle_GlowingGuardian01"));
-        puzzles.Add(MakePuzzle(new AdvancedPuzzleDungeon02(), typeof(ClassPriest), "Puzzle_GlowingGuardian02"));
-        puzzles.Add(MakePuzzle(new AdvancedPuzzleDungeon03(), typeof(ClassCrusader), "Puzzle_GlowingGuardian03"));
-        puzzles.Add(MakePuzzle(new AdvancedPuzzleDungeon04(), typeof(ClassMonk), "Puzzle_GlowingGuardian04"));
+        puzzles.Add(MakePuzzle(new AdvancedPuzzleDungeon01(), typeof(RaceHuman), typeof(ClassPaladin), "Puzzle_GlowingGuardian01"));
+        puzzles.Add(MakePuzzle(new AdvancedPuzzleDungeon02(), typeof(RaceHuman), typeof(ClassPriest), "Puzzle_GlowingGuardian02"));
+        puzzles.Add(MakePuzzle(new AdvancedPuzzleDungeon03(), typeof(RaceHuman), typeof(ClassCrusader), "Puzzle_GlowingGuardian03"));
+        puzzles.Add(MakePuzzle(new AdvancedPuzzleDungeon04(), typeof(RaceHuman), typeof(ClassMonk), "Puzzle_GlowingGuardian04"));
         name = TextManager.getTextManager().GetText("Puzzle_GlowingGuardianPack_Name");
         description = TextManager.getTextManager().GetText("Puzzle_GlowingGuardianPack_Description");
         reward = 250;
-    }
-
-    private PuzzleBase MakePuzzle(DungeonBuilderBase _dungeon, Type _classChoice, string _key)
-    {
-        return new PuzzleBase(_dungeon, typeof(RaceHuman), _classChoice,
-            TextManager.getTextManager().GetText(_key + "_Name"), TextManager.getTextManager().GetText(_key + "_Description"));
     }
 }

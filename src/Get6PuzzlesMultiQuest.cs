@@ -8,14 +8,7 @@ public class Get6PuzzlesMultiQuest : MultiQuestBase
 {
     public Get6PuzzlesMultiQuest()
     {
-        requiredQuests.Add(typeof(FindBinlorQuest));
-        requiredQuests.Add(typeof(FindDraculQuest));
-        requiredQuests.Add(typeof(FindEarthmotherQuest));
-        requiredQuests.Add(typeof(FindGlowingGuardianQuest));
-        requiredQuests.Add(typeof(FindJehoraQuest));
-        requiredQuests.Add(typeof(FindMysteraQuest));
-        requiredQuests.Add(typeof(FindTaurogQuest));
-        requiredQuests.Add(typeof(FindTikkiTookiQuest));
+        AddGodQuests();
         numberNeeded = 6;
         active = true;
         hidden = true;

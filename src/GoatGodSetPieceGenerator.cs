@@ -1,7 +1,7 @@
 /// <summary>
 /// The blood fountain (5 x 5): a small room with the fountain at (2, 2).
 /// </summary>
-public class GoatGodSetPieceGenerator : CarvedGeneratorBase
+public class GoatGodSetPieceGenerator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -13,14 +13,7 @@ public class GoatGodSetPieceGenerator : CarvedGeneratorBase
     };
 
     public GoatGodSetPieceGenerator()
+        : base(layout)
     {
-        xBlocks = 5;
-        yBlocks = 5;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

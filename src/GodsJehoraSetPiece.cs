@@ -2,23 +2,20 @@
 /// A hidden shrine of Jehora Jeheyu (ShrineSetPieceGenerator): the god's altar at (3, 4) and the quest
 /// trigger in front of it.
 /// </summary>
-public class GodsJehoraSetPiece : DungeonBuilderBase
+public class GodsJehoraSetPiece : GodShrineSetPiece
 {
     public GodsJehoraSetPiece()
+        : base("DungeonSign_GodsJehoraSetPiece")
     {
     }
 
-    public override void Build(GridManager _gridManager, bool _isRoot)
+    protected override Tileset CreateTileset()
     {
-        BuildLevel(_gridManager, new ShrineSetPieceGenerator(), new EgyptTileset(), _isRoot);
+        return new EgyptTileset();
     }
 
-    protected override void FinalisePickups()
+    protected override GodBase CreateGod()
     {
-        AddItemEvent(typeof(SignpostSpawnEvent), new object[] { TextManager.getTextManager().GetText("DungeonSign_GodsJehoraSetPiece") }, new GridPos(1, 5));
-        // Stepping on the trigger tells the quest handlers the set piece was found.
-        AddItemEvent(typeof(QuestTriggerSpawnEvent), new object[] { typeof(SetPieceFoundEvent), "textures/Blank" }, new GridPos(3, 3));
-        AddItemEvent(typeof(AltarSpawnEvent), new object[] { new GodJehoraJeheyu() }, new GridPos(3, 4));
-        base.FinalisePickups();
+        return new GodJehoraJeheyu();
     }
 }

@@ -2,33 +2,10 @@
 /// The gold fighter's arena (12 x 12): open edge to edge, with a prize in each corner and the start
 /// in the middle.
 /// </summary>
-public class GoldFighterGenerator : CarvedGeneratorBase
+public class GoldFighterGenerator : OpenBoardGenerator
 {
-    static readonly string[] layout =
-    {
-        "............",
-        "............",
-        "............",
-        "............",
-        "............",
-        "......S.....",
-        "............",
-        "............",
-        "............",
-        "............",
-        "............",
-        "............",
-    };
-
     public GoldFighterGenerator()
+        : base(12, 12, 6, 6)
     {
-        xBlocks = 12;
-        yBlocks = 12;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

@@ -2,7 +2,7 @@
 /// The graveyard (13 x 13): open ground between a few tombs, with the grave stones where the set
 /// piece puts its signs.
 /// </summary>
-public class GraveyardSetPieceGenerator : CarvedGeneratorBase
+public class GraveyardSetPieceGenerator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -22,14 +22,7 @@ public class GraveyardSetPieceGenerator : CarvedGeneratorBase
     };
 
     public GraveyardSetPieceGenerator()
+        : base(layout)
     {
-        xBlocks = 13;
-        yBlocks = 13;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

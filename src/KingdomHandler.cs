@@ -35,6 +35,7 @@ public class KingdomHandler : GameEventHandler
         typeList.Add(typeof(AccoladeAvailableEvent));
         typeList.Add(typeof(SetBuildingPrepEvent));
         typeList.Add(typeof(SetPotionPrepEvent));
+        typeList.Add(typeof(PrepTooltipShowWindowEvent));
         typeList.Add(typeof(RemovePrepEvent));
         typeList.Add(typeof(ClearSetupEvent));
         typeList.Add(typeof(SetDungeonEvent));
@@ -377,6 +378,15 @@ public class KingdomHandler : GameEventHandler
         }
 
         RefreshPreparations();
+    }
+
+    /// <summary>
+    /// In touch mode a potion is touched instead of toggled: it is taken, or dropped if taken.
+    /// </summary>
+    public virtual void ProcessGameEvent(PrepTooltipShowWindowEvent _event)
+    {
+        if (_event.isPotion && _event.slot != null)
+            EventManager.AddEvent(new SetPotionPrepEvent(_event.slot, !_event.slot.Toggle));
     }
 
     public virtual void ProcessGameEvent(RemovePrepEvent _event)

@@ -23,6 +23,7 @@ public class KingdomInterfaceHandler : GameEventHandler
         queuedUIEvents = new Queue<GameEvent>();
         animTimeLeft = 0f;
 
+        typeList.Add(typeof(SetStateEvent));
         typeList.Add(typeof(AnimBuildingBuildEvent));
         typeList.Add(typeof(AnimBuildingDestroyEvent));
         typeList.Add(typeof(UIShowBuildingPanelEvent));
@@ -76,6 +77,16 @@ public class KingdomInterfaceHandler : GameEventHandler
             return false;
         queuedUIEvents.Enqueue(_event);
         return true;
+    }
+
+    /// <summary>
+    /// A kingdom with nothing built yet (its tutorial) has only its dungeons: it stays on the map.
+    /// </summary>
+    public virtual void ProcessGameEvent(SetStateEvent _event)
+    {
+        if ((_event.newState == KingdomState.Building || _event.newState == KingdomState.Normal)
+            && KingdomManager.kingdom.Buildings.Count == 0 && KingdomManager.kingdom.Dungeons.Count > 0)
+            EventManager.AddEvent(new SetStateEvent(KingdomState.Map));
     }
 
     public virtual void ProcessGameEvent(AnimBuildingBuildEvent _event)

@@ -236,6 +236,19 @@ public class KingdomInterfaceManager : MonoBehaviour
         if (_state != KingdomState.Map)
             ShowChooseDungeon(null);
 
+        // Choosing the dungeon, race and class puts the building panels away.
+        if (_state == KingdomState.Map || _state == KingdomState.RaceClassChoice)
+        {
+            foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
+            {
+                if (building.BuildingPanel != null && building.BuildingPanel.Visible)
+                {
+                    building.BuildingPanel.Visible = false;
+                    building.BuildingPanel.MoveOffScreen();
+                }
+            }
+        }
+
         if (raceChoicePanel != null)
             raceChoicePanel.SetState(_state);
         if (raceClassChoicePanel != null)

@@ -175,9 +175,10 @@ public class KingdomManager : MonoBehaviour
             _saveData.profileName = info.ProfileName;
         }
 
-        // The tutorial the kingdom was made with stays its tutorial.
-        if (_saveData.BasicTutorial)
-            info.ForceBasicTutorial = true;
+        // The tutorial the kingdom was made with stays its tutorial; a kingdom never saved yet has
+        // the one the new-profile screen chose.
+        if (_saveData.orderStamp != 0)
+            info.ForceBasicTutorial = _saveData.BasicTutorial;
 
         questManager.Clear();
         // The buildings and quests make their badges available again as they are replayed.

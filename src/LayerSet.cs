@@ -27,7 +27,7 @@ public class LayerSet
 		{ "DungeonB", new Vector2(12.18f, 8.18f) },
 		{ "DungeonC", new Vector2(8.93f, 4.93f) },
 		{ "firstTut", new Vector2(9.43f, 9.43f) },
-		{ "Tutorial3", new Vector2(8.5f, 9.5f) },
+		{ "Tutorial3", new Vector2(6.58f, 6.43f) },
 		{ "Tutorial4", new Vector2(13f, 9.5f) },
 	};
 

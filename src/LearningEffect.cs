@@ -1,14 +1,10 @@
 /// <summary>
 /// Boon display of the learning boon.
 /// </summary>
-public class LearningEffect : AppliedEffect
+public class LearningEffect : MarkerEffect
 {
     public LearningEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "LearningEffect", 47260)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_LearningEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_LearningEffect");
-        spriteNum = 47260;
-        borderStyle = 1;
     }
 }

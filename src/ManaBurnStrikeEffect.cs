@@ -1,14 +1,10 @@
 /// <summary>
 /// Enemy strikes burn the player's mana; the combat code checks for it.
 /// </summary>
-public class ManaBurnStrikeEffect : AppliedEffect
+public class ManaBurnStrikeEffect : MarkerEffect
 {
     public ManaBurnStrikeEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "ManaBurnStrikeEffect", 47263)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_ManaBurnStrikeEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ManaBurnStrikeEffect");
-        spriteNum = 47263;
-        borderStyle = 1;
     }
 }

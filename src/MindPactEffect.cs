@@ -1,14 +1,10 @@
 /// <summary>
 /// Pact display; PlayerObject.HasTakenPact and the pact maker's handler check for it.
 /// </summary>
-public class MindPactEffect : AppliedEffect
+public class MindPactEffect : MarkerEffect
 {
     public MindPactEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "MindPactEffect", 47252)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_MindPactEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_MindPactEffect");
-        spriteNum = 47252;
-        borderStyle = 1;
     }
 }

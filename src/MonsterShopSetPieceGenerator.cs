@@ -1,7 +1,7 @@
 /// <summary>
 /// The monster shop (5 x 5): a small room with the shop at (2, 2).
 /// </summary>
-public class MonsterShopSetPieceGenerator : CarvedGeneratorBase
+public class MonsterShopSetPieceGenerator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -13,14 +13,7 @@ public class MonsterShopSetPieceGenerator : CarvedGeneratorBase
     };
 
     public MonsterShopSetPieceGenerator()
+        : base(layout)
     {
-        xBlocks = 5;
-        yBlocks = 5;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

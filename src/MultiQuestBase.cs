@@ -20,6 +20,21 @@ public class MultiQuestBase : QuestBase
     }
 
     /// <summary>
+    /// The eight gods' find quests.
+    /// </summary>
+    protected void AddGodQuests()
+    {
+        requiredQuests.Add(typeof(FindBinlorQuest));
+        requiredQuests.Add(typeof(FindDraculQuest));
+        requiredQuests.Add(typeof(FindEarthmotherQuest));
+        requiredQuests.Add(typeof(FindGlowingGuardianQuest));
+        requiredQuests.Add(typeof(FindJehoraQuest));
+        requiredQuests.Add(typeof(FindMysteraQuest));
+        requiredQuests.Add(typeof(FindTaurogQuest));
+        requiredQuests.Add(typeof(FindTikkiTookiQuest));
+    }
+
+    /// <summary>
     /// How many required quests must be complete; every one of them unless numberNeeded says less.
     /// </summary>
     public int NumberNeeded

@@ -1,14 +1,10 @@
 /// <summary>
 /// PlayerObject.CalcManaCost pulls costs toward 5 while it is present.
 /// </summary>
-public class MysticBalanceEffect : AppliedEffect
+public class MysticBalanceEffect : MarkerEffect
 {
     public MysticBalanceEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "MysticBalanceEffect", 47264)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_MysticBalanceEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_MysticBalanceEffect");
-        spriteNum = 47264;
-        borderStyle = 1;
     }
 }

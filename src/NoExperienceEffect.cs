@@ -1,14 +1,10 @@
 /// <summary>
 /// EnemyBase gives no experience for an enemy that has it.
 /// </summary>
-public class NoExperienceEffect : AppliedEffect
+public class NoExperienceEffect : MarkerEffect
 {
     public NoExperienceEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "NoExperienceEffect", 47265)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_NoExperienceEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_NoExperienceEffect");
-        spriteNum = 47265;
-        borderStyle = 1;
     }
 }

@@ -1,14 +1,10 @@
 /// <summary>
 /// Display of the one-off first strike; OnceOffFirstStrikeHandler does the work.
 /// </summary>
-public class OnceOffFirstStrikeEffect : AppliedEffect
+public class OnceOffFirstStrikeEffect : MarkerEffect
 {
     public OnceOffFirstStrikeEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "OnceOffFirstStrikeEffect", 47266)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_OnceOffFirstStrikeEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_OnceOffFirstStrikeEffect");
-        spriteNum = 47266;
-        borderStyle = 1;
     }
 }

@@ -17,7 +17,7 @@ public class PlayerLifeStolenHandler : GameEventHandler
         if (!player.Effects.CheckEffect(typeof(PlayerLifeStealEffect)))
             return;
 
-        int amount = ((PlayerLifeStealEffect)player.Effects.GetEffectInstance(typeof(PlayerLifeStealEffect))).lifeStealAmount * _event.enemy.Level;
+        int amount = ((PlayerLifeStealEffect)player.Effects.GetEffectInstance(typeof(PlayerLifeStealEffect))).amount * _event.enemy.Level;
         amount = Mathf.Min(amount, player.HealthMax - player.Health);
         if (amount <= 0)
             return;

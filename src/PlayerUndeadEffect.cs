@@ -1,14 +1,10 @@
 /// <summary>
 /// Checked by GodHandler and ScoreHandler.
 /// </summary>
-public class PlayerUndeadEffect : AppliedEffect
+public class PlayerUndeadEffect : MarkerEffect
 {
     public PlayerUndeadEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "PlayerUndeadEffect", 47267)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_PlayerUndeadEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_PlayerUndeadEffect");
-        spriteNum = 47267;
-        borderStyle = 1;
     }
 }

@@ -1,22 +1,11 @@
 /// <summary>
 /// Targeted: PoisonClickHandler arms it, GlyphEffectHandler poisons the enemy with one stack a level.
 /// </summary>
-public class PoisonGlyph : GlyphItem
+public class PoisonGlyph : EffectGlyphItem
 {
     public PoisonGlyph()
-        : base(10, 50, 4, typeof(LoadPoisonGlyphEvent), TextManager.getTextManager().GetText("InvItemName_PoisonGlyph"), "G_Poison")
+        : base(4, typeof(LoadPoisonGlyphEvent), "PoisonGlyph", "G_Poison", 1030, false)
     {
-        spendManaImmediately = false;
-        description = TextManager.getTextManager().GetText("InvItemDescription_PoisonGlyph");
-        explanation = TextManager.getTextManager().GetText("InvItemExplanation_PoisonGlyph");
-        longDescription = TextManager.getTextManager().GetText("InvItemLongDesc_PoisonGlyph");
-        spriteNumber = 1030;
-    }
-
-    public override void AddedToInventory(PlayerObject _player)
-    {
-        GlyphEffectHandler.Register();
-        base.AddedToInventory(_player);
     }
 
     public override void DoEnemyPrediction(PlayerObject _player, EnemyBase _enemy)

@@ -1,14 +1,10 @@
-using System;
-
 /// <summary>
-/// Poison stacks on an enemy. Each stack is a point of damage the enemy takes whenever the player
-/// explores (EnemyPoisonHandler reads poisonStacks); splitting with 0 stacks clears them all, as
+/// Poison stacks on an enemy. Each stack (amount) is a point of damage the enemy takes whenever the
+/// player explores (EnemyPoisonHandler reads amount); splitting with 0 stacks clears them all, as
 /// EnemyBase does when the enemy changes level.
 /// </summary>
-public class PoisonStackEnemyEffect : AppliedEffect
+public class PoisonStackEnemyEffect : AmountEffect
 {
-    public int poisonStacks;
-
     public EnemyBase enemy;
 
     public PoisonStackEnemyEffect(EffectManager _effectManager) :
@@ -17,44 +13,21 @@ public class PoisonStackEnemyEffect : AppliedEffect
     }
 
     public PoisonStackEnemyEffect(EffectManager _effectManager, int _poisonStacks, EnemyBase _enemy) :
-        base(_effectManager)
+        base(_effectManager, "PoisonStackEnemyEffect", 47287, _poisonStacks)
     {
-        poisonStacks = _poisonStacks;
         enemy = _enemy;
-        SetText();
-        spriteNum = 47287;
-        borderStyle = 1;
-    }
-
-    void SetText()
-    {
-        Description = String.Format(TextManager.getTextManager().GetText("EffectDescription_PoisonStackEnemyEffect"), poisonStacks);
-        ShortDescription = String.Format(TextManager.getTextManager().GetText("EffectShortDescription_PoisonStackEnemyEffect"), poisonStacks);
-        CornerText = poisonStacks.ToString();
-    }
-
-    public override void Apply()
-    {
-        base.Apply();
-        SetText();
-    }
-
-    public override void CombineEffect(AppliedEffect _effect)
-    {
-        poisonStacks += ((PoisonStackEnemyEffect)_effect).poisonStacks;
-        SetText();
     }
 
     public override void SplitEffect(AppliedEffect _effect)
     {
-        int stacks = ((PoisonStackEnemyEffect)_effect).poisonStacks;
+        int stacks = ((PoisonStackEnemyEffect)_effect).amount;
         if (stacks <= 0)
         {
-            stacks = poisonStacks;
+            stacks = amount;
         }
-        poisonStacks -= stacks;
+        amount -= stacks;
         SetText();
-        if (poisonStacks <= 0)
+        if (amount <= 0)
         {
             Remove();
         }

@@ -1,14 +1,10 @@
 /// <summary>
 /// Strikes poison the target; the combat code checks for it.
 /// </summary>
-public class PoisonStrikeEffect : AppliedEffect
+public class PoisonStrikeEffect : MarkerEffect
 {
     public PoisonStrikeEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "PoisonStrikeEffect", 47268)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_PoisonStrikeEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_PoisonStrikeEffect");
-        spriteNum = 47268;
-        borderStyle = 1;
     }
 }

@@ -89,4 +89,13 @@ public class PuzzleBase
         }
         return true;
     }
+
+    /// <summary>
+    /// A puzzle of a pack, named and described by the texts _key_Name and _key_Description.
+    /// </summary>
+    protected static PuzzleBase MakePuzzle(DungeonBuilderBase _dungeon, Type _raceChoice, Type _classChoice, string _key)
+    {
+        return new PuzzleBase(_dungeon, _raceChoice, _classChoice,
+            TextManager.getTextManager().GetText(_key + "_Name"), TextManager.getTextManager().GetText(_key + "_Description"));
+    }
 }

@@ -1,14 +1,10 @@
 /// <summary>
 /// Boon display of the refreshment boon.
 /// </summary>
-public class RefreshmentEffect : AppliedEffect
+public class RefreshmentEffect : MarkerEffect
 {
     public RefreshmentEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "RefreshmentEffect", 47269)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_RefreshmentEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_RefreshmentEffect");
-        spriteNum = 47269;
-        borderStyle = 1;
     }
 }

@@ -1,14 +1,10 @@
 /// <summary>
 /// Pact display; PlayerObject.HasTakenPact and the pact maker's handler check for it.
 /// </summary>
-public class ScholarPactEffect : AppliedEffect
+public class ScholarPactEffect : MarkerEffect
 {
     public ScholarPactEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "ScholarPactEffect", 47253)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_ScholarPactEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ScholarPactEffect");
-        spriteNum = 47253;
-        borderStyle = 1;
     }
 }

@@ -1,14 +1,10 @@
 /// <summary>
 /// Pact display; PlayerObject.HasTakenPact and the pact maker's handler check for it.
 /// </summary>
-public class SpiritPactEffect : AppliedEffect
+public class SpiritPactEffect : MarkerEffect
 {
     public SpiritPactEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "SpiritPactEffect", 47254)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_SpiritPactEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_SpiritPactEffect");
-        spriteNum = 47254;
-        borderStyle = 1;
     }
 }

@@ -2,28 +2,10 @@
 /// A puzzle board (7 x 7), open edge to edge; the puzzle's pieces stand where its dungeon puts
 /// them and the player starts at (0, 0).
 /// </summary>
-public class StartPuzzleGenerator01 : CarvedGeneratorBase
+public class StartPuzzleGenerator01 : OpenBoardGenerator
 {
-    static readonly string[] layout =
-    {
-        ".......",
-        ".......",
-        ".......",
-        ".......",
-        ".......",
-        ".......",
-        "S......",
-    };
-
     public StartPuzzleGenerator01()
+        : base(7, 7, 0, 0)
     {
-        xBlocks = 7;
-        yBlocks = 7;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

@@ -1,22 +1,11 @@
 /// <summary>
 /// Targeted: SwapGlyphClickHandler arms it, GlyphEffectHandler swaps the player and the enemy.
 /// </summary>
-public class SwapGlyph : GlyphItem
+public class SwapGlyph : EffectGlyphItem
 {
     public SwapGlyph()
-        : base(10, 50, 4, typeof(LoadSwapGlyphEvent), TextManager.getTextManager().GetText("InvItemName_SwapGlyph"), "G_Swap")
+        : base(4, typeof(LoadSwapGlyphEvent), "SwapGlyph", "G_Swap", 1035, false)
     {
-        spendManaImmediately = false;
-        description = TextManager.getTextManager().GetText("InvItemDescription_SwapGlyph");
-        explanation = TextManager.getTextManager().GetText("InvItemExplanation_SwapGlyph");
-        longDescription = TextManager.getTextManager().GetText("InvItemLongDesc_SwapGlyph");
-        spriteNumber = 1035;
-    }
-
-    public override void AddedToInventory(PlayerObject _player)
-    {
-        GlyphEffectHandler.Register();
-        base.AddedToInventory(_player);
     }
 
     public override void DoEnemyPrediction(PlayerObject _player, EnemyBase _enemy)

@@ -1,22 +1,11 @@
 /// <summary>
 /// Instant: the thief's cheaper one-off first strike, applied by GlyphEffectHandler.
 /// </summary>
-public class ThiefFirstStrikeGlyph : GlyphItem
+public class ThiefFirstStrikeGlyph : EffectGlyphItem
 {
     public ThiefFirstStrikeGlyph()
-        : base(10, 50, 3, typeof(LoadThiefFirstStrikeGlyphEvent), TextManager.getTextManager().GetText("InvItemName_ThiefFirstStrikeGlyph"), "G_FirstStrike")
+        : base(3, typeof(LoadThiefFirstStrikeGlyphEvent), "ThiefFirstStrikeGlyph", "G_FirstStrike", 1036, true)
     {
-        spendManaImmediately = true;
-        description = TextManager.getTextManager().GetText("InvItemDescription_ThiefFirstStrikeGlyph");
-        explanation = TextManager.getTextManager().GetText("InvItemExplanation_ThiefFirstStrikeGlyph");
-        longDescription = TextManager.getTextManager().GetText("InvItemLongDesc_ThiefFirstStrikeGlyph");
-        spriteNumber = 1036;
         useType = InventoryItemUseInfo.Player | InventoryItemUseInfo.Instant;
-    }
-
-    public override void AddedToInventory(PlayerObject _player)
-    {
-        GlyphEffectHandler.Register();
-        base.AddedToInventory(_player);
     }
 }

@@ -3,7 +3,7 @@
 /// the bandits on row 4 and one north past the meat man to the goat on row 16. Everything else is
 /// destroyed floor, which Tutorial01Handler later fills with monsters.
 /// </summary>
-public class TutorialDungeon01Generator : CarvedGeneratorBase
+public class TutorialDungeon01Generator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -30,14 +30,7 @@ public class TutorialDungeon01Generator : CarvedGeneratorBase
     };
 
     public TutorialDungeon01Generator()
+        : base(layout)
     {
-        xBlocks = 20;
-        yBlocks = 20;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

@@ -2,7 +2,7 @@
 /// The second tutorial level (6 x 20): from the start at (4, 7) a winding passage north past the
 /// warlocks to a loop at the top, and one south past the goo to the goat at (1, 1).
 /// </summary>
-public class TutorialDungeon02Generator : CarvedGeneratorBase
+public class TutorialDungeon02Generator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -29,14 +29,7 @@ public class TutorialDungeon02Generator : CarvedGeneratorBase
     };
 
     public TutorialDungeon02Generator()
+        : base(layout)
     {
-        xBlocks = 6;
-        yBlocks = 20;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

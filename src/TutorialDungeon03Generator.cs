@@ -2,7 +2,7 @@
 /// The third tutorial level (5 x 10): a loop from the start at (3, 8) down the west side to the
 /// stairs at (3, 3), and a dead end at (3, 5) whose wall at (3, 4) Tutorial03Handler opens later.
 /// </summary>
-public class TutorialDungeon03Generator : CarvedGeneratorBase
+public class TutorialDungeon03Generator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -19,14 +19,7 @@ public class TutorialDungeon03Generator : CarvedGeneratorBase
     };
 
     public TutorialDungeon03Generator()
+        : base(layout)
     {
-        xBlocks = 5;
-        yBlocks = 10;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

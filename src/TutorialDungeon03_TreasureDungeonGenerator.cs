@@ -2,7 +2,7 @@
 /// The third tutorial's treasure room (15 x 15): one open room, the gold heaped around (7, 11) and
 /// the way in at (7, 3).
 /// </summary>
-public class TutorialDungeon03_TreasureDungeonGenerator : CarvedGeneratorBase
+public class TutorialDungeon03_TreasureDungeonGenerator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -24,14 +24,7 @@ public class TutorialDungeon03_TreasureDungeonGenerator : CarvedGeneratorBase
     };
 
     public TutorialDungeon03_TreasureDungeonGenerator()
+        : base(layout)
     {
-        xBlocks = 15;
-        yBlocks = 15;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

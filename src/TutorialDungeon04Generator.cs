@@ -2,7 +2,7 @@
 /// The fourth tutorial level (20 x 7): one long hall, the start at (1, 3) at the west end, the gear
 /// laid out along row 3 and the goat at (16, 3).
 /// </summary>
-public class TutorialDungeon04Generator : CarvedGeneratorBase
+public class TutorialDungeon04Generator : LayoutGenerator
 {
     static readonly string[] layout =
     {
@@ -16,14 +16,7 @@ public class TutorialDungeon04Generator : CarvedGeneratorBase
     };
 
     public TutorialDungeon04Generator()
+        : base(layout)
     {
-        xBlocks = 20;
-        yBlocks = 7;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

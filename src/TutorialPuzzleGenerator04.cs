@@ -2,29 +2,10 @@
 /// A puzzle board (7 x 8), open edge to edge; the puzzle's pieces stand where its dungeon puts
 /// them and the player starts at (0, 0).
 /// </summary>
-public class TutorialPuzzleGenerator04 : CarvedGeneratorBase
+public class TutorialPuzzleGenerator04 : OpenBoardGenerator
 {
-    static readonly string[] layout =
-    {
-        ".......",
-        ".......",
-        ".......",
-        ".......",
-        ".......",
-        ".......",
-        ".......",
-        "S......",
-    };
-
     public TutorialPuzzleGenerator04()
+        : base(7, 8, 0, 0)
     {
-        xBlocks = 7;
-        yBlocks = 8;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        base.Generate(_gridLevel);
-        return LayOut(layout);
     }
 }

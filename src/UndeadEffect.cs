@@ -1,14 +1,10 @@
 /// <summary>
 /// Marks an undead enemy.
 /// </summary>
-public class UndeadEffect : AppliedEffect
+public class UndeadEffect : MarkerEffect
 {
     public UndeadEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "UndeadEffect", 47271)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_UndeadEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_UndeadEffect");
-        spriteNum = 47271;
-        borderStyle = 1;
     }
 }

@@ -1,28 +1,10 @@
-using System.Collections.Generic;
-using UnityEngine;
-
 /// <summary>
 /// With the church upgraded, the kingdom gets one more veto slot.
 /// </summary>
-public class VetoSlotMultiQuest_Church : MultiQuestBase
+public class VetoSlotMultiQuest_Church : VetoSlotMultiQuest
 {
     public VetoSlotMultiQuest_Church()
+        : base(typeof(ChurchQuest2))
     {
-        requiredQuests.Add(typeof(ChurchQuest2));
-        active = true;
-        hidden = true;
-    }
-
-    /// <summary>
-    /// The slot is added here rather than as a completion event: the slot event goes into the
-    /// kingdom's history itself, so a save must not add it a second time.
-    /// </summary>
-    public override void DoCompletionToast()
-    {
-        EventManager.AddEvent(new AddVetoSlotEvent());
-
-        List<ToastInfoPanelBase> panels = new List<ToastInfoPanelBase>();
-        panels.Add(ToastInfoTextPanel.CreateNew(TextManager.getTextManager().GetText("Quest_VetoSlot_Completion")));
-        EventManager.AddEvent(new UIToastAddEvent(ToastTextPanel.CreateNew(TextManager.getTextManager().GetText("Quest_VetoSlot_Heading"), panels)));
     }
 }

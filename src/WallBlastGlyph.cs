@@ -1,22 +1,11 @@
 /// <summary>
 /// Targeted at a wall: WallBlastClickHandler arms it, GlyphEffectHandler removes the walls.
 /// </summary>
-public class WallBlastGlyph : GlyphItem
+public class WallBlastGlyph : EffectGlyphItem
 {
     public WallBlastGlyph()
-        : base(10, 50, 4, typeof(LoadWallBlastGlyphEvent), TextManager.getTextManager().GetText("InvItemName_WallBlastGlyph"), "G_WallBlast")
+        : base(4, typeof(LoadWallBlastGlyphEvent), "WallBlastGlyph", "G_WallBlast", 1037, false)
     {
-        spendManaImmediately = false;
-        description = TextManager.getTextManager().GetText("InvItemDescription_WallBlastGlyph");
-        explanation = TextManager.getTextManager().GetText("InvItemExplanation_WallBlastGlyph");
-        longDescription = TextManager.getTextManager().GetText("InvItemLongDesc_WallBlastGlyph");
-        spriteNumber = 1037;
         useType = InventoryItemUseInfo.Targeted;
-    }
-
-    public override void AddedToInventory(PlayerObject _player)
-    {
-        GlyphEffectHandler.Register();
-        base.AddedToInventory(_player);
     }
 }

@@ -1,14 +1,10 @@
 /// <summary>
 /// Pact display; PlayerObject.HasTakenPact and the pact maker's handler check for it.
 /// </summary>
-public class WarriorPactEffect : AppliedEffect
+public class WarriorPactEffect : MarkerEffect
 {
     public WarriorPactEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "WarriorPactEffect", 47255)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_WarriorPactEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_WarriorPactEffect");
-        spriteNum = 47255;
-        borderStyle = 1;
     }
 }

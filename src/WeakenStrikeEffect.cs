@@ -1,14 +1,10 @@
 /// <summary>
 /// Strikes weaken the target; the combat code checks for it.
 /// </summary>
-public class WeakenStrikeEffect : AppliedEffect
+public class WeakenStrikeEffect : MarkerEffect
 {
     public WeakenStrikeEffect(EffectManager _effectManager) :
-        base(_effectManager)
+        base(_effectManager, "WeakenStrikeEffect", 47272)
     {
-        Description = TextManager.getTextManager().GetText("EffectDescription_WeakenStrikeEffect");
-        ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_WeakenStrikeEffect");
-        spriteNum = 47272;
-        borderStyle = 1;
     }
 }

@@ -9,9 +9,6 @@ public enum SharePlatform
 
 public static class ShareManager
 {
-	// The message last handed to ShareScore.
-	public static string lastSharedMessage { get; private set; }
-
 	public static void CaptureScreenshot()
 	{
 		Debug.Log("Share: screenshot captured");
@@ -19,7 +16,6 @@ public static class ShareManager
 
 	public static void ShareScore(string _message)
 	{
-		lastSharedMessage = _message;
 		Debug.Log("Share: " + _message);
 	}
 }

@@ -160,6 +160,25 @@ public class KingdomRuleTests
 	}
 
 	[Fact]
+	public void ASavedKingdomKeepsTheTutorialItWasMadeWith()
+	{
+		KingdomTests.KingdomAfterTutorial("RKRTut");
+		// Left in the carrier by a first profile made earlier in the session.
+		InfoCarrier.GetInfoCarrier().ForceBasicTutorial = true;
+		try
+		{
+			KingdomTests.PlayProfile("RKRTut");
+			Assert.False(InfoCarrier.GetInfoCarrier().ForceBasicTutorial);
+			Assert.Null(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01)));
+			Assert.Contains(typeof(TutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
+		}
+		finally
+		{
+			InfoCarrier.GetInfoCarrier().ForceBasicTutorial = false;
+		}
+	}
+
+	[Fact]
 	public void HexThatIsNotHexGivesNull()
 	{
 		Assert.Equal(new byte[] { 0x0A, 0x1B }, MyBitConverter.HexStringToBytes("0A1b"));

@@ -10,8 +10,7 @@ public class KingdomTests
 	// the 150 gold it pays), the profile is saved and played from the start screen.
 	public static void KingdomAfterTutorial(string _name)
 	{
-		StartupTests.CreateProfile(_name);
-		Engine.RunFrames(30);
+		DungeonTests.NewRun(_name);
 		KingdomManager.kingdom.History.Add(new QuestCompleteEvent(typeof(TutorialLiveFireQuest)));
 		SaveData save = KingdomManager.GetKingdomSaveData();
 		save.KingdomGold = 150;
@@ -78,11 +77,39 @@ public class KingdomTests
 	[Fact]
 	public void ANewKingdomGoesStraightIntoTheLiveFireTutorial()
 	{
-		StartupTests.CreateProfile("RKTNew");
-		Engine.RunFrames(30);
-		Assert.Equal("GameplayScene", Application.loadedLevelName);
+		DungeonTests.NewRun("RKTNew");
 		Assert.Equal(typeof(TutorialDungeonLiveFire), InfoCarrier.GetInfoCarrier().Dungeon);
 		Assert.NotNull(KingdomManager.questManager.GetCurrentQuest(typeof(TutorialLiveFireQuest)));
+	}
+
+	[Fact]
+	public void AFirstProfilesKingdomOffersTheBasicTutorialOnItsMap()
+	{
+		if (System.IO.Directory.Exists(StartupTests.Saves + "RKTBasic"))
+			System.IO.Directory.Delete(StartupTests.Saves + "RKTBasic", true);
+		File.Delete(StartupTests.Saves + "RKTBasic.sav");
+		StartupTests.Boot();
+		StartupTests.Press("Change profile");
+		StartupTests.Press("New profile");
+		GameHost.Execute("type RKTBasic");
+		// What the new-profile screen sets when no profile exists yet.
+		InfoCarrier.GetInfoCarrier().ForceBasicTutorial = true;
+		try
+		{
+			StartupTests.Press("New profile");
+			Engine.RunFrames(30);
+			Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
+			DungeonBuildingBase tutorial = KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01));
+			ClickOn(tutorial.BuildingButton);
+			Engine.RunFrames(30);
+			Assert.Equal("GameplayScene", Application.loadedLevelName);
+			Assert.Equal(typeof(TutorialDungeon01), InfoCarrier.GetInfoCarrier().Dungeon);
+			Assert.Equal(typeof(ClassTutorialFighter), InfoCarrier.GetInfoCarrier().ClassChoice);
+		}
+		finally
+		{
+			InfoCarrier.GetInfoCarrier().ForceBasicTutorial = false;
+		}
 	}
 
 	[Fact]
@@ -173,6 +200,55 @@ public class KingdomTests
 		Assert.Equal(typeof(StartingDungeon03), info.Dungeon);
 		Assert.Equal(typeof(RaceHuman), info.RaceChoice);
 		Assert.Equal(typeof(ClassFighter), info.ClassChoice);
+	}
+
+	[Fact]
+	public void APuzzleFromTheExplorersGuildIsPlayed()
+	{
+		KingdomWithDungeons("RKTPuzzle");
+		// The advisor's lesson over; a quest builds the guild and opens a pack.
+		Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		Raise(new SetStateEvent(KingdomState.Building));
+		Raise(new BuildingSpawnEvent(typeof(ExplorerGuild)));
+		Engine.RunFrames(200);
+		Raise(new AddPuzzleEvent(typeof(SokobanPuzzles)));
+		StartupTests.Press("Explorers Guild");
+		StartupTests.Press("Sokoban Puzzles");
+		StartupTests.Press("Sokoban 1");
+		StartupTests.Press("Play");
+		Engine.RunFrames(30);
+		InfoCarrier info = InfoCarrier.GetInfoCarrier();
+		Assert.Equal("GameplayScene", Application.loadedLevelName);
+		Assert.True(info.IsPuzzleDungeon);
+		Assert.Equal(typeof(AdvancedPuzzleDungeon01), info.Dungeon);
+		Assert.Equal(typeof(ClassFighter), info.ClassChoice);
+	}
+
+	[Fact]
+	public void AWitchsPotionIsTakenAndPaidForWhenTheRunStarts()
+	{
+		KingdomWithDungeons("RKTWitch");
+		Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		Raise(new BuildingSpawnEvent(typeof(Witch_lvl1)));
+		Engine.RunFrames(200);
+		Raise(new SetKingdomGoldEvent(100));
+		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
+		Raise(new SetStateEvent(KingdomState.Map));
+		Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		StartupTests.Press("Preparation");
+		Raise(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding(typeof(Witch_lvl1))));
+		// The potion's price is shown on its button.
+		StartupTests.Press("10");
+		Assert.Equal(10, KingdomManager.kingdom.PreparationCost);
+		Assert.Single(KingdomManager.kingdom.Potions.PotionList);
+		// The first touch outside closes the witch's panel.
+		StartupTests.Press("Play");
+		StartupTests.Press("Play");
+		Engine.RunFrames(30);
+		Assert.Equal("GameplayScene", Application.loadedLevelName);
+		Assert.Equal(90, KingdomManager.kingdom.Gold);
 	}
 
 	[Fact]

@@ -1,0 +1,37 @@
+/// <summary>
+/// A hidden shrine of a god (ShrineSetPieceGenerator): a signpost at (1, 5), the god's altar at
+/// (3, 4) and the quest trigger in front of it. Each shrine names its sign, look and god.
+/// </summary>
+public class GodShrineSetPiece : DungeonBuilderBase
+{
+    protected string signKey;
+
+    public GodShrineSetPiece(string _signKey)
+    {
+        signKey = _signKey;
+    }
+
+    protected virtual Tileset CreateTileset()
+    {
+        return null;
+    }
+
+    protected virtual GodBase CreateGod()
+    {
+        return null;
+    }
+
+    public override void Build(GridManager _gridManager, bool _isRoot)
+    {
+        BuildLevel(_gridManager, new ShrineSetPieceGenerator(), CreateTileset(), _isRoot);
+    }
+
+    protected override void FinalisePickups()
+    {
+        AddItemEvent(typeof(SignpostSpawnEvent), new object[] { TextManager.getTextManager().GetText(signKey) }, new GridPos(1, 5));
+        // Stepping on the trigger tells the quest handlers the set piece was found.
+        AddItemEvent(typeof(QuestTriggerSpawnEvent), new object[] { typeof(SetPieceFoundEvent), "textures/Blank" }, new GridPos(3, 3));
+        AddItemEvent(typeof(AltarSpawnEvent), new object[] { CreateGod() }, new GridPos(3, 4));
+        base.FinalisePickups();
+    }
+}
