@@ -284,7 +284,10 @@ public class KingdomInterfaceHandler : GameEventHandler
 
     public virtual void ProcessGameEvent(UIShowProfilePanelEvent _event)
     {
-        ProfilePanel.CreateNew(_event.profileNames);
+        // In front of the kingdom's buttons, as the codex is.
+        ProfilePanel panel = ProfilePanel.CreateNew(_event.profileNames);
+        Vector3 position = panel.transform.position;
+        panel.transform.position = new Vector3(position.x, position.y, -7.5f);
     }
 
     /// <summary>

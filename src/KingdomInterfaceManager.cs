@@ -152,15 +152,17 @@ public class KingdomInterfaceManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Puts the map or the kingdom on screen; the other is parked off it.
+    /// Puts the map or the kingdom on screen; the other is parked off it, unless the kingdom is
+    /// kept with the map (its own dungeons are chosen there too).
     /// </summary>
-    public void ShowMap(bool _map)
+    public void ShowMap(bool _map, bool _keepKingdom = false)
     {
         showingMap = _map;
+        bool kingdom = !_map || _keepKingdom;
         if (kingdomPanel != null)
         {
-            kingdomPanel.Visible = !_map;
-            kingdomPanel.transform.position = _map ? new Vector3(-100f, -100f, 0f) : new Vector3(0f, 0f, 0f);
+            kingdomPanel.Visible = kingdom;
+            kingdomPanel.transform.position = kingdom ? new Vector3(0f, 0f, 0f) : new Vector3(-100f, -100f, 0f);
         }
         if (mainMapPanel != null)
         {
@@ -225,14 +227,14 @@ public class KingdomInterfaceManager : MonoBehaviour
     /// </summary>
     public void SetState(KingdomState _state)
     {
-        // Until a dungeon stands on the world map, the dungeons are chosen on the kingdom itself.
-        bool worldMap = false;
+        // The kingdom's own dungeons (the starting ones) are chosen on the kingdom, with the map.
+        bool kingdomDungeons = false;
         foreach (DungeonBuildingBase dungeon in KingdomManager.kingdom.Dungeons)
         {
-            if (dungeon.BuildingButton != null && mainMapPanel != null && dungeon.BuildingButton.transform.parent == mainMapPanel.transform)
-                worldMap = true;
+            if (dungeon.BuildingButton != null && kingdomPanel != null && dungeon.BuildingButton.transform.parent == kingdomPanel.transform)
+                kingdomDungeons = true;
         }
-        ShowMap(worldMap && (_state == KingdomState.Map || _state == KingdomState.Outpost));
+        ShowMap(_state == KingdomState.Map || _state == KingdomState.Outpost, kingdomDungeons);
         if (_state != KingdomState.Map)
             ShowChooseDungeon(null);
 

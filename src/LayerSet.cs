@@ -23,7 +23,7 @@ public class LayerSet
 	// start at the panel's corner.
 	protected static readonly Dictionary<string, Vector2> layerPositions = new Dictionary<string, Vector2>
 	{
-		{ "DungeonA", new Vector2(6.58f, 16.43f) },
+		{ "DungeonA", new Vector2(7.15f, 16.43f) },
 		{ "DungeonB", new Vector2(12.18f, 8.18f) },
 		{ "DungeonC", new Vector2(8.93f, 4.93f) },
 		{ "firstTut", new Vector2(9.43f, 9.43f) },

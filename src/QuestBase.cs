@@ -78,7 +78,8 @@ public class QuestBase
         questInfoHeader = "NONE";
         questInfoTooltip = string.Empty;
         questInfoSpriteNum = -1;
-        customRewardSpriteNum = -1;
+        // 0: no custom reward row (QuestPanel_Reward).
+        customRewardSpriteNum = 0;
         customRewardTooltip = string.Empty;
         customRewardHueShift = 0f;
 

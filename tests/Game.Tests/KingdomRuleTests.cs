@@ -113,6 +113,18 @@ public class KingdomRuleTests
 	}
 
 	[Fact]
+	public void AQuestWithOneDungeonChoosesIt()
+	{
+		KingdomTests.KingdomWithDungeons("RKRQuestDungeon");
+		QuestBase quest = KingdomManager.questManager.GetCurrentQuest(typeof(StartDungeonQuest01));
+		Raise(new SetQuestEvent(quest, quest.Name));
+		InfoCarrier info = InfoCarrier.GetInfoCarrier();
+		Assert.Same(quest, info.ActiveQuest);
+		Assert.Equal(typeof(StartingDungeon01), info.Dungeon);
+		Assert.Equal(KingdomState.RaceClassChoice, KingdomManager.kingdom.CurrentState);
+	}
+
+	[Fact]
 	public void ALockerCostsHalfTheItemsValue()
 	{
 		KingdomTests.KingdomAfterTutorial("RKRLock");
@@ -157,6 +169,27 @@ public class KingdomRuleTests
 		Assert.Equal(save.KingdomGold, back.KingdomGold);
 		Assert.Equal(0.5f, back.SelectorOpacity);
 		Assert.Equal(save.KingdomBuilderList.Select(_e => _e.ToString()), back.KingdomBuilderList.Select(_e => _e.ToString()));
+	}
+
+	[Fact]
+	public void AVetoedItemStaysOutOfTheShopsAndTheSlotsStopAtSeven()
+	{
+		KingdomTests.KingdomWithDungeons("RKRVeto");
+		for (int i = 0; i < 8; i++)
+			Raise(new AddVetoSlotEvent());
+		Assert.Equal(7, KingdomManager.kingdom.VetoItems.Count);
+		Raise(new VetoItemEvent(typeof(HealthPotionItem), 0));
+
+		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
+		Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		// Read as the run starts: the dungeon's shops take their stock from the list.
+		EventManager.AddEvent(new GoPlayEvent());
+		Engine.RunFrames(1);
+		InfoCarrier info = InfoCarrier.GetInfoCarrier();
+		Assert.DoesNotContain(typeof(HealthPotionItem), info.ShopItemTypes);
+		Assert.Contains(typeof(ManaPotionItem), info.ShopItemTypes);
 	}
 
 	[Fact]

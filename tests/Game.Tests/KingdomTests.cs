@@ -148,15 +148,22 @@ public class KingdomTests
 	}
 
 	[Fact]
-	public void AQuestTakenChoosesItsDungeon()
+	public void AQuestIsTakenFromItsMarkerOnTheMap()
 	{
 		KingdomWithDungeons("RKTQuest");
-		QuestBase quest = KingdomManager.questManager.GetCurrentQuest(typeof(StartDungeonQuest01));
-		Raise(new SetQuestEvent(quest, quest.Name));
-		InfoCarrier info = InfoCarrier.GetInfoCarrier();
-		Assert.Same(quest, info.ActiveQuest);
-		Assert.Equal(typeof(StartingDungeon01), info.Dungeon);
-		Assert.Equal(KingdomState.RaceClassChoice, KingdomManager.kingdom.CurrentState);
+		Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		QuestBase quest = KingdomManager.questManager.GetCurrentQuest(typeof(TaxidermistQuestAlt));
+		// The marker sits at its dungeon's corner: it is clicked below the dungeon. A click shows
+		// the quest, a second one takes it.
+		ButtonBase marker = quest.QuestBuilding.BuildingButton;
+		Vector3 below = Camera.main.WorldToScreenPoint(marker.transform.position + new Vector3(marker.Width / 2f, 0.2f, 0f));
+		GameHost.Click(below.x, below.y, 0);
+		Engine.RunFrames(10);
+		Assert.True(StartupTests.Shows("Bring back this item"));
+		GameHost.Click(below.x, below.y, 0);
+		Engine.RunFrames(10);
+		Assert.Same(quest, InfoCarrier.GetInfoCarrier().ActiveQuest);
+		Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
 	}
 
 	[Fact]
@@ -239,8 +246,10 @@ public class KingdomTests
 		Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
 		StartupTests.Press("Preparation");
 		Raise(new UIShowBuildingPanelEvent(KingdomManager.kingdom.GetBuilding(typeof(Witch_lvl1))));
-		// The potion's price is shown on its button.
-		StartupTests.Press("10");
+		// The potion's price is written at its button's corner.
+		string[] at = GameHost.ScreenLines().First(_line => _line.StartsWith("10 @ ")).Substring(5).Split(',');
+		GameHost.Click(float.Parse(at[0]) + 5f, float.Parse(at[1]) + 5f, 0);
+		Engine.RunFrames(10);
 		Assert.Equal(10, KingdomManager.kingdom.PreparationCost);
 		Assert.Single(KingdomManager.kingdom.Potions.PotionList);
 		// The first touch outside closes the witch's panel.
@@ -266,26 +275,28 @@ public class KingdomTests
 		KingdomWithDungeons("RKTSet");
 		Raise(new UIShowSettingsEvent());
 		Assert.True(StartupTests.Shows("Visuals"));
-		Raise(new SelectorOpacitySetEvent(0.25f));
-		Assert.Equal(0.25f, InfoCarrier.GetInfoCarrier().SelectorOpacity);
+		StartupTests.Press("Bilinear");
+		Assert.Equal(FilterModeEnum.Bilinear, InfoCarrier.GetInfoCarrier().FilterMode);
+		StartupTests.Press("Disabled");
+		Assert.Equal(RadialModeEnum.Disabled, InfoCarrier.GetInfoCarrier().RadialMenuMode);
 	}
 
 	[Fact]
 	public void AnotherProfileIsChosenFromTheKingdom()
 	{
-		KingdomAfterTutorial("RKTOther");
+		// Named to sort first in the profile list.
+		KingdomAfterTutorial("AARKOther");
 		KingdomWithDungeons("RKTProf");
 		Raise(new UIShowProfilesEvent());
 		Engine.RunFrames(20);
 		Assert.True(StartupTests.Shows("Change profile"));
-		// The profile's row in the list raises this.
-		Raise(new RestartWithProfileEvent("RKTOther"));
+		StartupTests.Press("AARKOther");
 		Engine.RunFrames(30);
 		Assert.Equal("StartupScene", Application.loadedLevelName);
-		Assert.True(StartupTests.Shows("RKTOther"));
+		Assert.True(StartupTests.Shows("AARKOther"));
 		StartupTests.Press("Play");
 		Engine.RunFrames(60);
 		Assert.Equal("KingdomScene", Application.loadedLevelName);
-		Assert.Equal("RKTOther", InfoCarrier.GetInfoCarrier().ProfileName);
+		Assert.Equal("AARKOther", InfoCarrier.GetInfoCarrier().ProfileName);
 	}
 }
