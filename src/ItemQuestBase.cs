@@ -1,12 +1,12 @@
-/// <summary>
-/// A quest that completes when its item is brought out of the dungeon; ItemQuestHandler watches
-/// the pickups.
-/// </summary>
 public class ItemQuestBase : QuestBase
 {
-    public ItemQuestBase()
-        : base()
-    {
-        questHandlerType = typeof(ItemQuestHandler);
-    }
+  /// <summary>
+  /// Placeholder text. Subclasses call base() first and then assign their own name and description.
+  /// </summary>
+  public ItemQuestBase() : base()
+  {
+    name = "An Item Quest";
+    description = "THIS IS A TEST OF THE TEST DESCRIPTION FUNCTION! HOPE YOU LIKE THE TEXT";
+    questHandlerType = typeof(ItemQuestHandler);
+  }
 }
