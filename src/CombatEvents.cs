@@ -241,11 +241,14 @@ public class EnemyKnockBackEvent : GameEvent {
 public class RecordPlayerTakeDamageEvent : GameEvent {
     
     public PlayerObject player;
+    /// <summary>
+    /// The damage taken, as a positive amount: TakeDamage hands over the (negative) change to Health.
+    /// </summary>
     public int damage;
     
     public RecordPlayerTakeDamageEvent(PlayerObject _player, int _damage) {
         player = _player;
-        damage = _damage;
+        damage = -_damage;
     }
 }
 /// <summary>

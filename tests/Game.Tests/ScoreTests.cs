@@ -145,6 +145,7 @@ public class ScoreTests
 	{
 		EnterStartingDungeon("RSLeave");
 		EventManager.AddEvent(new EarnGoldEvent(GameManager.player, 40));
+		GameManager.player.TakeNonLethalDamage(-3);
 		Engine.RunFrames(5);
 		int gold = WalkOut();
 		Assert.Equal("ScoringScene", Application.loadedLevelName);
@@ -152,6 +153,7 @@ public class ScoreTests
 		Assert.True(info.ReturnedFromDungeon);
 		Assert.True(info.ScoreData.survival);
 		Assert.False(info.ScoreData.victory);
+		Assert.True(info.ScoreData.totalDamageTaken >= 3);
 		Assert.True(gold >= 40);
 		Assert.Equal(gold, info.LootData.goldPocket);
 		Assert.True(info.LootData.goldTotal >= gold);
