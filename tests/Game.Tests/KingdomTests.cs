@@ -87,7 +87,8 @@ public class KingdomTests
 	{
 		if (System.IO.Directory.Exists(StartupTests.Saves + "RKTBasic"))
 			System.IO.Directory.Delete(StartupTests.Saves + "RKTBasic", true);
-		File.Delete(StartupTests.Saves + "RKTBasic.sav");
+		if (File.Exists(StartupTests.Saves + "RKTBasic.sav"))
+			File.Delete(StartupTests.Saves + "RKTBasic.sav");
 		StartupTests.Boot();
 		StartupTests.Press("Change profile");
 		StartupTests.Press("New profile");

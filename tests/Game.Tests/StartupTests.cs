@@ -10,10 +10,26 @@ public class StartupTests
 {
 	public const string Saves = "/sdcard/Android/data/com.SolbeNex.DesktopDungeons/Saves/DD_Saves_Default/";
 
+	static bool seeded;
+
+	// A start of the program. On a machine with no profile yet the game opens on the new-profile
+	// screen and gives that first profile the basic tutorial; the tests play as a player who has one,
+	// so such a first profile is made once.
 	public static void Boot()
 	{
 		GameHost.Start();
 		Engine.RunFrames(30);
+		if (!seeded)
+		{
+			seeded = true;
+			if (!Shows("Change profile") && Shows("New profile name"))
+			{
+				GameHost.Execute("type First");
+				GameHost.Press("New profile");
+				Engine.RunFrames(30);
+				Boot();
+			}
+		}
 	}
 
 	public static bool Shows(string _text)
@@ -30,7 +46,7 @@ public class StartupTests
 	// Change profile, New profile, type the name, New profile.
 	public static void CreateProfile(string _name)
 	{
-		if (FileIO.IsValidFilename(_name))
+		if (FileIO.IsValidFilename(_name) && File.Exists(Saves + _name + ".sav"))
 		{
 			File.Delete(Saves + _name + ".sav");
 		}
