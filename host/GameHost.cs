@@ -59,6 +59,15 @@ public static class GameHost
 				string[] xy = rest.Split(' ');
 				Click(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), parts[0] == "click" ? 0 : 1);
 				break;
+			case "move":
+				string[] at = rest.Split(' ');
+				Input.SetMousePosition(float.Parse(at[0], CultureInfo.InvariantCulture), float.Parse(at[1], CultureInfo.InvariantCulture));
+				Engine.RunFrame();
+				break;
+			case "drag":
+				float[] ends = Array.ConvertAll(rest.Split(' '), (_s) => float.Parse(_s, CultureInfo.InvariantCulture));
+				Drag(ends[0], ends[1], ends[2], ends[3]);
+				break;
 			case "press":
 				Press(rest);
 				break;
@@ -67,7 +76,12 @@ public static class GameHost
 				Engine.RunFrame();
 				break;
 			case "key":
-				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), rest);
+				KeyCode key;
+				if (!Enum.TryParse(rest, out key))
+				{
+					Out.WriteLine("key: no KeyCode named '" + rest + "'");
+					break;
+				}
 				Input.SetKey(key, true);
 				Engine.RunFrame();
 				Input.SetKey(key, false);
@@ -96,12 +110,28 @@ public static class GameHost
 		Engine.RunFrame();
 	}
 
+	// Presses at the first point, moves to the second over a few frames, releases there.
+	public static void Drag(float _x1, float _y1, float _x2, float _y2)
+	{
+		Input.SetMousePosition(_x1, _y1);
+		Engine.RunFrame();
+		Input.SetMouseButton(0, true);
+		Engine.RunFrame();
+		for (int i = 1; i <= 5; i++)
+		{
+			Input.SetMousePosition(_x1 + (_x2 - _x1) * i / 5f, _y1 + (_y2 - _y1) * i / 5f);
+			Engine.RunFrame();
+		}
+		Input.SetMouseButton(0, false);
+		Engine.RunFrame();
+	}
+
 	// Clicks the centre of the visible text that shows _text: the topmost collider there gets it.
 	public static bool Press(string _text)
 	{
 		foreach (ScreenText st in VisibleTexts())
 		{
-			if (Plain(st.text) == _text)
+			if (Label(st.text) == _text)
 			{
 				Vector3 centre = Camera.main.WorldToScreenPoint(st.textMesh.GetComponent<Renderer>().bounds.center);
 				Click(centre.x, centre.y, 0);
@@ -119,7 +149,7 @@ public static class GameHost
 		lines.Add("scene: " + Application.loadedLevelName);
 		foreach (ScreenText st in VisibleTexts())
 		{
-			lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} @ {1:0},{2:0}", Plain(st.text).Replace("\n", " | "), st.screenPosition.x, st.screenPosition.y));
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} @ {1:0},{2:0}", Label(st.text), st.screenPosition.x, st.screenPosition.y));
 		}
 		return lines;
 	}
@@ -135,6 +165,12 @@ public static class GameHost
 				yield return st;
 			}
 		}
+	}
+
+	// A text as screen prints it: a line break shows as " | ".
+	static string Label(string _text)
+	{
+		return Plain(_text).Replace("\n", " | ");
 	}
 
 	static string Plain(string _text)
