@@ -77,7 +77,7 @@ public class ScoreTests
 		EnterTutorial(_name);
 		KillTheBoss();
 		Exit();
-		Home("Play\ntutorial");
+		Home("Play | tutorial");
 		Assert.Equal("KingdomScene", Application.loadedLevelName);
 		BuildingBase guild = KingdomManager.kingdom.Buildings.First(_b => _b is AdventurersGuild_lvl0);
 		EventManager.AddEvent(new UIShowBuildingPanelEvent(guild));
@@ -230,7 +230,7 @@ public class ScoreTests
 		// The tutorial has no exit of its own: one opens where the boss fell.
 		Assert.Contains(GameManager.gridManager.RootDungeon.MyGrid.GetPickupList(x, y), _pickup => _pickup is DungeonBossExitInteraction);
 		Exit();
-		Home("Play\ntutorial");
+		Home("Play | tutorial");
 		Assert.Equal("KingdomScene", Application.loadedLevelName);
 		Assert.Contains(typeof(TutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
 	}
@@ -271,7 +271,7 @@ public class ScoreTests
 		Assert.False(info.ScoreData.survival);
 		Assert.Equal(0, info.LootData.goldTotal);
 		Assert.Empty(info.LootData.loot);
-		Home("Play\ntutorial");
+		Home("Play | tutorial");
 	}
 
 	[Fact]
@@ -280,7 +280,7 @@ public class ScoreTests
 		EnterTutorial("RSTut");
 		KillTheBoss();
 		Exit();
-		Home("Play\ntutorial");
+		Home("Play | tutorial");
 		Play(new TutorialDungeon01(), string.Empty, false);
 		Exit();
 		Assert.Equal("KingdomScene", Application.loadedLevelName);
