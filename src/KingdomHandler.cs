@@ -738,7 +738,7 @@ public class KingdomHandler : GameEventHandler
             return new KillMonsterTask(UnityEngine.Random.Range(3, 8), 0, new TypeWrapper(monsters[UnityEngine.Random.Range(0, monsters.Count)]));
 
         TypeWrapper none = new TypeWrapper();
-        switch (UnityEngine.Random.Range(0, 8))
+        switch (UnityEngine.Random.Range(0, 12))
         {
             case 0: return new ManaSpendTask(UnityEngine.Random.Range(30, 60), 0, none);
             case 1: return new AltarDesecrateTask(1, 0, none);
@@ -747,6 +747,10 @@ public class KingdomHandler : GameEventHandler
             case 4: return new LifeStealTask(UnityEngine.Random.Range(20, 40), 0, none);
             case 5: return new BonusExperienceTask(UnityEngine.Random.Range(5, 10), 0, none);
             case 6: return new GetPoisonTask(UnityEngine.Random.Range(2, 5), 0, none);
+            case 7: return new GetCorrosionTask(UnityEngine.Random.Range(2, 5), 0, none);
+            case 8: return new GetCurseTask(UnityEngine.Random.Range(2, 5), 0, none);
+            case 9: return new GetManaBurnTask(UnityEngine.Random.Range(2, 5), 0, none);
+            case 10: return new GetWeakenTask(UnityEngine.Random.Range(2, 5), 0, none);
             default: return new DeathProtectTask(1, 0, none);
         }
     }
