@@ -170,15 +170,10 @@ namespace UnityEngine
 			return asked != null && asked != typeof(Object) && asked.IsAssignableFrom(kind);
 		}
 
-		// The asset is gone: it compares equal to null afterwards.
+		// As in the engine, the asset object stays valid and is loaded again when next used: a blank
+		// placeholder has nothing to free, so it stays as it is.
 		public static void UnloadAsset(Object assetToUnload)
 		{
-			if (ReferenceEquals(assetToUnload, null) || assetToUnload is GameObject || assetToUnload is Component) return;
-			assetToUnload.m_destroyed = true;
-			foreach (KeyValuePair<string, Object> kv in new List<KeyValuePair<string, Object>>(loaded))
-			{
-				if (ReferenceEquals(kv.Value, assetToUnload)) loaded.Remove(kv.Key);
-			}
 		}
 
 		public static AsyncOperation UnloadUnusedAssets()
