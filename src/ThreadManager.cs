@@ -2,8 +2,8 @@ using System;
 using System.Threading;
 
 /// <summary>
-/// Starts work (serialising or reading a save) on a worker thread so that a frame does not wait
-/// for it; the caller's coroutine yields on the returned task.
+/// Starts work (serialising or reading a save) on a worker thread; the caller's coroutine yields
+/// on the returned task, which waits for it.
 /// </summary>
 public static class ThreadManager
 {

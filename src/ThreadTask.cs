@@ -24,9 +24,17 @@ public class ThreadTask<T> : CustomYieldInstruction
         get { return done; }
     }
 
+    /// <summary>
+    /// Waits for the worker: frames are not bound to the clock, so a coroutine that went on
+    /// without the result would let a player's input land on a screen still loading.
+    /// </summary>
     public override bool keepWaiting
     {
-        get { return !done; }
+        get
+        {
+            SpinWait.SpinUntil(() => done);
+            return false;
+        }
     }
 
     public T Result
