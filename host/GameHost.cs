@@ -133,7 +133,7 @@ public static class GameHost
 		{
 			if (Label(st.text) == _text)
 			{
-				Vector3 centre = Camera.main.WorldToScreenPoint(st.textMesh.GetComponent<Renderer>().bounds.center);
+				Vector3 centre = TextCentre(st);
 				Click(centre.x, centre.y, 0);
 				return true;
 			}
@@ -142,16 +142,56 @@ public static class GameHost
 		return false;
 	}
 
-	// The scene's name, then each visible text with its screen position.
+	// The scene's name, then each visible text with its screen position, then each collider on
+	// screen that no text's press reaches, with the centre a click reaches it at and its tooltip.
 	public static List<string> ScreenLines()
 	{
 		List<string> lines = new List<string>();
 		lines.Add("scene: " + Application.loadedLevelName);
+		HashSet<Collider> pressed = new HashSet<Collider>();
 		foreach (ScreenText st in VisibleTexts())
 		{
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} @ {1:0},{2:0}", Label(st.text), st.screenPosition.x, st.screenPosition.y));
+			Collider under = Engine.ColliderAt(TextCentre(st));
+			if (under != null)
+			{
+				pressed.Add(under);
+			}
+		}
+		List<ScreenCollider> colliders = Engine.GetScreenColliders();
+		colliders.Sort((_a, _b) => _a.screenCentre.y != _b.screenCentre.y ? _b.screenCentre.y.CompareTo(_a.screenCentre.y) : _a.screenCentre.x.CompareTo(_b.screenCentre.x));
+		foreach (ScreenCollider sc in colliders)
+		{
+			if (sc.onScreen && !pressed.Contains(sc.collider) && Engine.ColliderAt(sc.screenCentre) == sc.collider)
+			{
+				string tip = ToolTip(sc.collider.transform);
+				lines.Add(string.Format(CultureInfo.InvariantCulture, "(no text, {0:0}x{1:0}) @ {2:0},{3:0}{4}", sc.screenSize.x, sc.screenSize.y,
+					sc.screenCentre.x, sc.screenCentre.y, tip.Length > 0 ? " tooltip: " + Label(tip) : string.Empty));
+			}
 		}
 		return lines;
+	}
+
+	static Vector3 TextCentre(ScreenText _text)
+	{
+		return Camera.main.WorldToScreenPoint(_text.textMesh.GetComponent<Renderer>().bounds.center);
+	}
+
+	// The tooltip of the nearest component, on the object or above it, with a public ToolTip text.
+	static string ToolTip(Transform _at)
+	{
+		for (Transform t = _at; t != null; t = t.parent)
+		{
+			foreach (Component c in t.gameObject.GetComponents(typeof(Component)))
+			{
+				PropertyInfo tip = c.GetType().GetProperty("ToolTip", BindingFlags.Public | BindingFlags.Instance);
+				if (tip != null && tip.PropertyType == typeof(string))
+				{
+					return (string)tip.GetValue(c) ?? string.Empty;
+				}
+			}
+		}
+		return string.Empty;
 	}
 
 	static IEnumerable<ScreenText> VisibleTexts()

@@ -16,6 +16,15 @@ namespace UnityEngine
 		public bool onScreen;
 	}
 
+	// What the `screen` command needs of one collider: its box on the main camera's screen.
+	public struct ScreenCollider
+	{
+		public Collider collider;
+		public Vector3 screenCentre;
+		public Vector3 screenSize;
+		public bool onScreen;
+	}
+
 	public static class Engine
 	{
 		static readonly List<GameObject> gameObjects = new List<GameObject>();
@@ -355,6 +364,38 @@ namespace UnityEngine
 			{
 				ReportException(ex, null, where);
 			}
+		}
+
+		// The collider a click at this screen point reaches (the nearest along the main camera's ray).
+		public static Collider ColliderAt(Vector3 screenPosition)
+		{
+			return MouseEvents.PickCollider(screenPosition);
+		}
+
+		// Every enabled collider of a live object, with its box on the main camera's screen.
+		public static List<ScreenCollider> GetScreenColliders()
+		{
+			List<ScreenCollider> list = new List<ScreenCollider>();
+			Camera cam = Camera.main;
+			if (cam == null) return list;
+			foreach (GameObject go in LiveGameObjects())
+			{
+				foreach (Component c in go.m_components.ToArray())
+				{
+					Collider collider = c as Collider;
+					if (collider == null || collider.m_destroyed || !collider.enabled) continue;
+					Bounds b = collider.bounds;
+					Vector3 lo = cam.WorldToScreenPoint(b.min);
+					Vector3 hi = cam.WorldToScreenPoint(b.max);
+					ScreenCollider sc = new ScreenCollider();
+					sc.collider = collider;
+					sc.screenCentre = cam.WorldToScreenPoint(b.center);
+					sc.screenSize = hi - lo;
+					sc.onScreen = sc.screenCentre.x >= 0f && sc.screenCentre.x <= cam.pixelWidth && sc.screenCentre.y >= 0f && sc.screenCentre.y <= cam.pixelHeight;
+					list.Add(sc);
+				}
+			}
+			return list;
 		}
 
 		// Every live TextMesh, with where it shows on the main camera's screen.

@@ -83,6 +83,11 @@ namespace UnityEngine
 			return (T)GetComponent(typeof(T));
 		}
 
+		public Component[] GetComponents(Type type)
+		{
+			return m_components.FindAll(c => !c.m_destroyed && type.IsInstanceOfType(c)).ToArray();
+		}
+
 		public Component GetComponent(string type)
 		{
 			for (int i = 0; i < m_components.Count; i++)
