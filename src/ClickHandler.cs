@@ -91,6 +91,8 @@ public class ClickHandler : GameEventHandler
             if (!GameManager.CanAttackEnemy(enemy))
                 return;
 
+            // A click on a monster also selects it, as the tutorials' signs say.
+            EventManager.AddEvent(new SelectEnemyAtPosEvent(new GridPos(_x, _y)));
             EventManager.AddEvent(new MoveEvent(destination.x, destination.y));
             if (enemy.Effects.CheckEffect(typeof(PacifistEffect)))
             {

@@ -94,6 +94,7 @@ public class GridManager : MonoBehaviour
         EventManager.AddHandler(new DungeonExitHandler());
         EventManager.AddHandler(new DungeonStairsHandler());
         EventManager.AddHandler(new SignpostHandler());
+        EventManager.AddHandler(new QuestTriggerHandler());
         EventManager.AddHandler(new GoldPickupHandler());
         EventManager.AddHandler(new AttackPickupHandler());
         EventManager.AddHandler(new HealthPickupHandler());
