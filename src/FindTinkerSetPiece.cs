@@ -15,8 +15,8 @@ public class FindTinkerSetPiece : DungeonBuilderBase
     protected override void FinalisePickups()
     {
         AddItemEvent(typeof(SignpostSpawnEvent), new object[] { TextManager.getTextManager().GetText("DungeonSign_FindTinkerSetPiece") }, new GridPos(1, 5));
-        // Stepping on the trigger tells the quest handlers the set piece was found.
-        AddItemEvent(typeof(QuestTriggerSpawnEvent), new object[] { typeof(SetPieceFoundEvent), "textures/Blank" }, new GridPos(3, 3));
+        // Peaceful: talking to it is the find (as in FindChemistSetPiece).
+        EventManager.AddEvent(new EnemySpawnEvent(typeof(TinkerFindPacifist), 1, myGrid, new GridPos(3, 3)));
         base.FinalisePickups();
     }
 }

@@ -5,10 +5,12 @@
 public class GodShrineSetPiece : DungeonBuilderBase
 {
     protected string signKey;
+    protected System.Type questEventType;
 
-    public GodShrineSetPiece(string _signKey)
+    public GodShrineSetPiece(string _signKey, System.Type _questEventType)
     {
         signKey = _signKey;
+        questEventType = _questEventType;
     }
 
     protected virtual Tileset CreateTileset()
@@ -29,8 +31,8 @@ public class GodShrineSetPiece : DungeonBuilderBase
     protected override void FinalisePickups()
     {
         AddItemEvent(typeof(SignpostSpawnEvent), new object[] { TextManager.getTextManager().GetText(signKey) }, new GridPos(1, 5));
-        // Stepping on the trigger tells the quest handlers the set piece was found.
-        AddItemEvent(typeof(QuestTriggerSpawnEvent), new object[] { typeof(SetPieceFoundEvent), "textures/Blank" }, new GridPos(3, 3));
+        // Stepping on the trigger raises the god's find event, which the quest's handler takes.
+        AddItemEvent(typeof(QuestTriggerSpawnEvent), new object[] { questEventType, "textures/Blank" }, new GridPos(3, 3));
         AddItemEvent(typeof(AltarSpawnEvent), new object[] { CreateGod() }, new GridPos(3, 4));
         base.FinalisePickups();
     }

@@ -5,7 +5,7 @@
 public class GodsBinlorSetPiece : GodShrineSetPiece
 {
     public GodsBinlorSetPiece()
-        : base("DungeonSign_GodsBinlorSetPiece")
+        : base("DungeonSign_GodsBinlorSetPiece", typeof(FindBinlorEvent))
     {
     }
 

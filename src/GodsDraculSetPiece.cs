@@ -5,7 +5,7 @@
 public class GodsDraculSetPiece : GodShrineSetPiece
 {
     public GodsDraculSetPiece()
-        : base("DungeonSign_GodsDraculSetPiece")
+        : base("DungeonSign_GodsDraculSetPiece", typeof(FindDraculEvent))
     {
     }
 

@@ -5,7 +5,7 @@
 public class GodsEarthmotherSetPiece : GodShrineSetPiece
 {
     public GodsEarthmotherSetPiece()
-        : base("DungeonSign_GodsEarthmotherSetPiece")
+        : base("DungeonSign_GodsEarthmotherSetPiece", typeof(FindEarthmotherEvent))
     {
     }
 

@@ -5,7 +5,7 @@
 public class GodsGlowingGuardianSetPiece : GodShrineSetPiece
 {
     public GodsGlowingGuardianSetPiece()
-        : base("DungeonSign_GodsGlowingGuardianSetPiece")
+        : base("DungeonSign_GodsGlowingGuardianSetPiece", typeof(FindGlowingGuardianEndEvent))
     {
     }
 

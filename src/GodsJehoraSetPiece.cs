@@ -5,7 +5,7 @@
 public class GodsJehoraSetPiece : GodShrineSetPiece
 {
     public GodsJehoraSetPiece()
-        : base("DungeonSign_GodsJehoraSetPiece")
+        : base("DungeonSign_GodsJehoraSetPiece", typeof(FindJehoraEvent))
     {
     }
 

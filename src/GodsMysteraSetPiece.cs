@@ -5,7 +5,7 @@
 public class GodsMysteraSetPiece : GodShrineSetPiece
 {
     public GodsMysteraSetPiece()
-        : base("DungeonSign_GodsMysteraSetPiece")
+        : base("DungeonSign_GodsMysteraSetPiece", typeof(FindMysteraEvent))
     {
     }
 

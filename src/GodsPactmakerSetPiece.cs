@@ -5,7 +5,7 @@
 public class GodsPactmakerSetPiece : GodShrineSetPiece
 {
     public GodsPactmakerSetPiece()
-        : base("DungeonSign_GodsPactmakerSetPiece")
+        : base("DungeonSign_GodsPactmakerSetPiece", typeof(FindPactmakerEvent))
     {
     }
 

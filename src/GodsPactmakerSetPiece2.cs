@@ -5,7 +5,7 @@
 public class GodsPactmakerSetPiece2 : GodShrineSetPiece
 {
     public GodsPactmakerSetPiece2()
-        : base("DungeonSign_GodsPactmakerSetPiece2")
+        : base("DungeonSign_GodsPactmakerSetPiece2", typeof(FindPactmakerEvent))
     {
     }
 

@@ -5,7 +5,7 @@
 public class GodsPactmakerSetPiece3 : GodShrineSetPiece
 {
     public GodsPactmakerSetPiece3()
-        : base("DungeonSign_GodsPactmakerSetPiece3")
+        : base("DungeonSign_GodsPactmakerSetPiece3", typeof(FindPactmakerEvent))
     {
     }
 

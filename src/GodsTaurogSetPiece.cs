@@ -5,7 +5,7 @@
 public class GodsTaurogSetPiece : GodShrineSetPiece
 {
     public GodsTaurogSetPiece()
-        : base("DungeonSign_GodsTaurogSetPiece")
+        : base("DungeonSign_GodsTaurogSetPiece", typeof(FindTaurogEvent))
     {
     }
 

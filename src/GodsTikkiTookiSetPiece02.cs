@@ -5,7 +5,7 @@
 public class GodsTikkiTookiSetPiece02 : GodShrineSetPiece
 {
     public GodsTikkiTookiSetPiece02()
-        : base("DungeonSign_GodsTikkiTookiSetPiece02")
+        : base("DungeonSign_GodsTikkiTookiSetPiece02", typeof(FindTikkiTookiEvent))
     {
     }
 
