@@ -154,12 +154,13 @@ public class KingdomQuestHandler : GameEventHandler
 
     /// <summary>
     /// Brings back what the run did to the quests: a quest it completed is complete here too. A
-    /// hero who died keeps only the completions that are locked in.
+    /// hero who died keeps only the completions that are locked in, unless the run was won (the
+    /// first tutorial's goat wins it as it kills the hero).
     /// </summary>
     public virtual void ProcessGameEvent(QuestUpdateEvent _event)
     {
         InfoCarrier info = InfoCarrier.GetInfoCarrier();
-        bool survived = info.ScoreData.survival;
+        bool survived = info.ScoreData.survival || info.ScoreData.victory;
 
         if (info.QuestData != null)
         {
