@@ -1,5 +1,5 @@
 /// <summary>
-/// Completes its quest when the tinker is found in the dungeon (FindTinkerEvent, raised by the quest's set piece).
+/// Completes its quest when the tinker is found in the dungeon (FindTinkerEvent, raised by talking to the tinker in the quest's set piece).
 /// </summary>
 public class FindTinkerQuestHandler : QuestHandlerBase
 {

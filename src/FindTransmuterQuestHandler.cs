@@ -1,5 +1,5 @@
 /// <summary>
-/// Completes its quest when the transmuter is found in the dungeon (FindTransmuterEvent, raised by the quest's set piece).
+/// Completes its quest when the transmuter is found in the dungeon (FindTransmuterEvent, raised by talking to the transmuter in the quest's set piece).
 /// </summary>
 public class FindTransmuterQuestHandler : QuestHandlerBase
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Completes its quest when the witch is found in the dungeon (FindWitchEvent, raised by the quest's set piece).
+/// Completes its quest when the witch is found in the dungeon (FindWitchEvent, raised by talking to the witch in the quest's set piece).
 /// </summary>
 public class FindWitchQuestHandler : QuestHandlerBase
 {
