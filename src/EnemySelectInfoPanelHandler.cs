@@ -40,6 +40,8 @@ public class EnemySelectInfoPanelHandler : EnemyInfoPanelHandler
     this.typeList.Add(typeof(LoadPetrifyGlyphEvent));
     this.typeList.Add(typeof(LoadPoisonGlyphEvent));
     this.typeList.Add(typeof(LoadSwapGlyphEvent));
+    this.typeList.Add(typeof(PlayerInteractPanelEvent));
+    this.typeList.Add(typeof(CloseSelectedPanelEvent));
     this.simulatedTypeList.Add(typeof(InventoryTryUseItemEvent));
 
     this.playerPanelHandler = (PlayerInfoPanelHandler)EventManager.GetHandlerByType(typeof(PlayerInfoPanelHandler));
@@ -320,6 +322,19 @@ public class EnemySelectInfoPanelHandler : EnemyInfoPanelHandler
   public virtual void ProcessGameEvent(LoadSwapGlyphEvent _event)
   {
 	  EventManager.AddEvent(new SetEnemyPanelActionEvent(EnemyPanelInteractionType.item, _event.glyphItem));
+  }
+
+  /// <summary>
+  /// An action button of the drawer, pressed: the panel does its selected action.
+  /// </summary>
+  public virtual void ProcessGameEvent(PlayerInteractPanelEvent _event)
+  {
+    _event.panel.PlayerInteract();
+  }
+
+  public virtual void ProcessGameEvent(CloseSelectedPanelEvent _event)
+  {
+    GameManager.interfaceManager.PanelStack.RemovePanel(this.panel);
   }
 
   public virtual void ProcessSimulatedGameEvent(InventoryTryUseItemEvent _event)

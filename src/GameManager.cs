@@ -91,6 +91,7 @@ public class GameManager : MonoBehaviour
         EventManager.AddHandler(new StatsHandler());
         EventManager.AddHandler(new CodexHandler());
         EventManager.AddHandler(new DungeonSaveLoadHandler());
+        EventManager.AddHandler(new ToggleGroupHandler());
 
         // Volume events use AddEvent, so on the first Update they are placed before the puzzle
         // grid-clear event queued at the end.

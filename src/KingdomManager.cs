@@ -76,6 +76,7 @@ public class KingdomManager : MonoBehaviour
         EventManager.AddHandler(new SoundHandler());
         EventManager.AddHandler(new SlideSelectorHandler());
         EventManager.AddHandler(new SettingsHandler());
+        EventManager.AddHandler(new ToggleGroupHandler());
 
         interfaceManager.CreatePanels();
 

@@ -24,6 +24,11 @@ public class ShopInfoPanel : InfoPanelBase
 
 	private static ShopInfoPanel myPanel;
 
+	public ShopInteraction Shop
+	{
+		get { return this.shop; }
+	}
+
 	public StatBarDisplay GoldBar
 	{
 		get

@@ -10,6 +10,29 @@ public class ShopInteractionHandler : GameEventHandler
         typeList.Add(typeof(PotionShopSpawnEvent));
         typeList.Add(typeof(ShopPickupEvent));
         typeList.Add(typeof(PotionShopPickupEvent));
+        typeList.Add(typeof(InventoryCompareEvent));
+    }
+
+    /// <summary>
+    /// The shop panel's Compare: a bubble over the shop lists what the player carries of the shop
+    /// item's kind (physical or magical), each with its description.
+    /// </summary>
+    public virtual void ProcessGameEvent(InventoryCompareEvent _event)
+    {
+        ShopInfoPanel panel = GameManager.interfaceManager.PanelStack.CurrentPanel as ShopInfoPanel;
+        if (panel == null || panel.Shop == null)
+            return;
+        ShopInteraction shop = panel.Shop;
+        InventoryItemType kind = shop.item.ItemType & (InventoryItemType.Physical | InventoryItemType.Magical);
+        string text = string.Empty;
+        foreach (InventoryItem carried in GameManager.player.Inventory.GetAllItems())
+        {
+            if ((carried.ItemType & kind) != 0)
+                text += "\n" + carried.Name + ": " + carried.Description;
+        }
+        text = (text.Length > 0) ? TextManager.getTextManager().GetText("UI_Compare_Carried") + text : TextManager.getTextManager().GetText("UI_Compare_Nothing");
+        UnityEngine.Vector2 anchor = new UnityEngine.Vector2(shop.ParentLevel.transform.position.x + shop.gridX + 0.5f, shop.ParentLevel.transform.position.y + shop.gridY + 0.5f);
+        EventManager.AddEvent(new UIRegisterPopupPanelEvent(SpeechBubblePanel.CreateNew(text, null, ImageAlign.left, anchor), 0.3f));
     }
 
     public virtual void ProcessGameEvent(ShopSpawnEvent _event)
