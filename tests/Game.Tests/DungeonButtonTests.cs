@@ -41,4 +41,57 @@ public class DungeonButtonTests
 		StartupTests.Press("Compare");
 		Assert.True(StartupTests.Shows("You carry: | Sword: A plain sword."), string.Join("\n", GameHost.ScreenLines()));
 	}
+
+	[Fact]
+	public void TheSelectedEnemysActionButtonAttacks()
+	{
+		DungeonTests.NewRun("RBEnemy");
+		DungeonTests.Tile(9, 8);
+		EnemyBase goblin = GameManager.gridManager.CurrentGrid.GetEnemy(8, 8);
+		GridLevel grid = GameManager.gridManager.CurrentGrid;
+		Vector3 screen = Camera.main.WorldToScreenPoint(grid.transform.position + new Vector3(8.5f, 8.5f, 0f));
+		GameHost.Click(screen.x, screen.y, 1);
+		Engine.RunFrames(10);
+		Assert.True(StartupTests.Shows("First strike"));
+		StartupTests.Press("Hit");
+		Assert.Equal(1, goblin.Health);
+		Assert.Equal(7, DungeonTests.Player.Health);
+	}
+
+	[Fact]
+	public void WithTheRadialMenuEnabledAPressOnAnEnemyOpensTheRingWhoseSliceAttacks()
+	{
+		KingdomTests.KingdomWithDungeons("RBRadial");
+		StartupTests.Press("Settings");
+		StartupTests.Press("Enabled");
+		StartupTests.Press("Close");
+		// A race and a class are chosen on the way, as for any dungeon.
+		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton);
+		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
+		GameHost.Click(choose.x, choose.y, 0);
+		Engine.RunFrames(10);
+		KingdomTests.ClickOn(KingdomManager.kingdom.RaceGroup.GetButton(0));
+		KingdomTests.ClickOn(KingdomManager.kingdom.ClassGroup.GetButton(0));
+		DungeonTests.Enter(new TutorialDungeon03());
+		DungeonTests.Walk(2, 8, 1, 8, 1, 7, 1, 6);
+		EnemyBase goo = GameManager.gridManager.CurrentGrid.GetEnemy(1, 5);
+		while (StartupTests.Shows("Tap to continue"))
+		{
+			StartupTests.Press("Tap to continue");
+		}
+		Vector3 centre = Camera.main.WorldToScreenPoint(GameManager.gridManager.CurrentGrid.transform.position + new Vector3(1.5f, 5.5f, 0f));
+		Vector3 slice = Camera.main.WorldToScreenPoint(GameManager.gridManager.CurrentGrid.transform.position + new Vector3(1.5f, 7.9f, 0f));
+		Input.SetMousePosition(centre.x, centre.y);
+		Engine.RunFrame();
+		Input.SetMouseButton(0, true);
+		Engine.RunFrames(2);
+		Assert.True(RadialSelectionPanel.Instance.IsOpen);
+		Assert.Equal(6, goo.Health);
+		Input.SetMousePosition(slice.x, slice.y);
+		Engine.RunFrames(2);
+		Input.SetMouseButton(0, false);
+		Engine.RunFrames(10);
+		Assert.False(RadialSelectionPanel.Instance.IsOpen);
+		Assert.True(goo.Health < 6);
+	}
 }
