@@ -88,6 +88,8 @@ public class GlowingGuardianHandler : BaseGodHandler
         PlayerObject player = GameManager.player;
         EventManager.AddEvent(new PlayerCurseCureEvent(player));
         player.HealthMax += 4;
+        // The god forgives one anger (GodProtectionHandler takes GodHandler's place until then).
+        EventManager.AddHandler(new GodProtectionHandler());
         GiveItem(new PrayerBeadItem());
     }
 

@@ -17,6 +17,7 @@ public class GodHandler : GameEventHandler
     private static BoonInfo? currentBoon = null;
     private GodPactmaker pactmaker;
     protected GodBoonInfoPanel boonInfoPanel;
+    protected GodInfoPanel godInfoPanel;
     public bool canGainPiety = true;
     protected List<GodBase> createdGods = new List<GodBase>();
 
@@ -375,9 +376,24 @@ public class GodHandler : GameEventHandler
         currentGod.ActivateAltar();
 
         GameManager.interfaceManager.PietyPanel.SetGod(_event.god);
+        ShowGodInfoPanel(_event.god);
 
         EventManager.AddHandler(baseGodHandler);
         EventManager.AddEvent(new OnWorshipEvent());
+    }
+
+    /// <summary>
+    /// The god worshipped gets its panel in the stack (its button opens the god menu); a convert
+    /// replaces the old god's.
+    /// </summary>
+    protected void ShowGodInfoPanel(GodBase _god)
+    {
+        if (godInfoPanel != null)
+        {
+            GameManager.interfaceManager.PanelStack.RemovePanel(godInfoPanel);
+        }
+        godInfoPanel = GodInfoPanel.CreateNew(_god);
+        GameManager.interfaceManager.PanelStack.AddPanel(godInfoPanel, true);
     }
 
     /// <summary>
@@ -444,6 +460,7 @@ public class GodHandler : GameEventHandler
         EventManager.AddHandler(baseGodHandler);
 
         GameManager.interfaceManager.PietyPanel.SetGod(_event.god);
+        ShowGodInfoPanel(_event.god);
 
         EventManager.AddEvent(new ConvertGodMessageEvent(
             (BaseGodHandler)baseGodHandler, _event.pietyCost));

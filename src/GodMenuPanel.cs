@@ -4,7 +4,8 @@ using System.Collections.Generic;
 /// <summary>
 /// A god's menu, opened from its info: the god's picture, name and description, a button for
 /// each boon and, for the boon picked, its description, piety cost and the effects it gives
-/// (UISetBoonDescription fills those in). A popup; the close button shuts it.
+/// (UISetBoonDescription fills those in). A popup; the close button shuts it, the piety button
+/// shows or hides the piety log.
 /// </summary>
 public class GodMenuPanel : InfoPanelBase
 {
@@ -17,6 +18,7 @@ public class GodMenuPanel : InfoPanelBase
 	protected TextMeshBase pietyCostDisplay;
 	protected DDGameObject effectsPortrait;
 	protected PaperTextButton closeButton;
+	protected PaperTextButton pietyLogButton;
 	protected List<ButtonBase> boonButtons = new List<ButtonBase>();
 
 	protected const float PANEL_WIDTH = 20f;
@@ -116,6 +118,11 @@ public class GodMenuPanel : InfoPanelBase
 		AddChild(closeButton);
 		closeButton.transform.localPosition = new Vector3(PANEL_WIDTH - MARGIN - closeButton.Width, MARGIN, -0.2f);
 		closeButton.AddEvent(InputEventType.MouseRelease, typeof(UIClosePanelEvent), this);
+
+		pietyLogButton = PaperTextButton.CreateNew(3f, 1f, textManager.GetText("God_PietyLog"), 0, "fonts/DDCalli_18");
+		AddChild(pietyLogButton);
+		pietyLogButton.transform.localPosition = new Vector3(PANEL_WIDTH - MARGIN * 2f - closeButton.Width - pietyLogButton.Width, MARGIN, -0.2f);
+		pietyLogButton.AddEvent(InputEventType.MouseRelease, typeof(UIPietyLogToggleEvent));
 	}
 
 	public override void Destroy()

@@ -26,7 +26,7 @@ public class GodProtectionHandler : GodHandler
 
             if (oldGodHandler != null)
             {
-
+                currentGod = ((GodHandler)oldGodHandler).currentGod;
                 EventManager.RemoveHandler(oldGodHandler);
             }
             PlayerObject.GetPlayer().Effects.AddEffect(typeof(GodProtectionEffect));

@@ -94,4 +94,20 @@ public class DungeonButtonTests
 		Assert.False(RadialSelectionPanel.Instance.IsOpen);
 		Assert.True(goo.Health < 6);
 	}
+
+	[Fact]
+	public void AfterWorshipAtAnAltarTheGodMenuAndThePietyLogOpen()
+	{
+		DungeonTests.NewRun("RBGod");
+		EventManager.AddEvent(new AltarSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(9, 10), typeof(GodTaurog)));
+		DungeonTests.Tile(9, 10);
+		StartupTests.Press("Worship");
+		DungeonTests.PressButton("Worship");
+		StartupTests.Press("Worship");
+		Assert.True(StartupTests.Shows("Taurog's Blade"));
+		Assert.Equal(1, GameHost.ScreenLines().Count(_line => _line.StartsWith("Piety @")));
+		StartupTests.Press("Piety");
+		Assert.Equal(2, GameHost.ScreenLines().Count(_line => _line.StartsWith("Piety @")));
+		Assert.Equal(2, GameHost.ScreenLines().Count(_line => _line.StartsWith("Taurog @")));
+	}
 }
