@@ -74,6 +74,11 @@ public class DeathProtectionEffect : AppliedEffect
 		}
 
         PlayRemoveSoundEffect();       
+        if ((effectManager.AffectedEntity & Affects.Player) > 0)
+        {
+            // A protection spent or taken off the player counts for the kingdom's task.
+            EventManager.AddEvent(new DeathProtectionRemoveEvent(GameManager.player));
+        }
     }
 
     /// <summary>

@@ -110,6 +110,7 @@ public class GlyphCastHandler : GameEventHandler
         player.AddMana(cost);
         EventManager.AddEvent(new AnimBloodPowerOnEvent(new GridPos(player.GridPosX, player.GridPosY), 0.01f));
         EventManager.AddEvent(new AudioBloodpowerEvent(0));
+        EventManager.AddEvent(new ToggleBloodPowerGlyphEvent(glyph, true));
     }
 
     public virtual void ProcessGameEvent(NotEnoughManaEvent _event)

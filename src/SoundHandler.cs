@@ -29,6 +29,8 @@ public class SoundHandler : GameEventHandler
         typeList.Add(typeof(AudioConvertItemEvent));
         typeList.Add(typeof(AudioCorrosionEvent));
         typeList.Add(typeof(AudioCursedEvent));
+        typeList.Add(typeof(AudioDeathProtectOn));
+        typeList.Add(typeof(AudioDeathProtectOff));
         typeList.Add(typeof(AudioEnemyHitEvent));
         typeList.Add(typeof(AudioFireballEndLoopEvent));
         typeList.Add(typeof(AnimFireballLoadEvent));
@@ -101,6 +103,13 @@ public class SoundHandler : GameEventHandler
     }
 
     public virtual void ProcessGameEvent(AudioCursedEvent _event) { PlaySound("Cursed"); }
+    public virtual void ProcessGameEvent(AudioDeathProtectOn _event) { PlaySound("DeathProtectOn"); }
+
+    public virtual void ProcessGameEvent(AudioDeathProtectOff _event)
+    {
+        PlaySound(_event.onPlayer ? "DeathProtectOffPlayer" : "DeathProtectOff");
+    }
+
 
     /// <summary>
     /// Nine hit sounds, picked by number.
