@@ -109,6 +109,7 @@ public class GameManager : MonoBehaviour
         EnemyTrophyPanel.CreateNew();
         GodActiveInfoPanel.CreateNew();
         PickupInfoPanel.CreateNew();
+        PlayerInfoPanel.CreateNew();
         PotionShopInfoPanel.CreateNew();
         RadialSelectionPanel.CreateNew();
         ShopInfoPanel.CreateNew();
