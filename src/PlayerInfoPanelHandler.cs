@@ -2,8 +2,7 @@
 /// The player panel's handler. The player's UI events bring the panel up to date; the simulated
 /// events of a previewed action (a fight, a potion, a kill's experience) give the health, mana and
 /// experience it would leave the player with, which the panel marks on its bars. A new prediction
-/// (EnemyPredictionEvent, the selected enemy panel's action, a pointer over another tile) starts
-/// from ClearPreview.
+/// (EnemyPredictionEvent, the selected enemy panel's action) starts from ClearPreview.
 /// </summary>
 public class PlayerInfoPanelHandler : GameEventHandler
 {
@@ -23,7 +22,6 @@ public class PlayerInfoPanelHandler : GameEventHandler
         typeList.Add(typeof(UIUpdatePlayerConversionEvent));
         typeList.Add(typeof(UINoPredictionEvent));
         typeList.Add(typeof(EnemyPredictionEvent));
-        typeList.Add(typeof(MouseOverGridEvent));
         simulatedTypeList.Add(typeof(EnemyDealMeleeDamageEvent));
         simulatedTypeList.Add(typeof(PlayerHealthEvent));
         simulatedTypeList.Add(typeof(PlayerManaEvent));
@@ -64,11 +62,6 @@ public class PlayerInfoPanelHandler : GameEventHandler
     }
 
     public virtual void ProcessGameEvent(EnemyPredictionEvent _event)
-    {
-        ClearPreview();
-    }
-
-    public virtual void ProcessGameEvent(MouseOverGridEvent _event)
     {
         ClearPreview();
     }
