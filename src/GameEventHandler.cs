@@ -6,50 +6,60 @@ using System.Collections.Generic;
 /// and ProcessSimulatedGameEvent(T) for each type in simulatedTypeList; handlers for one event type
 /// run in ascending priority (see HandlerComparer).
 /// </summary>
-public class GameEventHandler {
+public class GameEventHandler
+{
     protected List<Type> typeList;
     protected List<Type> simulatedTypeList;
     protected int priority;
 
-    public GameEventHandler() : this(0) {
+    public GameEventHandler() : this(0)
+    {
     }
 
-    public GameEventHandler(int _priority) {
+    public GameEventHandler(int _priority)
+    {
         typeList = new List<Type>();
         simulatedTypeList = new List<Type>();
         priority = _priority;
     }
 
-    public GameEventHandler(GameEventPriority _priority) : this((int)_priority) {
+    public GameEventHandler(GameEventPriority _priority) : this((int)_priority)
+    {
     }
 
-    public int Priority {
+    public int Priority
+    {
         get { return priority; }
     }
 
-    public List<Type> GetEventTypes() {
+    public List<Type> GetEventTypes()
+    {
         return typeList;
     }
 
-    public List<Type> GetSimulatedEventTypes() {
+    public List<Type> GetSimulatedEventTypes()
+    {
         return simulatedTypeList;
     }
 
     /// <summary>
     /// Reverses what this handler did for the event; nothing by default.
     /// </summary>
-    public virtual void UndoGameEvent(GameEvent _event) {
+    public virtual void UndoGameEvent(GameEvent _event)
+    {
     }
 
     /// <summary>
     /// Called just before the handler goes live in EventManager.
     /// </summary>
-    public virtual void PreAdditionHook() {
+    public virtual void PreAdditionHook()
+    {
     }
 
     /// <summary>
     /// Called just after the handler has been taken out of EventManager.
     /// </summary>
-    public virtual void PostRemovalHook() {
+    public virtual void PostRemovalHook()
+    {
     }
 }

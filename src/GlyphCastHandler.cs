@@ -1,8 +1,8 @@
 /// <summary>
 /// Arms the targeted glyphs: each load event swaps the current click handler for the glyph's
-/// targeting handler, which puts the old one back when it is done. Also casts the two self glyphs
-/// of the first commit (death protection, blood power) and answers a spell the player cannot pay
-/// for.
+/// targeting handler, which puts the old one back when it is done. Also casts the two glyphs that
+/// act on the player alone (death protection, blood power) and answers a spell the player cannot
+/// pay for.
 /// </summary>
 public class GlyphCastHandler : GameEventHandler
 {

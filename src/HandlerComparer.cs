@@ -5,8 +5,10 @@ using System.Collections.Generic;
 /// change an event before the pickup and race handlers read it, and panels (1000) show the result
 /// last.
 /// </summary>
-public class HandlerComparer : IComparer<GameEventHandler> {
-    public int Compare(GameEventHandler _a, GameEventHandler _b) {
+public class HandlerComparer : IComparer<GameEventHandler>
+{
+    public int Compare(GameEventHandler _a, GameEventHandler _b)
+    {
         if (_a == _b)
             return 0;
         if (_a == null)

@@ -1043,10 +1043,6 @@ public class SpriteLoader {
     }
 
     /// <summary>
-    /// Nine-slice style panel whose edges and centre are tiled, not stretched. The corners are
-    /// _edgePixelsX by _edgePixelsY pixels of the source region.
-    /// </summary>
-    /// <summary>
     /// With 26-pixel edges, as the score atlas frames use.
     /// </summary>
     public SpriteBase CreateBorderedSprite(string _spritePath, Vector4 _uvOffsets, float _spriteWidth, float _spriteHeight)
@@ -1059,6 +1055,10 @@ public class SpriteLoader {
         return CreateBorderedSprite(_spritePath, _uvOffsets, _spriteWidth, _spriteHeight, _edgePixelsX, _edgePixelsY, false);
     }
 
+    /// <summary>
+    /// Nine-slice style panel whose edges and centre are tiled, not stretched. The corners are
+    /// _edgePixelsX by _edgePixelsY pixels of the source region.
+    /// </summary>
     public SpriteBase CreateBorderedSprite(string _spritePath, Vector4 _uvOffsets, float _spriteWidth, float _spriteHeight, int _edgePixelsX, int _edgePixelsY, bool _flipRepeat)
     {
 
@@ -1488,16 +1488,16 @@ public class SpriteLoader {
         return panel;
     }
 
-    /// <summary>
-    /// Same layout as CreatePaperSprite, using the small atlas with 235-pixel quadrants, 200-pixel
-    /// tiles, 13-pixel edges and no random edge choice.
-    /// </summary>
     public SpriteBase CreateSmallPaperSprite(float _spriteWidth, float _spriteHeight)
     {
         // As CreatePaperSprite: one of the four atlas variants at random.
         return CreateSmallPaperSprite(_spriteWidth, _spriteHeight, UnityEngine.Random.Range(0, 4));
     }
 
+    /// <summary>
+    /// Same layout as CreatePaperSprite, using the small atlas with 235-pixel quadrants, 200-pixel
+    /// tiles, 13-pixel edges and no random edge choice.
+    /// </summary>
     public SpriteBase CreateSmallPaperSprite(float _spriteWidth, float _spriteHeight, int _texture)
     {
         // Paper sprite is a special all-in-one function that renders a complete paper-type element as a single object.

@@ -3,23 +3,27 @@ using System;
 /// <summary>
 /// A Type that the save serializer can write: it is kept as its name in TypeString.
 /// </summary>
-public class TypeWrapper {
+public class TypeWrapper
+{
     private Type type;
 
     /// <summary>
     /// For the serializer; Type stays null until TypeString is set.
     /// </summary>
-    public TypeWrapper() {
+    public TypeWrapper()
+    {
     }
 
-    public TypeWrapper(Type _type) {
+    public TypeWrapper(Type _type)
+    {
         type = _type;
     }
 
     /// <summary>
     /// Read-only, so the serializer writes only TypeString.
     /// </summary>
-    public Type Type {
+    public Type Type
+    {
         get { return type; }
     }
 
@@ -27,8 +31,10 @@ public class TypeWrapper {
     /// The full name for the game's own and the runtime's types (Type.GetType finds those by it),
     /// the assembly-qualified name for others. Set from either; an empty string is a null Type.
     /// </summary>
-    public string TypeString {
-        get {
+    public string TypeString
+    {
+        get
+        {
             if (type == null)
                 return string.Empty;
             if (type.Assembly == typeof(TypeWrapper).Assembly || type.Assembly == typeof(object).Assembly)
@@ -38,7 +44,8 @@ public class TypeWrapper {
         set { type = string.IsNullOrEmpty(value) ? null : System.Type.GetType(value); }
     }
 
-    public override string ToString() {
+    public override string ToString()
+    {
         return type == null ? "null" : type.ToString();
     }
 }

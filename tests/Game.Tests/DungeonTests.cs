@@ -9,7 +9,7 @@ public class DungeonTests
 {
 	// A new profile; the kingdom sends it into the live-fire tutorial. The runs an earlier test
 	// left in the profile's folder would be brought home instead.
-	public static void NewRun(string _name)
+	internal static void NewRun(string _name)
 	{
 		if (System.IO.Directory.Exists(StartupTests.Saves + _name))
 		{
@@ -20,8 +20,37 @@ public class DungeonTests
 		Assert.Equal("GameplayScene", Application.loadedLevelName);
 	}
 
+	// The live-fire tutorial played through by clicks: a route that takes the pickups, fights what
+	// the hero can beat, levels up on the way and kills the boss; its exit opens where the boss fell.
+	static readonly int[] liveFireRoute =
+	{
+		9, 8,  9, 9,  9, 10,  9, 9,  9, 8,  8, 8,  8, 8,  8, 8,  7, 7,  7, 6,  6, 5,  5, 5,  6, 4,  6, 4,  5, 3,  6, 4,
+		5, 3,  4, 2,  4, 3,  4, 3,  3, 2,  3, 1,  3, 1,  3, 2,  4, 3,  3, 2,  3, 1,  2, 1,  1, 2,  1, 2,  1, 3,  1, 2,
+		1, 3,  2, 4,  3, 5,  3, 6,  3, 6,  2, 7,  1, 8,  0, 8,  1, 7,  2, 8,  3, 8,  2, 7,  3, 6,  2, 7,  1, 6,  0, 7,
+		1, 8,  2, 9,  3, 10,  3, 11,  2, 12,  1, 12,  3, 12,  2, 12,  2, 13,  2, 13,  2, 13,  3, 12,  4, 13,  4, 13,  4, 13,  5, 14,
+		4, 14,  3, 15,  4, 15,  3, 15,  5, 13,  4, 12,  5, 11,  5, 12,  5, 11,  6, 12,  5, 11,  6, 13,  6, 14,  5, 15,  4, 16,  7, 13,
+		8, 14,  8, 14,  9, 13,  8, 14,  9, 14,  10, 13,  11, 12,  11, 12,  11, 11,  11, 12,  10, 13,  10, 14,  10, 15,  11, 16,  12, 17,  11, 18,
+		10, 19,  10, 18,  10, 18,  10, 18,  9, 17,  8, 17,  7, 17,  8, 17,  9, 17,  10, 18,  11, 18,  12, 17,  11, 16,  10, 15,  10, 14,  11, 15,
+		11, 15,  11, 15,  12, 16,  13, 15,  13, 14,  13, 13,  13, 12,  13, 11,  14, 11,  14, 11,  13, 12,  13, 13,  13, 14,  13, 15,  12, 16,  11, 15,
+		12, 15,  12, 15,  13, 14,  13, 13,  13, 12,  14, 11,  13, 12,  13, 13,  13, 14,  12, 15,  11, 16,  12, 17,  11, 18,  10, 18,  11, 19,  11, 19,
+		12, 18,  11, 19,  12, 18,  13, 17,  12, 17,  11, 18,  10, 18,  9, 17,  8, 17,  7, 17,  6, 17,  7, 18,  7, 18,  6, 19,  7, 18,  6, 17,
+		5, 17,  4, 17,  4, 18,  4, 18,  3, 17,  4, 18,  3, 18,  2, 17,  2, 16,  2, 15,  1, 14,  0, 13,  1, 15,  0, 14,  1, 13,  2, 12,
+		3, 11,  3, 10,  4, 9,  5, 9,  6, 10,  5, 10,  5, 11,  3, 10,  3, 11,  4, 12,  5, 12,  6, 12,  7, 12,  6, 11,  4, 12,  5, 12,
+		6, 12,  7, 12,  8, 13,  9, 14,  10, 15,  11, 16,  12, 17,  13, 18,  14, 17,  14, 18,  15, 17,  15, 16,  16, 17,  16, 17,  16, 16,  16, 17,
+		17, 16,  17, 15,  17, 14,  16, 13,  15, 12,  14, 13,  15, 14,  15, 14,  15, 13,  16, 12,  15, 13,  15, 14,  16, 13,  17, 12,  17, 11,  16, 10,
+		15, 10,  16, 11,  16, 11,  17, 10,  16, 11,  15, 10,  14, 9,  14, 8,  15, 8,  15, 8,  15, 7,  16, 8,  16, 8,  16, 8
+	};
+
+	// Plays the live-fire tutorial to its end and claims the victory.
+	internal static void WinLiveFire()
+	{
+		Walk(liveFireRoute);
+		StartupTests.Press("Claim | victory");
+		Engine.RunFrames(30);
+	}
+
 	// Another dungeon, by the events the live-fire tutorial's end button raises for its choice.
-	public static void Enter(DungeonBuilderBase _dungeon)
+	internal static void Enter(DungeonBuilderBase _dungeon)
 	{
 		EventManager.AddEventAtEndOfQueue(new SetDungeonEvent(_dungeon, string.Empty, false));
 		EventManager.AddEventAtEndOfQueue(new SwitchSceneEvent("GameplayScene"));
@@ -30,7 +59,7 @@ public class DungeonTests
 	}
 
 	// Taps the tutorial's speech bubbles away, then clicks the tile's centre.
-	public static void Tile(int _x, int _y)
+	internal static void Tile(int _x, int _y)
 	{
 		while (StartupTests.Shows("Tap to continue"))
 		{
@@ -42,7 +71,7 @@ public class DungeonTests
 		Engine.RunFrames(10);
 	}
 
-	public static void Walk(params int[] _xy)
+	internal static void Walk(params int[] _xy)
 	{
 		for (int i = 0; i < _xy.Length; i += 2)
 		{
@@ -51,7 +80,7 @@ public class DungeonTests
 	}
 
 	// Clicks the middle of the button that holds the text (a two-line label stands above it).
-	public static void PressButton(string _text)
+	internal static void PressButton(string _text)
 	{
 		TextMesh label = Engine.GetScreenTexts().Last(_st => _st.text == _text && _st.rendererEnabled && _st.onScreen).textMesh;
 		Transform button = label.transform.parent;

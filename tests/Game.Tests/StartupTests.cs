@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,14 +10,22 @@ using Xunit;
 // The startup jobs, through the host's start and the buttons a player presses.
 public class StartupTests
 {
-	public const string Saves = "/sdcard/Android/data/com.SolbeNex.DesktopDungeons/Saves/DD_Saves_Default/";
+	// The profiles' folder, as the game's FileIO names it.
+	public static readonly string Saves = Path.GetDirectoryName(GameFile("GetProfileInfo_Android_Default", "default")) + "/";
+
+	// A file the game's FileIO names (its path methods are private).
+	internal static string GameFile(string _method, params object[] _args)
+	{
+		MethodInfo method = typeof(FileIO).GetMethod(_method, BindingFlags.NonPublic | BindingFlags.Instance, null, Array.ConvertAll(_args, _a => _a.GetType()), null);
+		return ((FileInfo)method.Invoke(new FileIO(), _args)).FullName;
+	}
 
 	static bool seeded;
 
 	// A start of the program. On a machine with no profile yet the game opens on the new-profile
 	// screen and gives that first profile the basic tutorial; the tests play as a player who has one,
 	// so such a first profile is made once.
-	public static void Boot()
+	internal static void Boot()
 	{
 		GameHost.Start();
 		Engine.RunFrames(30);
@@ -32,19 +42,19 @@ public class StartupTests
 		}
 	}
 
-	public static bool Shows(string _text)
+	internal static bool Shows(string _text)
 	{
 		return GameHost.ScreenLines().Any(_line => _line.StartsWith(_text + " @"));
 	}
 
-	public static void Press(string _text)
+	internal static void Press(string _text)
 	{
 		Assert.True(GameHost.Press(_text), "no button shows " + _text);
 		Engine.RunFrames(10);
 	}
 
 	// Change profile, New profile, type the name, New profile.
-	public static void CreateProfile(string _name)
+	internal static void CreateProfile(string _name)
 	{
 		if (FileIO.IsValidFilename(_name) && File.Exists(Saves + _name + ".sav"))
 		{
