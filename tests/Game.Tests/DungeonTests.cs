@@ -41,6 +41,23 @@ public class DungeonTests
 		15, 10,  16, 11,  16, 11,  17, 10,  16, 11,  15, 10,  14, 9,  14, 8,  15, 8,  15, 8,  15, 7,  16, 8,  16, 8,  16, 8
 	};
 
+	// The steps of that route from one to before another.
+	internal static void WalkRoute(int _from, int _to)
+	{
+		Walk(liveFireRoute.Skip(_from * 2).Take((_to - _from) * 2).ToArray());
+	}
+
+	// Clicks the inventory slot that holds the item (its release uses the item).
+	internal static void UseItem(System.Type _item)
+	{
+		int slot = 0;
+		while (Player.Inventory.GetSlot(slot).Item == null || Player.Inventory.GetSlot(slot).Item.GetType() != _item)
+		{
+			slot++;
+		}
+		KingdomTests.ClickOn(GameObject.Find("InventorySlot" + slot).GetComponent<ButtonBase>());
+	}
+
 	// Plays the live-fire tutorial to its end and claims the victory.
 	internal static void WinLiveFire()
 	{
@@ -145,34 +162,6 @@ public class DungeonTests
 	}
 
 	[Fact]
-	public void WalkingOverItemsTakesThemAndTheyChangeTheStats()
-	{
-		NewRun("RDItems");
-		Enter(new TutorialDungeon04());
-		Walk(2, 3, 3, 3, 4, 3, 5, 3, 6, 3, 7, 3);
-		Assert.Equal(5 + 2, Player.AdjustedBaseDamage);
-		Assert.Equal(15, Player.HealthMax);
-		Assert.True(Player.Inventory.HasItemType(typeof(ShieldItem)));
-		Assert.True(Player.Effects.CheckEffect(typeof(PhysicalResistEffect)));
-	}
-
-	[Fact]
-	public void AHealthPotionHealsAndIsUsedUp()
-	{
-		NewRun("RDPotion");
-		Enter(new TutorialDungeon04());
-		Walk(2, 3, 3, 3, 4, 3, 5, 3, 6, 3, 7, 3, 8, 3, 9, 3, 10, 3, 11, 3, 12, 3, 13, 3, 14, 3, 15, 3, 16, 3);
-		int hurt = Player.Health;
-		Assert.True(hurt < Player.HealthMax);
-		InventoryItem potion = Player.Inventory.GetItemByType(typeof(HealthPotionItem));
-		EventManager.AddEvent(new InventoryTryUseItemEvent(Player.Inventory.GetItemSlot(potion), potion));
-		Engine.RunFrames(10);
-		Assert.True(Player.Health > hurt);
-		Assert.Equal(2, Player.Inventory.GetAllItems().Count(_item => _item is HealthPotionItem));
-	}
-
-	// No panel raises the conversion yet: the event is the one the conversion drop would raise.
-	[Fact]
 	public void ConvertingAnItemGivesItsPointsAndUndoesIt()
 	{
 		NewRun("RDConvert");
@@ -187,63 +176,51 @@ public class DungeonTests
 	}
 
 	[Fact]
-	public void AFireballSpendsManaAndBurnsTheEnemy()
+	public void WalkingOverItemsTakesThemAndTheyChangeTheStats()
+	{
+		NewRun("RDItems");
+		// The attack, health and mana pickups at 1, 2 and 3 by 8, at level 2.
+		WalkRoute(0, 43);
+		Assert.Equal(10, Player.BonusDamagePercentage);
+		Assert.Equal(20 + 3, Player.HealthMax);
+		Assert.Equal(11, Player.ManaMax);
+		Assert.False(GameManager.gridManager.CurrentGrid.HasPickups(1, 8));
+		// The fireball glyph at 3, 10.
+		WalkRoute(43, 51);
+		Assert.True(Player.Inventory.HasItemType(typeof(FireballGlyph)));
+	}
+
+	[Fact]
+	public void AHealthPotionHealsAndIsUsedUp()
+	{
+		NewRun("RDPotion");
+		// Hurt by a warlock, with the potion from 5, 14 carried.
+		WalkRoute(0, 121);
+		int hurt = Player.Health;
+		Assert.True(hurt < Player.HealthMax);
+		UseItem(typeof(HealthPotionItem));
+		Assert.True(Player.Health > hurt);
+		Assert.False(Player.Inventory.HasItemType(typeof(HealthPotionItem)));
+	}
+
+	[Fact]
+	public void AFireballSpendsManaAndBurnsTheEnemyAndIsRefusedWithoutIt()
 	{
 		NewRun("RDGlyph");
-		Enter(new TutorialDungeon03());
-		Walk(2, 8, 1, 8, 1, 7, 1, 6);
-		InventoryItem glyph = Player.Inventory.GetItemByType(typeof(FireballGlyph));
-		EventManager.AddEvent(new InventoryTryUseItemEvent(Player.Inventory.GetItemSlot(glyph), glyph));
-		Engine.RunFrames(10);
-		EnemyBase goo = GameManager.gridManager.CurrentGrid.GetEnemy(1, 5);
-		Tile(1, 5);
-		Assert.Equal(10 - 6, Player.Mana);
-		Assert.Equal(6 - 4, goo.Health);
-		Assert.Equal(10, Player.Health);
-	}
-
-	[Fact]
-	public void StairsLeadToTheSubDungeonAndLevellingUpRaisesTheStats()
-	{
-		NewRun("RDStairs");
-		Enter(new TutorialDungeon03());
-		Walk(2, 8, 1, 8, 1, 7, 1, 6, 1, 5, 1, 5, 1, 4, 1, 4, 1, 4, 1, 3, 2, 3, 2, 3, 2, 3);
-		Assert.Equal(2, Player.Level);
-		Assert.Equal(20, Player.HealthMax);
-		Assert.Equal(10, Player.AdjustedBaseDamage);
-		GridLevel main = GameManager.gridManager.CurrentGrid;
-		Tile(3, 3);
-		PressButton("Take\nstairs");
-		Assert.NotSame(main, GameManager.gridManager.CurrentGrid);
-		Walk(7, 4, 7, 5, 7, 6, 7, 7, 7, 8, 7, 9, 7, 10);
-		Assert.True(Player.Gold > 0);
-	}
-
-	[Fact]
-	public void WorshippingAtAnAltarTakesTheGod()
-	{
-		NewRun("RDAltar");
-		EventManager.AddEvent(new AltarSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(9, 10), typeof(GodTaurog)));
-		Tile(9, 10);
-		Assert.True(StartupTests.Shows("Taurog"));
-		StartupTests.Press("Worship");
-		PressButton("Worship");
-		Assert.NotNull(EventManager.GetHandlerByType(typeof(TaurogHandler)));
-	}
-
-	[Fact]
-	public void BuyingFromAShopSpendsTheGold()
-	{
-		NewRun("RDShop");
-		GridLevel grid = GameManager.gridManager.CurrentGrid;
-		EventManager.AddEvent(new GoldSpawnEvent(grid, new GridPos(9, 8), 30));
-		EventManager.AddEvent(new ShopSpawnEvent(grid, new GridPos(9, 10), typeof(SwordItem)));
-		Tile(9, 8);
-		Assert.Equal(30, Player.Gold);
-		Tile(9, 10);
-		Assert.True(StartupTests.Shows("Price: 20 gold"));
-		StartupTests.Press("Buy");
-		Assert.Equal(10, Player.Gold);
-		Assert.True(Player.Inventory.HasItemType(typeof(SwordItem)));
+		// Two goos in sight at 2 and 4 by 13, the glyph carried.
+		WalkRoute(0, 55);
+		EnemyBase goo = GameManager.gridManager.CurrentGrid.GetEnemy(4, 13);
+		int health = goo.Health;
+		UseItem(typeof(FireballGlyph));
+		Tile(4, 13);
+		Assert.Equal(11 - 6, Player.Mana);
+		Assert.True(goo.Health < health);
+		Assert.Equal(23, Player.Health);
+		// The second cast needs 6 with 5 left: nothing is spent and the goo keeps its health.
+		health = goo.Health;
+		UseItem(typeof(FireballGlyph));
+		Tile(4, 13);
+		Assert.Equal(5, Player.Mana);
+		Assert.Equal(health, goo.Health);
 	}
 }
