@@ -150,6 +150,28 @@ public class KingdomTests
 		Assert.Equal(gold, KingdomManager.kingdom.Gold);
 	}
 
+	[Fact]
+	public void AQuestIsTakenFromItsMarkerOnTheMap()
+	{
+		KingdomWithDungeons("RKTQuest");
+		// The advisor's lesson followed into a dungeon, and home again.
+		PlayStartingDungeon();
+		ScoreTests.WalkOut();
+		ScoreTests.Home("Continue");
+		QuestBase quest = KingdomManager.questManager.GetCurrentQuest(typeof(TaxidermistQuestAlt));
+		// The marker sits at its dungeon's corner: it is clicked below the dungeon. A click shows
+		// the quest, a second one takes it.
+		ButtonBase marker = quest.QuestBuilding.BuildingButton;
+		Vector3 below = Camera.main.WorldToScreenPoint(marker.transform.position + new Vector3(marker.Width / 2f, 0.2f, 0f));
+		GameHost.Click(below.x, below.y, 0);
+		Engine.RunFrames(10);
+		Assert.True(StartupTests.Shows("Bring back this item"));
+		GameHost.Click(below.x, below.y, 0);
+		Engine.RunFrames(10);
+		Assert.Same(quest, InfoCarrier.GetInfoCarrier().ActiveQuest);
+		Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
+	}
+
 	// The dungeon the advisor makes glow, chosen from its panel; the first race and class; Play.
 	internal static void PlayStartingDungeon()
 	{

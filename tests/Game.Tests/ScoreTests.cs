@@ -30,7 +30,7 @@ public class ScoreTests
 
 	// The hero starts on the exit: a step off and back onto it shows the exit panel; Leave. Gives
 	// the gold the hero carried out (a step may find some).
-	static int WalkOut()
+	internal static int WalkOut()
 	{
 		GridLevel grid = GameManager.gridManager.CurrentGrid;
 		int x = GameManager.player.GridPosX;
@@ -46,7 +46,7 @@ public class ScoreTests
 	}
 
 	// Continue, or the tutorial's way home.
-	static void Home(string _button)
+	internal static void Home(string _button)
 	{
 		Assert.True(GameHost.Press(_button));
 		Engine.RunFrames(60);
