@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the kingdom jobs rest on: gold, preparations, race and class, quests, lockers, saves.
+// The rules the kingdom jobs rest on: lockers, the tutorial a saved kingdom keeps, the saves.
 public class KingdomRuleTests
 {
 	static void Raise(GameEvent _event)
