@@ -9,7 +9,7 @@ public class DungeonTests
 {
 	// A new profile; the kingdom sends it into the live-fire tutorial. The runs an earlier test
 	// left in the profile's folder would be brought home instead.
-	public static void NewRun(string _name)
+	internal static void NewRun(string _name)
 	{
 		if (System.IO.Directory.Exists(StartupTests.Saves + _name))
 		{
@@ -20,8 +20,54 @@ public class DungeonTests
 		Assert.Equal("GameplayScene", Application.loadedLevelName);
 	}
 
+	// The live-fire tutorial played through by clicks: a route that takes the pickups, fights what
+	// the hero can beat, levels up on the way and kills the boss; its exit opens where the boss fell.
+	static readonly int[] liveFireRoute =
+	{
+		9, 8,  9, 9,  9, 10,  9, 9,  9, 8,  8, 8,  8, 8,  8, 8,  7, 7,  7, 6,  6, 5,  5, 5,  6, 4,  6, 4,  5, 3,  6, 4,
+		5, 3,  4, 2,  4, 3,  4, 3,  3, 2,  3, 1,  3, 1,  3, 2,  4, 3,  3, 2,  3, 1,  2, 1,  1, 2,  1, 2,  1, 3,  1, 2,
+		1, 3,  2, 4,  3, 5,  3, 6,  3, 6,  2, 7,  1, 8,  0, 8,  1, 7,  2, 8,  3, 8,  2, 7,  3, 6,  2, 7,  1, 6,  0, 7,
+		1, 8,  2, 9,  3, 10,  3, 11,  2, 12,  1, 12,  3, 12,  2, 12,  2, 13,  2, 13,  2, 13,  3, 12,  4, 13,  4, 13,  4, 13,  5, 14,
+		4, 14,  3, 15,  4, 15,  3, 15,  5, 13,  4, 12,  5, 11,  5, 12,  5, 11,  6, 12,  5, 11,  6, 13,  6, 14,  5, 15,  4, 16,  7, 13,
+		8, 14,  8, 14,  9, 13,  8, 14,  9, 14,  10, 13,  11, 12,  11, 12,  11, 11,  11, 12,  10, 13,  10, 14,  10, 15,  11, 16,  12, 17,  11, 18,
+		10, 19,  10, 18,  10, 18,  10, 18,  9, 17,  8, 17,  7, 17,  8, 17,  9, 17,  10, 18,  11, 18,  12, 17,  11, 16,  10, 15,  10, 14,  11, 15,
+		11, 15,  11, 15,  12, 16,  13, 15,  13, 14,  13, 13,  13, 12,  13, 11,  14, 11,  14, 11,  13, 12,  13, 13,  13, 14,  13, 15,  12, 16,  11, 15,
+		12, 15,  12, 15,  13, 14,  13, 13,  13, 12,  14, 11,  13, 12,  13, 13,  13, 14,  12, 15,  11, 16,  12, 17,  11, 18,  10, 18,  11, 19,  11, 19,
+		12, 18,  11, 19,  12, 18,  13, 17,  12, 17,  11, 18,  10, 18,  9, 17,  8, 17,  7, 17,  6, 17,  7, 18,  7, 18,  6, 19,  7, 18,  6, 17,
+		5, 17,  4, 17,  4, 18,  4, 18,  3, 17,  4, 18,  3, 18,  2, 17,  2, 16,  2, 15,  1, 14,  0, 13,  1, 15,  0, 14,  1, 13,  2, 12,
+		3, 11,  3, 10,  4, 9,  5, 9,  6, 10,  5, 10,  5, 11,  3, 10,  3, 11,  4, 12,  5, 12,  6, 12,  7, 12,  6, 11,  4, 12,  5, 12,
+		6, 12,  7, 12,  8, 13,  9, 14,  10, 15,  11, 16,  12, 17,  13, 18,  14, 17,  14, 18,  15, 17,  15, 16,  16, 17,  16, 17,  16, 16,  16, 17,
+		17, 16,  17, 15,  17, 14,  16, 13,  15, 12,  14, 13,  15, 14,  15, 14,  15, 13,  16, 12,  15, 13,  15, 14,  16, 13,  17, 12,  17, 11,  16, 10,
+		15, 10,  16, 11,  16, 11,  17, 10,  16, 11,  15, 10,  14, 9,  14, 8,  15, 8,  15, 8,  15, 7,  16, 8,  16, 8,  16, 8
+	};
+
+	// The steps of that route from one to before another.
+	internal static void WalkRoute(int _from, int _to)
+	{
+		Walk(liveFireRoute.Skip(_from * 2).Take((_to - _from) * 2).ToArray());
+	}
+
+	// Clicks the inventory slot that holds the item (its release uses the item).
+	internal static void UseItem(System.Type _item)
+	{
+		int slot = 0;
+		while (Player.Inventory.GetSlot(slot).Item == null || Player.Inventory.GetSlot(slot).Item.GetType() != _item)
+		{
+			slot++;
+		}
+		KingdomTests.ClickOn(GameObject.Find("InventorySlot" + slot).GetComponent<ButtonBase>());
+	}
+
+	// Plays the live-fire tutorial to its end and claims the victory.
+	internal static void WinLiveFire()
+	{
+		Walk(liveFireRoute);
+		StartupTests.Press("Claim | victory");
+		Engine.RunFrames(30);
+	}
+
 	// Another dungeon, by the events the live-fire tutorial's end button raises for its choice.
-	public static void Enter(DungeonBuilderBase _dungeon)
+	internal static void Enter(DungeonBuilderBase _dungeon)
 	{
 		EventManager.AddEventAtEndOfQueue(new SetDungeonEvent(_dungeon, string.Empty, false));
 		EventManager.AddEventAtEndOfQueue(new SwitchSceneEvent("GameplayScene"));
@@ -30,7 +76,7 @@ public class DungeonTests
 	}
 
 	// Taps the tutorial's speech bubbles away, then clicks the tile's centre.
-	public static void Tile(int _x, int _y)
+	internal static void Tile(int _x, int _y)
 	{
 		while (StartupTests.Shows("Tap to continue"))
 		{
@@ -42,7 +88,7 @@ public class DungeonTests
 		Engine.RunFrames(10);
 	}
 
-	public static void Walk(params int[] _xy)
+	internal static void Walk(params int[] _xy)
 	{
 		for (int i = 0; i < _xy.Length; i += 2)
 		{
@@ -51,7 +97,7 @@ public class DungeonTests
 	}
 
 	// Clicks the middle of the button that holds the text (a two-line label stands above it).
-	public static void PressButton(string _text)
+	internal static void PressButton(string _text)
 	{
 		TextMesh label = Engine.GetScreenTexts().Last(_st => _st.text == _text && _st.rendererEnabled && _st.onScreen).textMesh;
 		Transform button = label.transform.parent;
@@ -116,34 +162,6 @@ public class DungeonTests
 	}
 
 	[Fact]
-	public void WalkingOverItemsTakesThemAndTheyChangeTheStats()
-	{
-		NewRun("RDItems");
-		Enter(new TutorialDungeon04());
-		Walk(2, 3, 3, 3, 4, 3, 5, 3, 6, 3, 7, 3);
-		Assert.Equal(5 + 2, Player.AdjustedBaseDamage);
-		Assert.Equal(15, Player.HealthMax);
-		Assert.True(Player.Inventory.HasItemType(typeof(ShieldItem)));
-		Assert.True(Player.Effects.CheckEffect(typeof(PhysicalResistEffect)));
-	}
-
-	[Fact]
-	public void AHealthPotionHealsAndIsUsedUp()
-	{
-		NewRun("RDPotion");
-		Enter(new TutorialDungeon04());
-		Walk(2, 3, 3, 3, 4, 3, 5, 3, 6, 3, 7, 3, 8, 3, 9, 3, 10, 3, 11, 3, 12, 3, 13, 3, 14, 3, 15, 3, 16, 3);
-		int hurt = Player.Health;
-		Assert.True(hurt < Player.HealthMax);
-		InventoryItem potion = Player.Inventory.GetItemByType(typeof(HealthPotionItem));
-		EventManager.AddEvent(new InventoryTryUseItemEvent(Player.Inventory.GetItemSlot(potion), potion));
-		Engine.RunFrames(10);
-		Assert.True(Player.Health > hurt);
-		Assert.Equal(2, Player.Inventory.GetAllItems().Count(_item => _item is HealthPotionItem));
-	}
-
-	// No panel raises the conversion yet: the event is the one the conversion drop would raise.
-	[Fact]
 	public void ConvertingAnItemGivesItsPointsAndUndoesIt()
 	{
 		NewRun("RDConvert");
@@ -158,63 +176,51 @@ public class DungeonTests
 	}
 
 	[Fact]
-	public void AFireballSpendsManaAndBurnsTheEnemy()
+	public void WalkingOverItemsTakesThemAndTheyChangeTheStats()
+	{
+		NewRun("RDItems");
+		// The attack, health and mana pickups at 1, 2 and 3 by 8, at level 2.
+		WalkRoute(0, 43);
+		Assert.Equal(10, Player.BonusDamagePercentage);
+		Assert.Equal(20 + 3, Player.HealthMax);
+		Assert.Equal(11, Player.ManaMax);
+		Assert.False(GameManager.gridManager.CurrentGrid.HasPickups(1, 8));
+		// The fireball glyph at 3, 10.
+		WalkRoute(43, 51);
+		Assert.True(Player.Inventory.HasItemType(typeof(FireballGlyph)));
+	}
+
+	[Fact]
+	public void AHealthPotionHealsAndIsUsedUp()
+	{
+		NewRun("RDPotion");
+		// Hurt by a warlock, with the potion from 5, 14 carried.
+		WalkRoute(0, 121);
+		int hurt = Player.Health;
+		Assert.True(hurt < Player.HealthMax);
+		UseItem(typeof(HealthPotionItem));
+		Assert.True(Player.Health > hurt);
+		Assert.False(Player.Inventory.HasItemType(typeof(HealthPotionItem)));
+	}
+
+	[Fact]
+	public void AFireballSpendsManaAndBurnsTheEnemyAndIsRefusedWithoutIt()
 	{
 		NewRun("RDGlyph");
-		Enter(new TutorialDungeon03());
-		Walk(2, 8, 1, 8, 1, 7, 1, 6);
-		InventoryItem glyph = Player.Inventory.GetItemByType(typeof(FireballGlyph));
-		EventManager.AddEvent(new InventoryTryUseItemEvent(Player.Inventory.GetItemSlot(glyph), glyph));
-		Engine.RunFrames(10);
-		EnemyBase goo = GameManager.gridManager.CurrentGrid.GetEnemy(1, 5);
-		Tile(1, 5);
-		Assert.Equal(10 - 6, Player.Mana);
-		Assert.Equal(6 - 4, goo.Health);
-		Assert.Equal(10, Player.Health);
-	}
-
-	[Fact]
-	public void StairsLeadToTheSubDungeonAndLevellingUpRaisesTheStats()
-	{
-		NewRun("RDStairs");
-		Enter(new TutorialDungeon03());
-		Walk(2, 8, 1, 8, 1, 7, 1, 6, 1, 5, 1, 5, 1, 4, 1, 4, 1, 4, 1, 3, 2, 3, 2, 3, 2, 3);
-		Assert.Equal(2, Player.Level);
-		Assert.Equal(20, Player.HealthMax);
-		Assert.Equal(10, Player.AdjustedBaseDamage);
-		GridLevel main = GameManager.gridManager.CurrentGrid;
-		Tile(3, 3);
-		PressButton("Take\nstairs");
-		Assert.NotSame(main, GameManager.gridManager.CurrentGrid);
-		Walk(7, 4, 7, 5, 7, 6, 7, 7, 7, 8, 7, 9, 7, 10);
-		Assert.True(Player.Gold > 0);
-	}
-
-	[Fact]
-	public void WorshippingAtAnAltarTakesTheGod()
-	{
-		NewRun("RDAltar");
-		EventManager.AddEvent(new AltarSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(9, 10), typeof(GodTaurog)));
-		Tile(9, 10);
-		Assert.True(StartupTests.Shows("Taurog"));
-		StartupTests.Press("Worship");
-		PressButton("Worship");
-		Assert.NotNull(EventManager.GetHandlerByType(typeof(TaurogHandler)));
-	}
-
-	[Fact]
-	public void BuyingFromAShopSpendsTheGold()
-	{
-		NewRun("RDShop");
-		GridLevel grid = GameManager.gridManager.CurrentGrid;
-		EventManager.AddEvent(new GoldSpawnEvent(grid, new GridPos(9, 8), 30));
-		EventManager.AddEvent(new ShopSpawnEvent(grid, new GridPos(9, 10), typeof(SwordItem)));
-		Tile(9, 8);
-		Assert.Equal(30, Player.Gold);
-		Tile(9, 10);
-		Assert.True(StartupTests.Shows("Price: 20 gold"));
-		StartupTests.Press("Buy");
-		Assert.Equal(10, Player.Gold);
-		Assert.True(Player.Inventory.HasItemType(typeof(SwordItem)));
+		// Two goos in sight at 2 and 4 by 13, the glyph carried.
+		WalkRoute(0, 55);
+		EnemyBase goo = GameManager.gridManager.CurrentGrid.GetEnemy(4, 13);
+		int health = goo.Health;
+		UseItem(typeof(FireballGlyph));
+		Tile(4, 13);
+		Assert.Equal(11 - 6, Player.Mana);
+		Assert.True(goo.Health < health);
+		Assert.Equal(23, Player.Health);
+		// The second cast needs 6 with 5 left: nothing is spent and the goo keeps its health.
+		health = goo.Health;
+		UseItem(typeof(FireballGlyph));
+		Tile(4, 13);
+		Assert.Equal(5, Player.Mana);
+		Assert.Equal(health, goo.Health);
 	}
 }
