@@ -16,6 +16,14 @@ public class KingdomInterfaceHandler : GameEventHandler
 
     private float animTimeLeft;
 
+    // The popups up, newest last, each with its cover. Only the newest one's cover is out: just
+    // behind it, it dims the kingdom and takes the clicks meant for what lies beneath.
+    private List<InfoPanelBase> popups = new List<InfoPanelBase>();
+    private List<SpriteBase> popupCovers = new List<SpriteBase>();
+
+    // The item shown while the pointer rests on it (the witch's potions).
+    private SpriteBase itemInfoFrame;
+
     public KingdomInterfaceHandler()
         : base((int)HandlerType.CommandHandler)
     {
@@ -46,6 +54,15 @@ public class KingdomInterfaceHandler : GameEventHandler
         typeList.Add(typeof(UIShowProfileCreatePanelEvent));
         typeList.Add(typeof(AnimKingdomGoldEvent));
         typeList.Add(typeof(UIUpdateGoldDisplay));
+        typeList.Add(typeof(UIRegisterPopupPanelEvent));
+        typeList.Add(typeof(UIUnregisterPopupPanelEvent));
+        typeList.Add(typeof(UISetCustomFadePanelEvent));
+        typeList.Add(typeof(UIShowItemInfoPanelEvent));
+        typeList.Add(typeof(UIHideItemInfoPanelEvent));
+        typeList.Add(typeof(UISetRaceButtonsGlowEvent));
+        typeList.Add(typeof(UISetClassButtonsGlowEvent));
+        typeList.Add(typeof(UISetPlayButtonGlowEvent));
+        typeList.Add(typeof(UIAnimationEndedEvent));
     }
 
     /// <summary>
@@ -53,6 +70,10 @@ public class KingdomInterfaceHandler : GameEventHandler
     /// </summary>
     public void Tick(float _deltaTime)
     {
+        // A popup closed by its own Destroy hands the cover to the one beneath.
+        if (popups.Count > 0 && popups[popups.Count - 1] == null)
+            RefreshPopupCovers();
+
         if (!WaitOnAnim)
             return;
 
@@ -271,7 +292,10 @@ public class KingdomInterfaceHandler : GameEventHandler
 
     public virtual void ProcessGameEvent(UIShowSettingsEvent _event)
     {
-        SettingsPanel.CreateNew();
+        // In front of the kingdom's buttons, as the profiles are.
+        SettingsPanel panel = SettingsPanel.CreateNew();
+        Vector3 position = panel.transform.position;
+        panel.transform.position = new Vector3(position.x, position.y, -7.5f);
     }
 
     /// <summary>
@@ -306,6 +330,154 @@ public class KingdomInterfaceHandler : GameEventHandler
     public virtual void ProcessGameEvent(UIUpdateGoldDisplay _event)
     {
         KingdomManager.interfaceManager.RefreshPanels();
+    }
+
+    /// <summary>
+    /// The animation waited on is over: the held popups come out.
+    /// </summary>
+    public virtual void ProcessGameEvent(UIAnimationEndedEvent _event)
+    {
+        animTimeLeft = 0f;
+        Tick(0f);
+    }
+
+    /// <summary>
+    /// A popup gets a dimmed cover over the whole screen, which takes the clicks meant for what
+    /// lies beneath until the popup goes.
+    /// </summary>
+    public virtual void ProcessGameEvent(UIRegisterPopupPanelEvent _event)
+    {
+        if (_event.panel == null)
+            return;
+        if (_event.hasDepth)
+        {
+            Vector3 position = _event.panel.transform.position;
+            _event.panel.transform.position = new Vector3(position.x, position.y, _event.depth);
+        }
+        _event.panel.registeredPopup = true;
+        RemovePopup(_event.panel);
+
+        SpriteBase cover = SpriteLoader.GetSpriteLoader().CreateSprite("textures/Fog", 20, 20, 40f, 40f);
+        cover.SetColor(new Color(1f, 1f, 1f, _event.fadeAlpha), 0f);
+        cover.gameObject.AddComponent(typeof(BoxCollider));
+        cover.transform.position = new Vector3(-5f, -5f, 0f);
+        popups.Add(_event.panel);
+        popupCovers.Add(cover);
+        RefreshPopupCovers();
+    }
+
+    /// <summary>
+    /// The newest popup takes the given cover, at the given place, instead.
+    /// </summary>
+    public virtual void ProcessGameEvent(UISetCustomFadePanelEvent _event)
+    {
+        if (popups.Count == 0 || _event.fadePanel == null)
+            return;
+
+        int top = popups.Count - 1;
+        popupCovers[top].Destroy();
+        popupCovers[top] = _event.fadePanel;
+        _event.fadePanel.transform.position = new Vector3(_event.position.x, _event.position.y, 0f);
+        RefreshPopupCovers();
+    }
+
+    public virtual void ProcessGameEvent(UIUnregisterPopupPanelEvent _event)
+    {
+        if (_event.panel == null)
+            return;
+        _event.panel.registeredPopup = false;
+        RemovePopup(_event.panel);
+        RefreshPopupCovers();
+    }
+
+    private void RemovePopup(InfoPanelBase _panel)
+    {
+        int index = popups.IndexOf(_panel);
+        if (index < 0)
+            return;
+        popupCovers[index].Destroy();
+        popups.RemoveAt(index);
+        popupCovers.RemoveAt(index);
+    }
+
+    /// <summary>
+    /// The covers of popups destroyed go with them; the newest popup's cover is put just behind
+    /// it, the others far behind everything.
+    /// </summary>
+    private void RefreshPopupCovers()
+    {
+        for (int i = popups.Count - 1; i >= 0; i--)
+        {
+            if (popups[i] == null)
+            {
+                popupCovers[i].Destroy();
+                popups.RemoveAt(i);
+                popupCovers.RemoveAt(i);
+            }
+        }
+        for (int i = 0; i < popups.Count; i++)
+        {
+            bool top = i == popups.Count - 1;
+            Vector3 position = popupCovers[i].transform.position;
+            popupCovers[i].Visible = top;
+            popupCovers[i].transform.position = new Vector3(position.x, position.y, top ? popups[i].transform.position.z + 0.5f : 100f);
+        }
+    }
+
+    /// <summary>
+    /// The item's details beside the kingdom, framed as the hero-setup panel frames them.
+    /// </summary>
+    public virtual void ProcessGameEvent(UIShowItemInfoPanelEvent _event)
+    {
+        HideItemInfo();
+        if (_event.item == null)
+            return;
+
+        itemInfoFrame = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(29707, 6.9333333f, 9.6f);
+        ItemInfoPanel itemInfo = ItemInfoPanel.CreateNew(_event.item, ItemInfoDisplayType.full, 5.5f, 6.2f, 6.2f);
+        itemInfoFrame.AddChild(itemInfo);
+        itemInfo.RefreshPanel();
+        itemInfo.transform.localPosition = new Vector3(0.7666667f, 3.0333333f, -0.1f);
+        itemInfoFrame.transform.position = new Vector3(0.3f, 5f, -12f);
+    }
+
+    public virtual void ProcessGameEvent(UIHideItemInfoPanelEvent _event)
+    {
+        HideItemInfo();
+    }
+
+    private void HideItemInfo()
+    {
+        if (itemInfoFrame != null)
+            itemInfoFrame.Destroy();
+        itemInfoFrame = null;
+    }
+
+    /// <summary>
+    /// The advisor's highlights while a race, then a class, then Play is chosen: each step lights
+    /// its buttons and puts out those of the step before.
+    /// </summary>
+    public virtual void ProcessGameEvent(UISetRaceButtonsGlowEvent _event)
+    {
+        SetGroupGlow(KingdomManager.kingdom.RaceGroup, true);
+    }
+
+    public virtual void ProcessGameEvent(UISetClassButtonsGlowEvent _event)
+    {
+        SetGroupGlow(KingdomManager.kingdom.RaceGroup, false);
+        SetGroupGlow(KingdomManager.kingdom.ClassGroup, true);
+    }
+
+    public virtual void ProcessGameEvent(UISetPlayButtonGlowEvent _event)
+    {
+        SetGroupGlow(KingdomManager.kingdom.ClassGroup, false);
+        KingdomManager.interfaceManager.PlayButton.SetGlow(true);
+    }
+
+    private void SetGroupGlow(ToggleButtonGroup _group, bool _glow)
+    {
+        for (int i = 0; i < _group.Count; i++)
+            _group.GetButton(i).SetGlow(_glow);
     }
 
     private void HideDungeonInfo()

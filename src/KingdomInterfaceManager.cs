@@ -58,6 +58,11 @@ public class KingdomInterfaceManager : MonoBehaviour
         get { return questInfoPanel; }
     }
 
+    public PaperTextButton PlayButton
+    {
+        get { return playButton; }
+    }
+
     public bool ShowingMap
     {
         get { return showingMap; }

@@ -140,7 +140,7 @@ public class StartupViewProfilePanel : InfoPanelBase
             this.profileLoadButton.ClearAllEvents();
             this.profileLoadButton.AddEvent(InputEventType.MouseRelease, typeof(LoadProfileEvent), new object[] { this.profileNameString });
             this.profileDeleteButton.ClearAllEvents();
-            this.profileDeleteButton.AddEvent(InputEventType.MouseRelease, typeof(DeleteProfileEvent), new object[] { this.profileNameString });
+            this.profileDeleteButton.AddEvent(InputEventType.MouseRelease, typeof(UIConfirmProfileDelete), new object[] { this.profileNameString });
 
             this.transform.position = new Vector3(13.333333f - this.profileBG.HalfWidth, 10f - this.profileBG.HalfHeight, -3f);
             this.profileStatus.Text = this.profileStatusString;

@@ -82,6 +82,8 @@ public class StartupTests
 		Press("AAView");
 		Assert.Equal(StartupScreenStates.profile_choose_view, StartupManager.CurrentState);
 		Press("Delete");
+		// The delete panel asks first; its own Delete deletes.
+		Press("Delete");
 		Engine.RunFrames(20);
 		Assert.False(File.Exists(Saves + "AAView.sav"));
 		Assert.False(Shows("AAView"));

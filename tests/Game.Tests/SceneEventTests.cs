@@ -1,0 +1,100 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Events of the startup, kingdom, dungeon and score scenes that a job raises and the scene takes.
+public class SceneEventTests
+{
+	static bool Glows(ButtonBase _button)
+	{
+		return _button.GetComponentInChildren<AnimParticlesMesh>() != null;
+	}
+
+	[Fact]
+	public void DeleteOnTheProfileViewAsksFirstAndCancelKeepsTheProfile()
+	{
+		StartupTests.CreateProfile("AADel");
+		StartupTests.Boot();
+		StartupTests.Press("Change profile");
+		StartupTests.Press("AADel");
+		StartupTests.Press("Delete");
+		Assert.Equal(StartupScreenStates.profile_delete, StartupManager.CurrentState);
+		Assert.True(StartupTests.Shows("Delete this profile? This | cannot be undone."));
+		Assert.True(File.Exists(StartupTests.Saves + "AADel.sav"));
+		StartupTests.Press("Cancel");
+		Engine.RunFrames(20);
+		Assert.True(File.Exists(StartupTests.Saves + "AADel.sav"));
+		Assert.True(StartupTests.Shows("AADel"));
+	}
+
+	[Fact]
+	public void AKingdomPopupBlocksTheClicksBeneathIt()
+	{
+		KingdomTests.KingdomWithDungeons("RSEPopup");
+		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		KingdomTests.Raise(new SetStateEvent(KingdomState.Building));
+		StartupTests.Press("Settings");
+		// The menu's Map button lies beside the settings, beneath their cover.
+		StartupTests.Press("Map");
+		Assert.Equal(KingdomState.Building, KingdomManager.kingdom.CurrentState);
+		StartupTests.Press("Close");
+		StartupTests.Press("Map");
+		Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
+	}
+
+	[Fact]
+	public void TheWitchShowsAPotionsDetailsOnHover()
+	{
+		KingdomTests.KingdomWithDungeons("RSEWitch");
+		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		KingdomTests.Raise(new BuildingSpawnEvent(typeof(Witch_lvl1)));
+		Engine.RunFrames(200);
+		KingdomTests.Raise(new SetKingdomGoldEvent(100));
+		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
+		KingdomTests.Raise(new SetStateEvent(KingdomState.Map));
+		KingdomTests.Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		KingdomTests.Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		KingdomTests.Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		StartupTests.Press("Preparation");
+		BuildingBase witch = KingdomManager.kingdom.GetBuilding(typeof(Witch_lvl1));
+		KingdomTests.Raise(new UIShowBuildingPanelEvent(witch));
+		// The potion's price is written at its button's corner; a right click closes the panel.
+		string[] at = GameHost.ScreenLines().First(_line => _line.StartsWith("10 @ ")).Substring(5).Split(',');
+		GameHost.Click(float.Parse(at[0]) + 5f, float.Parse(at[1]) + 5f, 0);
+		GameHost.Click(700f, 300f, 1);
+		Engine.RunFrames(10);
+		Assert.False(StartupTests.Shows("Restores health."));
+		// The potion taken shows on the hut, in its first slot.
+		PrepOverlayToggleButton slot = witch.BuildingButton.GetComponentInChildren<PrepOverlayToggleButton>();
+		Vector3 centre = Camera.main.WorldToScreenPoint(slot.transform.position + new Vector3(slot.Width / 2f, slot.Height / 2f, 0f));
+		GameHost.Execute("move " + centre.x + " " + centre.y);
+		Engine.RunFrames(5);
+		Assert.True(StartupTests.Shows("Health | Potion"));
+		Assert.True(StartupTests.Shows("Restores health."));
+		GameHost.Execute("move 700 300");
+		Engine.RunFrames(5);
+		Assert.False(StartupTests.Shows("Restores health."));
+	}
+
+	[Fact]
+	public void TheAdvisorLightsTheRaceTheClassAndThePlayButtonsInTurn()
+	{
+		KingdomTests.KingdomWithDungeons("RSEGlow");
+		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton);
+		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
+		GameHost.Click(choose.x, choose.y, 0);
+		Engine.RunFrames(10);
+		ButtonBase race = KingdomManager.kingdom.RaceGroup.GetButton(0);
+		ButtonBase fighter = KingdomManager.kingdom.ClassGroup.GetButton(0);
+		ButtonBase play = KingdomManager.interfaceManager.PlayButton;
+		Assert.True(Glows(race));
+		Assert.False(Glows(play));
+		KingdomTests.ClickOn(race);
+		Assert.True(Glows(fighter));
+		Assert.False(Glows(race) && race != fighter);
+		KingdomTests.ClickOn(fighter);
+		Assert.False(Glows(fighter));
+		Assert.True(Glows(play));
+	}
+}
