@@ -38,6 +38,20 @@ public class InterfaceHandler : MouseOverHandler
 		typeList.Add(typeof(InventoryRemoveItemEvent));
 		typeList.Add(typeof(InventoryUseItemEvent));
 		typeList.Add(typeof(UIChoosePotionEvent));
+		typeList.Add(typeof(UIadvanceSpeechBubbleEvent));
+	}
+
+	/// <summary>
+	/// A speech bubble of several messages goes on to its next one.
+	/// </summary>
+	public virtual void ProcessGameEvent(UIadvanceSpeechBubbleEvent _event)
+	{
+		if (_event.panel == null)
+		{
+			return;
+		}
+		_event.panel.messageIndex++;
+		_event.panel.RefreshPanel();
 	}
 
 	/// <summary>

@@ -94,7 +94,8 @@ public class MonsterKillStatPanel : InfoPanelBase
 	}
 
 	/// <summary>
-	/// Counts the gold shown up to the run's total over two seconds.
+	/// Counts the gold shown up to the run's total over two seconds: the score screen's handler
+	/// adds each step to the total text.
 	/// </summary>
 	public override void Update()
 	{
@@ -103,7 +104,11 @@ public class MonsterKillStatPanel : InfoPanelBase
 		{
 			return;
 		}
+		int shown = (int)shownGold;
 		shownGold = Mathf.Min(lootData.goldTotal, shownGold + Mathf.Max(1f, lootData.goldTotal / GOLD_COUNT_TIME) * Time.deltaTime);
-		totalGoldText.Text = ((int)shownGold).ToString();
+		if ((int)shownGold > shown)
+		{
+			EventManager.AddEvent(new UIIncreaseGoldTextValue(totalGoldText, (int)shownGold - shown));
+		}
 	}
 }

@@ -363,6 +363,7 @@ public class ScoreScreenManager : MonoBehaviour
         EventManager.AddHandler(new AnimationHandler());
         EventManager.AddHandler(new SoundHandler());
         EventManager.AddHandler(new DungeonSaveLoadHandler());
+        EventManager.AddHandler(new MusicHandler());
 
         // Queued at the end, so it runs after the events already waiting.
         EventManager.AddEventAtEndOfQueue(new UIHideLoadingPanelEvent());

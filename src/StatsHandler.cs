@@ -23,6 +23,11 @@ public class StatsHandler : GameEventHandler
         typeList.Add(typeof(BoonConsensusEvent));
         typeList.Add(typeof(ShopPickupEvent));
         typeList.Add(typeof(RecordGodBoonEvent));
+        typeList.Add(typeof(RecordTileWasteEvent));
+        typeList.Add(typeof(RecordAchieveHealthEvent));
+        typeList.Add(typeof(RecordAchieveManaEvent));
+        typeList.Add(typeof(RecordPlayerHealthEvent));
+        typeList.Add(typeof(AccoladeRemovedEvent));
     }
 
     public virtual void ProcessGameEvent(SaveStatEvent _event)
@@ -125,6 +130,32 @@ public class StatsHandler : GameEventHandler
         // The subcode holds both the god type and the event type, separated by "|", and relies on
         // the first-bar split above.
         EventManager.AddEvent(new SaveStatAccumulatorEvent("GodBoon", _event.god.GetType().ToString()+"|"+_event.GetType().ToString(), 1));
+    }
+
+    // The run's own records are kept per dungeon, as its wins and times are.
+    public virtual void ProcessGameEvent(RecordTileWasteEvent _event)
+    {
+        EventManager.AddEvent(new SaveStatAccumulatorEvent("TileWaste", InfoCarrier.GetInfoCarrier().Dungeon.ToString(), _event.wasteNum));
+    }
+
+    public virtual void ProcessGameEvent(RecordAchieveHealthEvent _event)
+    {
+        EventManager.AddEvent(new SaveStatAccumulatorEvent("AchieveHealth", InfoCarrier.GetInfoCarrier().Dungeon.ToString(), 1));
+    }
+
+    public virtual void ProcessGameEvent(RecordAchieveManaEvent _event)
+    {
+        EventManager.AddEvent(new SaveStatAccumulatorEvent("AchieveMana", InfoCarrier.GetInfoCarrier().Dungeon.ToString(), 1));
+    }
+
+    public virtual void ProcessGameEvent(RecordPlayerHealthEvent _event)
+    {
+        EventManager.AddEvent(new SaveStatAccumulatorEvent("PlayerHealth", InfoCarrier.GetInfoCarrier().Dungeon.ToString(), _event.healthChange));
+    }
+
+    public virtual void ProcessGameEvent(AccoladeRemovedEvent _event)
+    {
+        EventManager.AddEvent(new SaveStatAccumulatorEvent("AccoladeRemoved", _event.accoladeType.ToString(), 1));
     }
 
     public virtual void ProcessGameEvent(ShopPickupEvent _event)

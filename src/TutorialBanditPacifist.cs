@@ -6,8 +6,9 @@ public class TutorialBanditPacifist : EnemyBase
 		name = textManager.GetText( "EnemyName_TutorialBanditPacifist" );
 		spriteNumber = 5134;
 
-		// Peaceful, with nothing to say, until the tutorial selects it.
-		Effects.AddEffectInstance(typeof(PacifistEffect), new PacifistEffect(Effects, null));
+		// Peaceful until the tutorial selects it; a click on it before that asks the tutorial how
+		// to see its stats.
+		Effects.AddEffectInstance(typeof(PacifistEffect), new PacifistEffect(Effects, new Tutorial01BanditClickEvent()));
 	}
 
 	protected override void SetupLife ()

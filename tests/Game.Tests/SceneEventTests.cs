@@ -97,4 +97,43 @@ public class SceneEventTests
 		Assert.False(Glows(fighter));
 		Assert.True(Glows(play));
 	}
+
+	static int Record(string _key)
+	{
+		int value;
+		return InfoCarrier.GetInfoCarrier().StatsList.TryGetValue(_key, out value) ? value : 0;
+	}
+
+	[Fact]
+	public void TheRunRecordsTheBadgesLostTheHealthRegainedAndTheTilesWasted()
+	{
+		DungeonTests.NewRun("RSERecords");
+		string dungeon = typeof(TutorialDungeonLiveFire).ToString();
+		Assert.Equal(0, Record("PlayerHealth|" + dungeon));
+		// No vicious token was taken: its badge is lost from the start.
+		Assert.Equal(1, Record("AccoladeRemoved|ViciousAccolade"));
+		// A goblin's blows, then steps that reveal tiles and heal.
+		DungeonTests.Walk(9, 8, 8, 8, 8, 8, 9, 8, 9, 10);
+		Assert.True(DungeonTests.Player.Health > 4);
+		Assert.True(Record("PlayerHealth|" + dungeon) > 0);
+		Assert.False(InfoCarrier.GetInfoCarrier().StatsList.ContainsKey("TileWaste|" + dungeon));
+		ScoreTests.KillTheBoss();
+		Assert.True(InfoCarrier.GetInfoCarrier().StatsList.ContainsKey("TileWaste|" + dungeon));
+	}
+
+	[Fact]
+	public void TheClassicTutorialsPeacefulBanditAsksToBeLookedAtFirst()
+	{
+		DungeonTests.NewRun("RSEBandit");
+		DungeonTests.Enter(new TutorialDungeon01());
+		// Along the corridor past the goblin, down to the bandits' row; three bandits stand before
+		// the peaceful one.
+		DungeonTests.Walk(4, 10, 5, 10, 6, 10, 7, 10, 8, 10, 8, 10, 8, 10, 8, 10, 9, 10, 10, 10, 11, 10, 12, 10, 13, 10, 13, 9, 13, 8, 13, 7, 13, 6, 13, 5, 13, 4);
+		DungeonTests.Walk(12, 4, 11, 4, 10, 4);
+		Assert.False(GameManager.gridManager.CurrentGrid.IsEnemy(10, 4));
+		Assert.False(StartupTests.Shows("Tap a monster to see its stats."));
+		DungeonTests.Tile(9, 4);
+		Assert.True(StartupTests.Shows("Tap a monster to see its stats."));
+		Assert.True(GameManager.gridManager.CurrentGrid.GetEnemy(9, 4).IsAlive);
+	}
 }

@@ -45,7 +45,7 @@ public class ScoreTests
 	}
 
 	// The boss worn down to its last point of health, then struck by the hero.
-	static void KillTheBoss()
+	public static void KillTheBoss()
 	{
 		EnemyBase boss = Boss();
 		boss.TakeDamage(boss.Health - 1, false);
