@@ -3,8 +3,9 @@ using UnityEngine;
 
 /// <summary>
 /// The kingdom's panels and animations: building panels, dungeon and quest info, the layer art,
-/// confirmations, advisor hands and the menu's panels. While a building animation plays
-/// (WaitOnAnim) the popups that would cover it wait in queuedUIEvents.
+/// confirmations, advisor hands and highlights, popups' covers, item details and the menu's
+/// panels. While a building animation plays (WaitOnAnim) the popups that would cover it wait in
+/// queuedUIEvents.
 /// </summary>
 public class KingdomInterfaceHandler : GameEventHandler
 {
