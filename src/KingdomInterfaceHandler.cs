@@ -293,10 +293,7 @@ public class KingdomInterfaceHandler : GameEventHandler
 
     public virtual void ProcessGameEvent(UIShowSettingsEvent _event)
     {
-        // In front of the kingdom's buttons, as the profiles are.
-        SettingsPanel panel = SettingsPanel.CreateNew();
-        Vector3 position = panel.transform.position;
-        panel.transform.position = new Vector3(position.x, position.y, -7.5f);
+        SettingsPanel.CreateNew();
     }
 
     /// <summary>

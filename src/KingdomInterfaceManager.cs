@@ -113,8 +113,9 @@ public class KingdomInterfaceManager : MonoBehaviour
         settingsButton = AddMenuButton(textManager.GetText("Kingdom_menu_settings"), typeof(UIShowSettingsEvent));
         profileButton = AddMenuButton(textManager.GetText("Kingdom_menu_profiles"), typeof(UIShowProfilesEvent));
 
-        // The menu runs down the right edge of the screen.
-        Vector3 position = new Vector3(26.666666f - 4.6f, 18.4f, -4f);
+        // The menu runs down the right edge of the screen, behind the popups (the advisor's hands
+        // lie at -1), whose covers take the clicks meant for it.
+        Vector3 position = new Vector3(26.666666f - 4.6f, 18.4f, -0.9f);
         foreach (PaperTextButton button in menuButtons)
         {
             if (button == playButton)
@@ -123,7 +124,7 @@ public class KingdomInterfaceManager : MonoBehaviour
             position -= new Vector3(0f, button.Height + 0.15f, 0f);
         }
         // Play, and the choice of the dungeon whose details are shown, sit at the bottom right.
-        playButton.transform.position = new Vector3(26.666666f - 4.6f, 2.4f, -4f);
+        playButton.transform.position = new Vector3(26.666666f - 4.6f, 2.4f, -0.9f);
         chooseButton = PaperTextButton.CreateNew(4.4f, 1f, textManager.GetText("Kingdom_menu_chooseDungeon"), PaperTextButtonStyles.Black, "fonts/DDCalli_18");
         ShowChooseDungeon(null);
 
@@ -149,11 +150,11 @@ public class KingdomInterfaceManager : MonoBehaviour
         chooseButton.ClearAllEvents();
         if (_dungeon == null || _dungeon.Dungeon == null)
         {
-            chooseButton.transform.position = new Vector3(-100f, -100f, -4f);
+            chooseButton.transform.position = new Vector3(-100f, -100f, -0.9f);
             return;
         }
         chooseButton.AddEvent(InputEventType.MouseRelease, typeof(SetDungeonEvent), _dungeon.Dungeon, _dungeon.Name, false);
-        chooseButton.transform.position = new Vector3(26.666666f - 4.6f, 3.75f, -4f);
+        chooseButton.transform.position = new Vector3(26.666666f - 4.6f, 3.75f, -0.9f);
     }
 
     /// <summary>

@@ -32,6 +32,9 @@ public class SceneEventTests
 	public void AKingdomPopupBlocksTheClicksBeneathIt()
 	{
 		KingdomTests.KingdomWithDungeons("RSEPopup");
+		// The advisor's hands, asking for a dungeon, leave only the dungeons free.
+		StartupTests.Press("Kingdom");
+		Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
 		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
 		KingdomTests.Raise(new SetStateEvent(KingdomState.Building));
 		StartupTests.Press("Settings");
