@@ -60,6 +60,7 @@ public class ClickHandler : GameEventHandler
         if (grid == null || !grid.InBounds(_x, _y) || !grid.IsRevealed(_x, _y) || !grid.IsEnemy(_x, _y))
             return false;
         GameManager.interfaceManager.PanelStack.AddPanel(grid.GetEnemy(_x, _y).CreateInfoPanel(false), true);
+        EventManager.AddEvent(new SelectEnemyAtPosEvent(new GridPos(_x, _y)));
         return true;
     }
 
@@ -152,8 +153,6 @@ public class ClickHandler : GameEventHandler
             if (!GameManager.CanAttackEnemy(enemy))
                 return;
 
-            // A click on a monster also selects it, as the tutorials' signs say.
-            EventManager.AddEvent(new SelectEnemyAtPosEvent(new GridPos(_x, _y)));
             EventManager.AddEvent(new MoveEvent(destination.x, destination.y));
             if (enemy.Effects.CheckEffect(typeof(PacifistEffect)))
             {

@@ -48,10 +48,7 @@ public class DungeonButtonTests
 		DungeonTests.NewRun("RBEnemy");
 		DungeonTests.Tile(9, 8);
 		EnemyBase goblin = GameManager.gridManager.CurrentGrid.GetEnemy(8, 8);
-		GridLevel grid = GameManager.gridManager.CurrentGrid;
-		Vector3 screen = Camera.main.WorldToScreenPoint(grid.transform.position + new Vector3(8.5f, 8.5f, 0f));
-		GameHost.Click(screen.x, screen.y, 1);
-		Engine.RunFrames(10);
+		DungeonTests.Tile(8, 8, 1);
 		Assert.True(StartupTests.Shows("First strike"));
 		StartupTests.Press("Hit");
 		Assert.Equal(1, goblin.Health);

@@ -75,8 +75,9 @@ public class DungeonTests
 		Assert.Equal(_dungeon.GetType(), InfoCarrier.GetInfoCarrier().Dungeon);
 	}
 
-	// Taps the tutorial's speech bubbles away, then clicks the tile's centre.
-	internal static void Tile(int _x, int _y)
+	// Taps the tutorial's speech bubbles away, then clicks the tile's centre (the other mouse
+	// button selects the enemy there).
+	internal static void Tile(int _x, int _y, int _button = 0)
 	{
 		while (StartupTests.Shows("Tap to continue"))
 		{
@@ -84,7 +85,7 @@ public class DungeonTests
 		}
 		GridLevel grid = GameManager.gridManager.CurrentGrid;
 		Vector3 screen = Camera.main.WorldToScreenPoint(grid.transform.position + new Vector3(_x + 0.5f, _y + 0.5f, 0f));
-		GameHost.Click(screen.x, screen.y, 0);
+		GameHost.Click(screen.x, screen.y, _button);
 		Engine.RunFrames(10);
 	}
 

@@ -5,19 +5,6 @@ using Xunit;
 // The player's panel in the dungeon, read from the screen as a player reads it.
 public class PlayerPanelTests
 {
-	// The other mouse button on the tile's centre, which selects the enemy there.
-	static void SelectTile(int _x, int _y)
-	{
-		while (StartupTests.Shows("Tap to continue"))
-		{
-			StartupTests.Press("Tap to continue");
-		}
-		GridLevel grid = GameManager.gridManager.CurrentGrid;
-		Vector3 screen = Camera.main.WorldToScreenPoint(grid.transform.position + new Vector3(_x + 0.5f, _y + 0.5f, 0f));
-		GameHost.Click(screen.x, screen.y, 1);
-		Engine.RunFrames(10);
-	}
-
 	// The inventory slot that holds the item, by the tooltip the panel gives it.
 	static ButtonBase SlotOf(InventoryItem _item)
 	{
@@ -68,7 +55,7 @@ public class PlayerPanelTests
 		DungeonTests.NewRun("PPGlyph");
 		DungeonTests.Enter(new TutorialDungeon03());
 		DungeonTests.Walk(2, 8, 1, 8, 1, 7, 1, 6);
-		SelectTile(1, 5);
+		DungeonTests.Tile(1, 5, 1);
 		Assert.True(StartupTests.Shows("Hit"));
 		ShowTab(0);
 		KingdomTests.ClickOn(SlotOf(DungeonTests.Player.Inventory.GetItemByType(typeof(FireballGlyph))));
