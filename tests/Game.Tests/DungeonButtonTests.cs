@@ -58,38 +58,33 @@ public class DungeonButtonTests
 	[Fact]
 	public void WithTheRadialMenuEnabledAPressOnAnEnemyOpensTheRingWhoseSliceAttacks()
 	{
-		KingdomTests.KingdomWithDungeons("RBRadial");
+		KingdomTests.FirstProfile("RBRadial");
 		StartupTests.Press("Settings");
 		StartupTests.Press("Enabled");
 		StartupTests.Press("Close");
-		// A race and a class are chosen on the way, as for any dungeon.
-		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton);
-		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
-		GameHost.Click(choose.x, choose.y, 0);
-		Engine.RunFrames(10);
-		KingdomTests.ClickOn(KingdomManager.kingdom.RaceGroup.GetButton(0));
-		KingdomTests.ClickOn(KingdomManager.kingdom.ClassGroup.GetButton(0));
-		DungeonTests.Enter(new TutorialDungeon03());
-		DungeonTests.Walk(2, 8, 1, 8, 1, 7, 1, 6);
-		EnemyBase goo = GameManager.gridManager.CurrentGrid.GetEnemy(1, 5);
+		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01)).BuildingButton);
+		Engine.RunFrames(30);
+		DungeonTests.Walk(4, 10, 5, 10, 6, 10, 7, 10);
+		EnemyBase goblin = GameManager.gridManager.CurrentGrid.GetEnemy(8, 10);
+		int health = goblin.Health;
 		while (StartupTests.Shows("Tap to continue"))
 		{
 			StartupTests.Press("Tap to continue");
 		}
-		Vector3 centre = Camera.main.WorldToScreenPoint(GameManager.gridManager.CurrentGrid.transform.position + new Vector3(1.5f, 5.5f, 0f));
-		Vector3 slice = Camera.main.WorldToScreenPoint(GameManager.gridManager.CurrentGrid.transform.position + new Vector3(1.5f, 7.9f, 0f));
+		Vector3 centre = Camera.main.WorldToScreenPoint(GameManager.gridManager.CurrentGrid.transform.position + new Vector3(8.5f, 10.5f, 0f));
+		Vector3 slice = Camera.main.WorldToScreenPoint(GameManager.gridManager.CurrentGrid.transform.position + new Vector3(8.5f, 12.9f, 0f));
 		Input.SetMousePosition(centre.x, centre.y);
 		Engine.RunFrame();
 		Input.SetMouseButton(0, true);
 		Engine.RunFrames(2);
 		Assert.True(RadialSelectionPanel.Instance.IsOpen);
-		Assert.Equal(6, goo.Health);
+		Assert.Equal(health, goblin.Health);
 		Input.SetMousePosition(slice.x, slice.y);
 		Engine.RunFrames(2);
 		Input.SetMouseButton(0, false);
 		Engine.RunFrames(10);
 		Assert.False(RadialSelectionPanel.Instance.IsOpen);
-		Assert.True(goo.Health < 6);
+		Assert.True(goblin.Health < health);
 	}
 
 	[Fact]
