@@ -205,7 +205,7 @@ public class KingdomTests
 	[Fact]
 	public void TheCodexOpensOnItsContents()
 	{
-		KingdomWithDungeons("RKTCodex");
+		FirstProfile("RKTCodex");
 		StartupTests.Press("Codex");
 		Assert.True(StartupTests.Shows("Races"));
 		Assert.True(StartupTests.Shows("1/7"));
@@ -214,8 +214,9 @@ public class KingdomTests
 	[Fact]
 	public void SettingsOpenAndChangeTheCarrier()
 	{
-		KingdomWithDungeons("RKTSet");
+		FirstProfile("RKTSet");
 		StartupTests.Press("Settings");
+		Engine.RunFrames(30);
 		Assert.True(StartupTests.Shows("Visuals"));
 		StartupTests.Press("Bilinear");
 		Assert.Equal(FilterModeEnum.Bilinear, InfoCarrier.GetInfoCarrier().FilterMode);
@@ -227,8 +228,9 @@ public class KingdomTests
 	public void AnotherProfileIsChosenFromTheKingdom()
 	{
 		// Named to sort first in the profile list.
+		FirstProfile("RKTProf");
 		KingdomAfterTutorial("AARKOther");
-		KingdomWithDungeons("RKTProf");
+		PlayProfile("RKTProf");
 		StartupTests.Press("Profiles");
 		Engine.RunFrames(20);
 		Assert.True(StartupTests.Shows("Change profile"));
