@@ -7,7 +7,8 @@ using System.Collections.Generic;
 /// how many it holds. A slot's button raises the inventory events: InventoryBeginClickItemEvent on
 /// press, InventoryTryUseItemEvent on release, InventoryMouseOver/ExitItemEvent on hover, and for
 /// a drag InventoryDragItemEvent when the pointer leaves the pressed slot, then
-/// InventoryDragReleaseEvent or InventoryDragReleaseAbortedEvent when it is let go.
+/// InventoryDragReleaseEvent or InventoryDragReleaseAbortedEvent when it is let go. An item let go
+/// over the conversion spot is converted (PlayerConvertItemEvent with its conversion value).
 /// </summary>
 public class PlayerInventoryPanel : InfoPanelBase
 {
@@ -15,6 +16,7 @@ public class PlayerInventoryPanel : InfoPanelBase
 	protected List<SpriteBase> itemSprites = new List<SpriteBase>();
 	protected List<TextMeshBase> countTexts = new List<TextMeshBase>();
 	protected TextMeshBase titleText;
+	protected ButtonBase convertButton;
 
 	// Set by InterfaceHandler when the inventory changes; the panel redraws at the end of the frame.
 	protected bool needsRefresh;
@@ -55,6 +57,18 @@ public class PlayerInventoryPanel : InfoPanelBase
 		AddChild(titleText);
 		titleText.Text = textManager.GetText("UI_Inventory_Header");
 		titleText.transform.localPosition = new Vector3(0.4f, Height - 0.3f, -0.1f);
+
+		// The conversion spot, below the slots.
+		convertButton = ButtonBase.CreateNew(SLOT_SIZE * 2f, SLOT_SIZE, SpriteLoader.GetSpriteLoader().CreateBlankSprite(SLOT_SIZE * 2f, SLOT_SIZE, false));
+		convertButton.name = "ConvertSpot";
+		convertButton.PlaySounds = false;
+		convertButton.ToolTip = textManager.GetText("UI_Inventory_Convert_Tooltip");
+		AddChild(convertButton);
+		convertButton.transform.localPosition = new Vector3(Width - 0.4f - SLOT_SIZE * 2f, 0.4f, -0.1f);
+		TextMeshBase convertText = TextMeshBase.CreateNew("fonts/DDCalli_18", TextDefaultColor);
+		convertButton.AddChild(convertText);
+		convertText.Text = textManager.GetText("UI_Inventory_Convert");
+		convertText.transform.localPosition = new Vector3(0.2f, SLOT_SIZE - 0.4f, -0.2f);
 	}
 
 	/// <summary>
@@ -179,6 +193,17 @@ public class PlayerInventoryPanel : InfoPanelBase
 		}
 		else if (!Input.GetMouseButton(0))
 		{
+			// Let go over the conversion spot: an item with a conversion value (not negative) is
+			// given up for its points.
+			if (dragging && Input.GetMouseButtonUp(0) && convertButton.IsUnderMouse)
+			{
+				InventorySlot slot = GameManager.player.Inventory.GetSlot(pressedSlot);
+				if (slot != null && slot.Item != null && slot.Item.ConversionValue >= 0)
+				{
+					EventManager.AddEvent(new PlayerConvertItemEvent(GameManager.player, slot.Item, slot.Item.ConversionValue));
+				}
+				GameManager.interfaceManager.ItemDragIsHappening = false;
+			}
 			pressedSlot = -1;
 			dragging = false;
 		}
