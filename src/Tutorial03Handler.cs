@@ -258,7 +258,7 @@ public class Tutorial03Handler : GameEventHandler {
         }
 
         //Golem-draggable glyph.
-        if (_event.xGridPos == 2+2 && _event.yGridPos == 4+1 && GameManager.gridManager.CurrentGrid.IsEnemy(2 + 2, 4+1) && _event.regenPlayer)
+        if (_event.xGridPos == 2+2-1 && _event.yGridPos == 4+1 && GameManager.gridManager.CurrentGrid.IsEnemy(2 + 2-1, 4+1) && _event.regenPlayer)
         {
 
             // This assumes the fireball glyph is already in the inventory; a value of 100 enables

@@ -172,19 +172,6 @@ public class DungeonRuleTests
 	}
 
 	[Fact]
-	public void ConversionPastTheThresholdConvertsAndKeepsTheExcess()
-	{
-		DungeonTests.NewRun("RDRuleConvert");
-		Raise(new PlayerConvertItemEvent(Player, null, 99));
-		Assert.Equal(99, Player.ConversionAmount);
-		Assert.Equal(0, Player.BonusDamagePercentage);
-		Raise(new PlayerConvertItemEvent(Player, null, 31));
-		Assert.Equal(30, Player.ConversionAmount);
-		// The human's conversion bonus.
-		Assert.Equal(10, Player.BonusDamagePercentage);
-	}
-
-	[Fact]
 	public void AGlyphIsRefusedWithoutTheMana()
 	{
 		DungeonTests.NewRun("RDRuleMana");

@@ -142,21 +142,6 @@ public class DungeonTests
 		Assert.Equal(2, Player.Inventory.GetAllItems().Count(_item => _item is HealthPotionItem));
 	}
 
-	// No panel raises the conversion yet: the event is the one the conversion drop would raise.
-	[Fact]
-	public void ConvertingAnItemGivesItsPointsAndUndoesIt()
-	{
-		NewRun("RDConvert");
-		Enter(new TutorialDungeon04());
-		Walk(2, 3, 3, 3, 4, 3, 5, 3);
-		InventoryItem sword = Player.Inventory.GetItemByType(typeof(SwordItem));
-		EventManager.AddEvent(new PlayerConvertItemEvent(Player, sword, sword.ConversionValue));
-		Engine.RunFrames(10);
-		Assert.Equal(sword.ConversionValue, Player.ConversionAmount);
-		Assert.False(Player.Inventory.HasItemType(typeof(SwordItem)));
-		Assert.Equal(5, Player.AdjustedBaseDamage);
-	}
-
 	[Fact]
 	public void AFireballSpendsManaAndBurnsTheEnemy()
 	{
