@@ -633,19 +633,22 @@ public class BuildingBase
                 return;
             buildingPanel.Visible = true;
             buildingPanel.RefreshPanel();
-            return;
         }
-
-        if (buildingPanel.Visible && !_dontToggle)
+        else if (buildingPanel.Visible && !_dontToggle)
         {
             buildingPanel.Visible = false;
             buildingPanel.MoveOffScreen();
+            return;
         }
         else
         {
             buildingPanel.Visible = true;
             buildingPanel.RefreshPanel();
         }
+
+        // The panel of a building with lockers is the locker panel.
+        if (slots.Exists(_slot => _slot is LockerSlot))
+            EventManager.AddEvent(new LockerShowPanelEvent());
     }
 
     public virtual void ShowHelpPanel()

@@ -1,6 +1,6 @@
 /// <summary>
-/// The buttons of one building panel: its upgrade, and the puzzle lists of its sections. Made and
-/// removed with the panel.
+/// The buttons of one building panel: its upgrade, and the puzzle lists of its sections; and its
+/// refresh. Made and removed with the panel.
 /// </summary>
 public class BuildingPanelHandler : GameEventHandler
 {
@@ -12,6 +12,27 @@ public class BuildingPanelHandler : GameEventHandler
 		typeList.Add(typeof(UIBuildingUpgradeEvent));
 		typeList.Add(typeof(UISelectPuzzlePackEvent));
 		typeList.Add(typeof(UIShowPuzzleEvent));
+		typeList.Add(typeof(UIRefreshPanelEvent));
+		typeList.Add(typeof(LockerKillEvent));
+	}
+
+	/// <summary>
+	/// A locker emptied from the panel shows as such once the sales handler has done it.
+	/// </summary>
+	public virtual void ProcessGameEvent(LockerKillEvent _event)
+	{
+		if (panel.Visible)
+		{
+			EventManager.AddEventAtEndOfQueue(new UIRefreshPanelEvent(panel));
+		}
+	}
+
+	public virtual void ProcessGameEvent(UIRefreshPanelEvent _event)
+	{
+		if (_event.panel == panel)
+		{
+			panel.RefreshPanel();
+		}
 	}
 
 	/// <summary>

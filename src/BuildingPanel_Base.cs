@@ -1,10 +1,13 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// A building's panel in the kingdom: its name and description, the upgrade on offer (what it
 /// brings, its cost and a button to pay for it), the veto slots of buildings that deal in loot,
-/// and the building's own sections (panels). The close button and a right click close it.
+/// and the building's own sections (panels). The close button and a right click close it. A
+/// building with lockers shows them and the lockerable loot brought home: a loot item dragged onto
+/// a locker or a veto slot is offered to the sales handler.
 /// </summary>
 public class BuildingPanel_Base : InfoPanelBase
 {
@@ -21,6 +24,14 @@ public class BuildingPanel_Base : InfoPanelBase
 	protected TextMeshBase vetoText;
 	protected List<SpriteBase> upgradeSprites = new List<SpriteBase>();
 	protected List<SpriteBase> vetoSprites = new List<SpriteBase>();
+	protected TextMeshBase lockerText;
+	protected List<ButtonBase> lockerButtons = new List<ButtonBase>();
+	protected List<BuildingSlot> lockerSlots = new List<BuildingSlot>();
+	protected TextMeshBase lootText;
+	protected List<PrepOverlayButton> lootButtons = new List<PrepOverlayButton>();
+	protected List<InventoryItem> lootItems = new List<InventoryItem>();
+	// The loot button pressed and held, for a drag.
+	protected int draggedLoot = -1;
 
 	protected const float PANEL_WIDTH = 12f;
 	protected const float MARGIN = 0.5f;
@@ -76,6 +87,12 @@ public class BuildingPanel_Base : InfoPanelBase
 		vetoText = TextMeshBase.CreateNew("fonts/DDCalli_18", TextDefaultColor);
 		AddChild(vetoText);
 		vetoText.Width = PANEL_WIDTH - MARGIN * 2f;
+
+		lockerText = TextMeshBase.CreateNew("fonts/DDCalli_18", TextDefaultColor);
+		AddChild(lockerText);
+		lootText = TextMeshBase.CreateNew("fonts/DDCalli_18", TextDefaultColor);
+		AddChild(lootText);
+		lootText.Width = PANEL_WIDTH - MARGIN * 2f;
 
 		closeButton = PaperTextButton.CreateNew(3f, 1f, textManager.GetText("BuildingPanel_close"), 0, "fonts/DDCalli_18");
 		AddChild(closeButton);
@@ -139,6 +156,7 @@ public class BuildingPanel_Base : InfoPanelBase
 		{
 			System.Type vetoed = (vetoes && i < vetoItems.Count) ? vetoItems[i] : null;
 			SpriteBase sprite = null;
+			vetoButtons[i].ClearAllEvents();
 			if (vetoed != null)
 			{
 				InventoryItem item = (InventoryItem)InstanceBuilder.Build(vetoed);
@@ -146,6 +164,8 @@ public class BuildingPanel_Base : InfoPanelBase
 				vetoButtons[i].AddChild(sprite);
 				sprite.transform.localPosition = new Vector3(0.1f, 0.1f, -0.1f);
 				vetoButtons[i].ToolTip = item.Name;
+				// A click on a vetoed item asks before clearing the slot.
+				vetoButtons[i].AddEvent(InputEventType.MouseRelease, typeof(ConfirmChoiceEvent), textManager.GetText("Building_Veto_ClearConfirm"), typeof(VetoClearConfirmEvent), new object[] { i, this });
 			}
 			else
 			{
@@ -154,12 +174,93 @@ public class BuildingPanel_Base : InfoPanelBase
 			vetoSprites.Add(sprite);
 		}
 
+		RefreshLockers();
+
 		foreach (BuildingSubPanel_Base panel in panels)
 		{
 			panel.RefreshPanel();
 		}
 		Layout();
 		MoveToCenterOfScreen(-10f);
+	}
+
+	/// <summary>
+	/// One button per locker slot, showing its item; and one per lockerable loot item type, made
+	/// again only when the loot has changed (a button the sales handler disabled stays so).
+	/// </summary>
+	protected void RefreshLockers()
+	{
+		foreach (ButtonBase lockerButton in lockerButtons)
+		{
+			lockerButton.Destroy();
+		}
+		lockerButtons.Clear();
+		lockerSlots.Clear();
+		foreach (BuildingSlot slot in building.Slots)
+		{
+			if (slot is LockerSlot)
+			{
+				ButtonBase lockerButton = ButtonBase.CreateNew(ICON_SIZE, ICON_SIZE, SpriteLoader.GetSpriteLoader().CreateBlankSprite(ICON_SIZE, ICON_SIZE, false));
+				lockerButton.name = "Locker" + lockerButtons.Count;
+				lockerButton.PlaySounds = false;
+				AddChild(lockerButton);
+				if (slot.Item != null)
+				{
+					SpriteBase sprite = slot.Item.CreateSprite(ICON_SIZE - 0.2f, ICON_SIZE - 0.2f);
+					lockerButton.AddChild(sprite);
+					sprite.transform.localPosition = new Vector3(0.1f, 0.1f, -0.1f);
+				}
+				lockerButton.ToolTip = slot.ListText + "\n" + slot.ToolTip;
+				// A click on a filled locker asks before taking its item out; a lost item can be
+				// bought back.
+				if (slot is LockerSlot_reclaim)
+				{
+					if (KingdomManager.kingdom.Gold >= slot.Cost)
+						lockerButton.AddEvent(InputEventType.MouseRelease, typeof(ConfirmChoiceEvent), string.Format(textManager.GetText("AdventurersGuild_Locker_Reclaim"), slot.Cost), typeof(ReclaimLockerEvent), new object[] { slot.Item.GetType(), slot.Cost });
+				}
+				else if (slot.Item != null)
+				{
+					lockerButton.AddEvent(InputEventType.MouseRelease, typeof(ConfirmChoiceEvent), textManager.GetText("AdventurersGuild_Locker_RemoveConfirm"), typeof(LockerKillEvent), new object[] { slot.Item.GetType() });
+				}
+				lockerButtons.Add(lockerButton);
+				lockerSlots.Add(slot);
+			}
+		}
+		lockerText.Text = (lockerSlots.Count > 0) ? textManager.GetText("AdventurersGuild_Locker_Meta") : string.Empty;
+
+		List<InventoryItem> loot = new List<InventoryItem>();
+		List<System.Type> types = new List<System.Type>();
+		if (lockerSlots.Count > 0 && InfoCarrier.GetInfoCarrier().LootData.loot != null)
+		{
+			foreach (InventoryItem item in InfoCarrier.GetInfoCarrier().LootData.loot)
+			{
+				if ((item.ItemType & InventoryItemType.Lockerable) == InventoryItemType.Lockerable && !types.Contains(item.GetType()))
+				{
+					types.Add(item.GetType());
+					loot.Add(item);
+				}
+			}
+		}
+		if (loot.SequenceEqual(lootItems))
+		{
+			return;
+		}
+		foreach (PrepOverlayButton lootButton in lootButtons)
+		{
+			lootButton.Destroy();
+		}
+		lootButtons.Clear();
+		lootItems = loot;
+		foreach (InventoryItem item in lootItems)
+		{
+			PrepOverlayButton lootButton = PrepOverlayButton.CreateNew(PrepType.Prep);
+			lootButton.name = "Loot" + lootButtons.Count;
+			AddChild(lootButton);
+			lootButton.OverlayIcon = item.CreateSprite(ICON_SIZE, ICON_SIZE);
+			lootButton.ToolTip = item.Name + "\n" + item.Description;
+			lootButtons.Add(lootButton);
+		}
+		lootText.Text = (lootItems.Count > 0) ? textManager.GetText("AdventurersGuild_Locker_Loot") : string.Empty;
 	}
 
 	/// <summary>
@@ -214,6 +315,27 @@ public class BuildingPanel_Base : InfoPanelBase
 			}
 		}
 
+		if (lockerSlots.Count > 0)
+		{
+			places.Add(Place(lockerText, MARGIN, y, -0.1f));
+			y -= lockerText.Height + 0.2f;
+			for (int i = 0; i < lockerButtons.Count; i++)
+			{
+				places.Add(Place(lockerButtons[i], MARGIN + i * (ICON_SIZE + 0.2f), y - ICON_SIZE, -0.2f));
+			}
+			y -= ICON_SIZE + 0.4f;
+		}
+		if (lootButtons.Count > 0)
+		{
+			places.Add(Place(lootText, MARGIN, y, -0.1f));
+			y -= lootText.Height + 0.2f;
+			for (int i = 0; i < lootButtons.Count; i++)
+			{
+				places.Add(Place(lootButtons[i], MARGIN + i * (lootButtons[i].Width + 0.2f), y - lootButtons[i].Height, -0.2f));
+			}
+			y -= lootButtons[0].Height + 0.4f;
+		}
+
 		foreach (BuildingSubPanel_Base panel in panels)
 		{
 			places.Add(Place(panel, MARGIN, y, -0.1f));
@@ -238,7 +360,8 @@ public class BuildingPanel_Base : InfoPanelBase
 	}
 
 	/// <summary>
-	/// A loot item dragged onto a veto slot; the sales handler takes it from there.
+	/// A loot item held and dragged: the sales handler moves its icon with the pointer, and takes
+	/// it when it is let go over a locker or a veto slot.
 	/// </summary>
 	public override void Update()
 	{
@@ -247,8 +370,31 @@ public class BuildingPanel_Base : InfoPanelBase
 		{
 			EventManager.AddEvent(new UIClosePanelEvent(this));
 		}
-		if (Input.GetMouseButtonUp(0))
+		if (Input.GetMouseButtonDown(0))
 		{
+			draggedLoot = -1;
+			for (int i = 0; i < lootButtons.Count; i++)
+			{
+				if (lootButtons[i].ButtonEnabled && lootButtons[i].IsUnderMouse)
+				{
+					draggedLoot = i;
+				}
+			}
+		}
+		else if (draggedLoot >= 0 && draggedLoot < lootButtons.Count && Input.GetMouseButton(0))
+		{
+			EventManager.AddEvent(new DragLockerableItemEvent(lootItems[draggedLoot], lootButtons[draggedLoot]));
+		}
+		if (Input.GetMouseButtonUp(0) && draggedLoot >= 0)
+		{
+			draggedLoot = -1;
+			for (int i = 0; i < lockerButtons.Count; i++)
+			{
+				if (lockerButtons[i].IsUnderMouse)
+				{
+					EventManager.AddEvent(new DragSlotReleaseEvent(building, lockerSlots[i], this));
+				}
+			}
 			foreach (ButtonBase vetoButton in vetoButtons)
 			{
 				if (vetoButton.IsUnderMouse)

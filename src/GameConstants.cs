@@ -5,7 +5,8 @@ public static class GameConstants
 {
     public static class ItemType
     {
-        // Kingdom resources brought out of a dungeon; no dungeon item carries the flag.
-        public const InventoryItemType RESOURCE = InventoryItemType.Resource;
+        // Items brought out of a dungeon that the kingdom keeps: those the lockers take (the
+        // locker tutorial starts on them).
+        public const InventoryItemType RESOURCE = InventoryItemType.Lockerable;
     }
 }

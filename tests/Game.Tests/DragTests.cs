@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -12,13 +13,18 @@ public class DragTests
 		return Camera.main.WorldToScreenPoint(button.transform.position + new Vector3(button.Width / 2f, button.Height / 2f, 0f));
 	}
 
+	static void DragButton(string _from, string _to)
+	{
+		Vector3 from = Centre(_from);
+		Vector3 to = Centre(_to);
+		GameHost.Drag(from.x, from.y, to.x, to.y);
+		Engine.RunFrames(30);
+	}
+
 	// Drags the item's inventory slot onto the conversion spot.
 	static void DragToConvert(InventoryItem _item)
 	{
-		Vector3 from = Centre("InventorySlot" + DungeonTests.Player.Inventory.GetItemSlot(_item).slotNumber);
-		Vector3 to = Centre("ConvertSpot");
-		GameHost.Drag(from.x, from.y, to.x, to.y);
-		Engine.RunFrames(10);
+		DragButton("InventorySlot" + DungeonTests.Player.Inventory.GetItemSlot(_item).slotNumber, "ConvertSpot");
 	}
 
 	[Fact]
@@ -60,5 +66,54 @@ public class DragTests
 		int health = golem.Health;
 		DungeonTests.Tile(3, 5);
 		Assert.True(golem.Health < health);
+	}
+
+	// The guild's second level opens its lockers; the last run brought home a sword (and a potion,
+	// which no locker takes). The guild's panel shows the lockers and the loot; the locker tutorial
+	// waits for it, then for the drop.
+	[Fact]
+	public void ALootItemDraggedIntoALockerIsOfferedInTheNextRunsPreparations()
+	{
+		KingdomTests.KingdomWithDungeons("RKDLocker");
+		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		KingdomTests.Raise(new SetKingdomGoldEvent(1500));
+		KingdomTests.Raise(new AllowBuildingUpgradeEvent(typeof(AdventurersGuild_lvl1)));
+		InfoCarrier.GetInfoCarrier().LootData = new LootData { loot = new List<InventoryItem> { new SwordItem(), new HealthPotionItem() } };
+		KingdomTests.Raise(new UIBuildingUpgradeEvent(KingdomManager.kingdom.GetBuilding(typeof(AdventurersGuild_lvl1))));
+		Engine.RunFrames(200);
+		BuildingBase guild = KingdomManager.kingdom.GetBuilding(typeof(AdventurersGuild_lvl2));
+		// The new level's toasts.
+		while (StartupTests.Shows("Continue"))
+		{
+			StartupTests.Press("Continue");
+		}
+		StartupTests.Press("Kingdom");
+		Assert.True(StartupTests.Shows("You brought back a resource. Put | it in the locker to keep it."));
+		// What the guild's button raises (the ruins' layer lies over it).
+		KingdomTests.Raise(new UIShowBuildingPanelEvent(guild));
+		Assert.True(StartupTests.Shows("Drag the item from your loot | into the locker."));
+		Assert.Null(GameObject.Find("Loot1"));
+		DragButton("Loot0", "Locker1");
+		Assert.IsType<SwordItem>(guild.Slots[1].Item);
+		Assert.Equal(500 - new SwordItem().Value / 2, KingdomManager.kingdom.Gold);
+		Assert.DoesNotContain(InfoCarrier.GetInfoCarrier().LootData.loot, _item => _item is SwordItem);
+		StartupTests.Press("Tap to continue");
+		Assert.Contains(typeof(AdvisorTutLockerQuest), KingdomManager.questManager.CompleteQuests);
+
+		// The next run: the sword's locker is among the guild's preparations and goes into the run.
+		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
+		KingdomTests.Raise(new SetStateEvent(KingdomState.Map));
+		KingdomTests.Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		KingdomTests.Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		KingdomTests.Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		StartupTests.Press("Preparation");
+		string[] at = GameHost.ScreenLines().First(_line => _line.StartsWith(guild.Slots[1].Cost + " @ ")).Split('@')[1].Split(',');
+		GameHost.Click(float.Parse(at[0]) + 5f, float.Parse(at[1]) + 5f, 0);
+		Engine.RunFrames(10);
+		Assert.Same(guild.Slots[1], guild.CurrentPrep);
+		StartupTests.Press("Play");
+		Engine.RunFrames(30);
+		Assert.Equal("GameplayScene", Application.loadedLevelName);
+		Assert.True(DungeonTests.Player.Inventory.HasItemType(typeof(SwordItem)));
 	}
 }

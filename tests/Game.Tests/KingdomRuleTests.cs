@@ -125,39 +125,6 @@ public class KingdomRuleTests
 	}
 
 	[Fact]
-	public void ALockerCostsHalfTheItemsValue()
-	{
-		KingdomTests.KingdomAfterTutorial("RKRLock");
-		// Lockers open with the guild's second level.
-		Raise(new SetKingdomGoldEvent(150));
-		Raise(new UIBuildingUpgradeEvent(ShowPanel(Building<AdventurersGuild_lvl0>())));
-		// Panels wait for the building's animation.
-		Engine.RunFrames(200);
-		Raise(new SetKingdomGoldEvent(1000));
-		Raise(new AllowBuildingUpgradeEvent(typeof(AdventurersGuild_lvl1)));
-		Raise(new UIBuildingUpgradeEvent(ShowPanel(Building<AdventurersGuild_lvl1>())));
-		Engine.RunFrames(200);
-		AdventurersGuild_lvl2 guild = Building<AdventurersGuild_lvl2>();
-		ShowPanel(guild);
-		Raise(new SetKingdomGoldEvent(500));
-		int locker = guild.Slots.FindIndex(_s => _s is LockerSlot);
-		Assert.True(locker >= 0);
-		InventoryItem item = new HealthPotionItem();
-		Raise(new DragLockerableItemEvent(item, PrepOverlayButton.CreateNew(PrepType.Prep)));
-		Raise(new RealeaseOnLockerEvent(locker, guild.BuildingPanel, null));
-		Assert.Equal(500 - item.Value / 2, KingdomManager.kingdom.Gold);
-		Assert.IsType<HealthPotionItem>(guild.Slots[locker].Item);
-	}
-
-	// Opens the building's panel (the building button toggles it), unless the advisor opened it.
-	static BuildingBase ShowPanel(BuildingBase _building)
-	{
-		if (_building.BuildingPanel == null || !_building.BuildingPanel.Visible)
-			Raise(new UIShowBuildingPanelEvent(_building));
-		return _building;
-	}
-
-	[Fact]
 	public void ASaveGoesThroughTheGamesSerializerAndComesBackTheSame()
 	{
 		KingdomTests.KingdomAfterTutorial("RKRXml");
