@@ -1,6 +1,5 @@
 /// <summary>
-/// Preparation: the alchemist's translocation seal. No seal item of this kind is made by the game,
-/// so the slot carries its name and icon but puts nothing in the inventory.
+/// Preparation: the alchemist's translocation seal, carried into the run.
 /// </summary>
 public class Alchemist_TranslocationSeal : BuildingSlot
 {
@@ -10,6 +9,7 @@ public class Alchemist_TranslocationSeal : BuildingSlot
         listText = TextManager.Text("Alchemist_TranslocationSeal_Name");
         toolTip = TextManager.Text("Alchemist_TranslocationSeal_ToolTip");
         spriteNumber = (int)SpriteNumberBase.ITEM_SHEET3 + 14;
+        item = new TranslocationSealItem();
         cost = 100;
     }
 }

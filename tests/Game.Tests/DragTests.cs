@@ -116,4 +116,41 @@ public class DragTests
 		Assert.Equal("GameplayScene", Application.loadedLevelName);
 		Assert.True(DungeonTests.Player.Inventory.HasItemType(typeof(SwordItem)));
 	}
+
+	// The alchemist's translocation seal, prepared for a run, is carried in and armed by a click
+	// on its slot.
+	[Fact]
+	public void TheTranslocationSealIsTakenIntoTheRunAndArmed()
+	{
+		KingdomTests.KingdomWithDungeons("RKDSeal");
+		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		KingdomTests.Raise(new BuildingSpawnEvent(typeof(Alchemist_lvl2)));
+		Engine.RunFrames(200);
+		KingdomTests.Raise(new SetKingdomGoldEvent(500));
+		BuildingBase alchemist = KingdomManager.kingdom.GetBuilding(typeof(Alchemist_lvl2));
+		BuildingSlot seal = alchemist.Slots.First(_slot => _slot is Alchemist_TranslocationSeal);
+		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
+		KingdomTests.Raise(new SetStateEvent(KingdomState.Map));
+		KingdomTests.Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		KingdomTests.Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		KingdomTests.Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		StartupTests.Press("Preparation");
+		foreach (string line in GameHost.ScreenLines().Where(_line => _line.StartsWith(seal.Cost + " @ ")))
+		{
+			string[] at = line.Split('@')[1].Split(',');
+			GameHost.Click(float.Parse(at[0]) + 5f, float.Parse(at[1]) + 5f, 0);
+			Engine.RunFrames(10);
+			if (alchemist.CurrentPrep == seal)
+				break;
+		}
+		Assert.Same(seal, alchemist.CurrentPrep);
+		StartupTests.Press("Play");
+		Engine.RunFrames(30);
+		Assert.Equal("GameplayScene", Application.loadedLevelName);
+		InventoryItem item = DungeonTests.Player.Inventory.GetItemByType(typeof(TranslocationSealItem));
+		Vector3 slot = Centre("InventorySlot" + DungeonTests.Player.Inventory.GetItemSlot(item).slotNumber);
+		GameHost.Click(slot.x, slot.y, 0);
+		Engine.RunFrames(10);
+		Assert.NotNull(EventManager.GetHandlerByType(typeof(TranslocationSealClickHandler)));
+	}
 }
