@@ -18,7 +18,7 @@ public class DragTests
 		Vector3 from = Centre(_from);
 		Vector3 to = Centre(_to);
 		GameHost.Drag(from.x, from.y, to.x, to.y);
-		Engine.RunFrames(30);
+		Engine.RunFrames(10);
 	}
 
 	// Drags the item's inventory slot onto the conversion spot.
