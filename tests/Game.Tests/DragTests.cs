@@ -99,6 +99,13 @@ public class DragTests
 		Assert.DoesNotContain(InfoCarrier.GetInfoCarrier().LootData.loot, _item => _item is SwordItem);
 		StartupTests.Press("Tap to continue");
 		Assert.Contains(typeof(AdvisorTutLockerQuest), KingdomManager.questManager.CompleteQuests);
+		// A click on the spoon's locker asks, then takes it out: it can be reclaimed for gold.
+		Vector3 spoon = Centre("Locker0");
+		GameHost.Click(spoon.x, spoon.y, 0);
+		Engine.RunFrames(10);
+		StartupTests.Press("Yes");
+		Assert.IsType<LockerSlot_reclaim>(guild.Slots[0]);
+		Assert.IsType<SpoonItem>(guild.Slots[0].Item);
 
 		// The next run: the sword's locker is among the guild's preparations and goes into the run.
 		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
