@@ -1,0 +1,113 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The dungeon's buttons and the radio groups, from a new profile and what the player presses.
+public class DungeonButtonTests
+{
+	[Fact]
+	public void ReadingASignpostShowsItsText()
+	{
+		DungeonTests.NewRun("RBSign");
+		DungeonTests.Enter(new TutorialDungeon03());
+		DungeonTests.Walk(2, 8, 1, 8);
+		Assert.False(GameHost.ScreenLines().Any(_line => _line.StartsWith("Glyphs are spells")));
+		StartupTests.Press("Read");
+		Assert.True(GameHost.ScreenLines().Any(_line => _line.StartsWith("Glyphs are spells")), string.Join("\n", GameHost.ScreenLines()));
+	}
+
+	// One race stands at the start, so the radio group is shown by the dungeons on the map.
+	[Fact]
+	public void ChoosingADungeonSwitchesTheOtherDungeonOff()
+	{
+		KingdomTests.KingdomWithDungeons("RBRadio");
+		ToggleButton first = (ToggleButton)KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton;
+		ToggleButton second = (ToggleButton)KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01)).BuildingButton;
+		KingdomTests.ClickOn(first);
+		Assert.True(first.ToggledOn);
+		KingdomTests.ClickOn(second);
+		Assert.True(second.ToggledOn);
+		Assert.False(first.ToggledOn);
+	}
+
+	[Fact]
+	public void CompareInAShopListsWhatThePlayerCarriesOfItsKind()
+	{
+		DungeonTests.NewRun("RBCompare");
+		DungeonTests.Enter(new TutorialDungeon04());
+		DungeonTests.Walk(2, 3, 3, 3, 4, 3, 5, 3);
+		EventManager.AddEvent(new ShopSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(4, 3), typeof(ShieldItem)));
+		DungeonTests.Tile(4, 3);
+		StartupTests.Press("Compare");
+		Assert.True(StartupTests.Shows("You carry: | Sword: A plain sword."), string.Join("\n", GameHost.ScreenLines()));
+	}
+
+	[Fact]
+	public void TheSelectedEnemysActionButtonAttacks()
+	{
+		DungeonTests.NewRun("RBEnemy");
+		DungeonTests.Tile(9, 8);
+		EnemyBase goblin = GameManager.gridManager.CurrentGrid.GetEnemy(8, 8);
+		GridLevel grid = GameManager.gridManager.CurrentGrid;
+		Vector3 screen = Camera.main.WorldToScreenPoint(grid.transform.position + new Vector3(8.5f, 8.5f, 0f));
+		GameHost.Click(screen.x, screen.y, 1);
+		Engine.RunFrames(10);
+		Assert.True(StartupTests.Shows("First strike"));
+		StartupTests.Press("Hit");
+		Assert.Equal(1, goblin.Health);
+		Assert.Equal(7, DungeonTests.Player.Health);
+	}
+
+	[Fact]
+	public void WithTheRadialMenuEnabledAPressOnAnEnemyOpensTheRingWhoseSliceAttacks()
+	{
+		KingdomTests.KingdomWithDungeons("RBRadial");
+		StartupTests.Press("Settings");
+		StartupTests.Press("Enabled");
+		StartupTests.Press("Close");
+		// A race and a class are chosen on the way, as for any dungeon.
+		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton);
+		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
+		GameHost.Click(choose.x, choose.y, 0);
+		Engine.RunFrames(10);
+		KingdomTests.ClickOn(KingdomManager.kingdom.RaceGroup.GetButton(0));
+		KingdomTests.ClickOn(KingdomManager.kingdom.ClassGroup.GetButton(0));
+		DungeonTests.Enter(new TutorialDungeon03());
+		DungeonTests.Walk(2, 8, 1, 8, 1, 7, 1, 6);
+		EnemyBase goo = GameManager.gridManager.CurrentGrid.GetEnemy(1, 5);
+		while (StartupTests.Shows("Tap to continue"))
+		{
+			StartupTests.Press("Tap to continue");
+		}
+		Vector3 centre = Camera.main.WorldToScreenPoint(GameManager.gridManager.CurrentGrid.transform.position + new Vector3(1.5f, 5.5f, 0f));
+		Vector3 slice = Camera.main.WorldToScreenPoint(GameManager.gridManager.CurrentGrid.transform.position + new Vector3(1.5f, 7.9f, 0f));
+		Input.SetMousePosition(centre.x, centre.y);
+		Engine.RunFrame();
+		Input.SetMouseButton(0, true);
+		Engine.RunFrames(2);
+		Assert.True(RadialSelectionPanel.Instance.IsOpen);
+		Assert.Equal(6, goo.Health);
+		Input.SetMousePosition(slice.x, slice.y);
+		Engine.RunFrames(2);
+		Input.SetMouseButton(0, false);
+		Engine.RunFrames(10);
+		Assert.False(RadialSelectionPanel.Instance.IsOpen);
+		Assert.True(goo.Health < 6);
+	}
+
+	[Fact]
+	public void AfterWorshipAtAnAltarTheGodMenuAndThePietyLogOpen()
+	{
+		DungeonTests.NewRun("RBGod");
+		EventManager.AddEvent(new AltarSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(9, 10), typeof(GodTaurog)));
+		DungeonTests.Tile(9, 10);
+		StartupTests.Press("Worship");
+		DungeonTests.PressButton("Worship");
+		StartupTests.Press("Worship");
+		Assert.True(StartupTests.Shows("Taurog's Blade"));
+		Assert.Equal(1, GameHost.ScreenLines().Count(_line => _line.StartsWith("Piety @")));
+		StartupTests.Press("Piety");
+		Assert.Equal(2, GameHost.ScreenLines().Count(_line => _line.StartsWith("Piety @")));
+		Assert.Equal(2, GameHost.ScreenLines().Count(_line => _line.StartsWith("Taurog @")));
+	}
+}
