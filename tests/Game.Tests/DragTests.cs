@@ -48,7 +48,7 @@ public class DragTests
 	{
 		DungeonTests.NewRun("RDDGolem");
 		DungeonTests.Enter(new TutorialDungeon03());
-		DungeonTests.Walk(2, 8, 1, 8, 1, 7, 1, 6, 1, 5, 1, 5, 1, 4, 1, 4, 1, 4, 1, 3, 2, 3, 2, 3, 2, 3, 3, 3);
+		DungeonTests.Walk(1, 8, 1, 7, 1, 6, 1, 5, 1, 5, 1, 4, 1, 4, 1, 4, 1, 3, 2, 3, 2, 3, 2, 3, 3, 3);
 		DungeonTests.PressButton("Take\nstairs");
 		// The treasure room's five heaps of gold, then back up the stairs.
 		DungeonTests.Walk(7, 4, 7, 5, 7, 6, 7, 7, 7, 8, 7, 9, 7, 10, 7, 11, 7, 12, 6, 12, 6, 11, 7, 11, 8, 11, 8, 10, 8, 9, 8, 8, 8, 7, 8, 6, 8, 5, 8, 4, 7, 3, 7, 3);
