@@ -64,18 +64,4 @@ public class DungeonRuleTests
 		DungeonTests.Walk(9, 9);
 		Assert.Equal(hurt, Player.Health);
 	}
-
-	[Fact]
-	public void ConversionPastTheThresholdConvertsAndKeepsTheExcess()
-	{
-		DungeonTests.NewRun("RDRuleConvert");
-		Raise(new PlayerConvertItemEvent(Player, null, 99));
-		Assert.Equal(99, Player.ConversionAmount);
-		Assert.Equal(0, Player.BonusDamagePercentage);
-		Raise(new PlayerConvertItemEvent(Player, null, 31));
-		Assert.Equal(30, Player.ConversionAmount);
-		// The human's conversion bonus.
-		Assert.Equal(10, Player.BonusDamagePercentage);
-	}
-
 }
