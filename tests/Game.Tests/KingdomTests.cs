@@ -208,7 +208,7 @@ public class KingdomTests
 		FirstProfile("RKTCodex");
 		StartupTests.Press("Codex");
 		Assert.True(StartupTests.Shows("Races"));
-		Assert.True(StartupTests.Shows("1/7"));
+		Assert.True(StartupTests.Shows("0/7"));
 	}
 
 	[Fact]
