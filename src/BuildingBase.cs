@@ -281,6 +281,8 @@ public class BuildingBase
             {
                 buildingButton = layerButton;
                 buildingButton.name = "BuildingLayerButton_" + layerButtonName;
+                buildingButton.collider.enabled = true;
+                buildingButton.Visible = true;
 
                 // A layer without art of its own sits at the panel's corner: the building is put
                 // at its overlay point instead, with its name on it.
@@ -606,9 +608,15 @@ public class BuildingBase
             ToggleButton toggle = buildingButton as ToggleButton;
             if (toggle != null && KingdomManager.KingdomExists)
                 KingdomManager.kingdom.BuildingGroup.RemoveButton(toggle);
-            // Layer art stays with the panel; a building of its own button takes it away.
+            // Layer art stays with the panel, hidden and out of the clicks until a building takes
+            // it again; a building of its own button takes it away.
             if (layerButtonName == null)
                 buildingButton.Destroy();
+            else
+            {
+                buildingButton.collider.enabled = false;
+                buildingButton.Visible = false;
+            }
         }
     }
 
