@@ -46,8 +46,7 @@ public class DragTests
 	[Fact]
 	public void TheThirdTutorialsGolemFightsOnlyAfterAConversion()
 	{
-		DungeonTests.NewRun("RDDGolem");
-		DungeonTests.Enter(new TutorialDungeon03());
+		KingdomTests.BasicTutorial("RDDGolem", 3);
 		DungeonTests.Walk(1, 8, 1, 7, 1, 6, 1, 5, 1, 5, 1, 4, 1, 4, 1, 4, 1, 3, 2, 3, 2, 3, 2, 3, 3, 3);
 		DungeonTests.PressButton("Take\nstairs");
 		// The treasure room's five heaps of gold, then back up the stairs.

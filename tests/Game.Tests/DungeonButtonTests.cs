@@ -8,8 +8,7 @@ public class DungeonButtonTests
 	[Fact]
 	public void ReadingASignpostShowsItsText()
 	{
-		DungeonTests.NewRun("RBSign");
-		DungeonTests.Enter(new TutorialDungeon03());
+		KingdomTests.BasicTutorial("RBSign", 3);
 		DungeonTests.Walk(2, 8, 1, 8);
 		Assert.False(GameHost.ScreenLines().Any(_line => _line.StartsWith("Glyphs are spells")));
 		StartupTests.Press("Read");

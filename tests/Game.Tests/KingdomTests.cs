@@ -100,6 +100,54 @@ public class KingdomTests
 		Engine.RunFrames(30);
 	}
 
+	// The basic tutorial's first level up to the sleeping goat: the goblin, the bandits (the last one
+	// talks until the other mouse button selects it), the Meat Man once levelled up.
+	internal static void FirstTutorialToTheGoat()
+	{
+		DungeonTests.Walk(4, 10, 5, 10, 6, 10, 7, 10, 8, 10, 8, 10, 8, 10, 8, 10);
+		DungeonTests.Walk(9, 10, 10, 10, 11, 10, 12, 10, 13, 10, 13, 11);
+		DungeonTests.Walk(13, 9, 13, 8, 13, 7, 13, 6, 13, 5, 12, 4, 12, 4, 12, 4, 12, 4);
+		DungeonTests.Walk(11, 4, 11, 4, 11, 4, 11, 4, 10, 4, 10, 4, 10, 4, 10, 4);
+		DungeonTests.Tile(9, 4, 1);
+		DungeonTests.Walk(9, 4, 9, 4, 9, 4, 9, 4, 9, 4);
+		DungeonTests.Walk(10, 4, 11, 4, 12, 4, 13, 4, 13, 5, 13, 6, 13, 7, 13, 8, 13, 9, 13, 10, 13, 11, 13, 11, 13, 11, 13, 11, 13, 11);
+		DungeonTests.Walk(13, 12, 13, 13, 13, 14, 13, 15, 14, 16, 15, 16, 16, 16);
+	}
+
+	// A first profile's basic tutorial, its level entered from the map as a player reaches it: the
+	// first level ends where the woken goat kills the hero (its toast left open, the second level is
+	// chosen), the second is left by its exit beside the start, the third is chosen with the first
+	// race and class.
+	internal static void BasicTutorial(string _name, int _level)
+	{
+		FirstProfile(_name);
+		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01)).BuildingButton);
+		Engine.RunFrames(30);
+		if (_level == 1)
+			return;
+		FirstTutorialToTheGoat();
+		DungeonTests.Walk(17, 16, 16, 16, 15, 16, 14, 16, 13, 16, 13, 16);
+		StartupTests.Press("Continue");
+		Engine.RunFrames(60);
+		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon02)).BuildingButton);
+		Engine.RunFrames(30);
+		DungeonTests.Walk(3, 7, 4, 7);
+		StartupTests.Press("Leave");
+		Engine.RunFrames(60);
+		while (StartupTests.Shows("Continue"))
+		{
+			StartupTests.Press("Continue");
+			Engine.RunFrames(30);
+		}
+		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon03)).BuildingButton);
+		StartupTests.Press("Select");
+		ClickOn(KingdomManager.kingdom.RaceGroup.GetButton(0));
+		ClickOn(KingdomManager.kingdom.ClassGroup.GetButton(0));
+		StartupTests.Press("Play");
+		Engine.RunFrames(30);
+		Assert.Equal(typeof(TutorialDungeon03), InfoCarrier.GetInfoCarrier().Dungeon);
+	}
+
 	[Fact]
 	public void AFirstProfilesKingdomOffersTheBasicTutorialOnItsMap()
 	{

@@ -52,8 +52,7 @@ public class PlayerPanelTests
 	[Fact]
 	public void AFireballLoadedWithAnEnemySelectedShowsThePrediction()
 	{
-		DungeonTests.NewRun("PPGlyph");
-		DungeonTests.Enter(new TutorialDungeon03());
+		KingdomTests.BasicTutorial("PPGlyph", 3);
 		DungeonTests.Walk(2, 8, 1, 8, 1, 7, 1, 6);
 		DungeonTests.Tile(1, 5, 1);
 		Assert.True(StartupTests.Shows("Hit"));

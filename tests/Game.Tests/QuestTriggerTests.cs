@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,34 +7,15 @@ using Xunit;
 public class QuestTriggerTests
 {
 	// A machine with no profile yet: its first profile gets the basic tutorial, entered from the
-	// kingdom's map. The way to the trigger: the goblin, the bandits (the last one talks until the other
-	// mouse button selects it), the Meat Man once levelled up, then past the sleeping goat.
+	// kingdom's map; the trigger lies past the sleeping goat.
 	[Fact]
 	public void TheFirstTutorialEndsOnItsTriggerAndTheKingdomGoesOn()
 	{
-		if (Directory.Exists(StartupTests.Saves))
-		{
-			Directory.Delete(StartupTests.Saves, true);
-		}
-		GameHost.Start();
-		Engine.RunFrames(30);
-		GameHost.Execute("type QTFirst");
-		StartupTests.Press("New profile");
-		Engine.RunFrames(30);
-		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01)).BuildingButton);
-		Engine.RunFrames(30);
+		KingdomTests.BasicTutorial("QTFirst", 1);
 		Assert.Equal(typeof(TutorialDungeon01), InfoCarrier.GetInfoCarrier().Dungeon);
 		QuestBase quest = InfoCarrier.GetInfoCarrier().QuestData.Single(_q => _q is TutorialDungeon01Quest);
-
-		DungeonTests.Walk(4, 10, 5, 10, 6, 10, 7, 10, 8, 10, 8, 10, 8, 10, 8, 10);
-		DungeonTests.Walk(9, 10, 10, 10, 11, 10, 12, 10, 13, 10, 13, 11);
-		DungeonTests.Walk(13, 9, 13, 8, 13, 7, 13, 6, 13, 5, 12, 4, 12, 4, 12, 4, 12, 4);
-		DungeonTests.Walk(11, 4, 11, 4, 11, 4, 11, 4, 10, 4, 10, 4, 10, 4, 10, 4);
-		DungeonTests.Tile(9, 4, 1);
-		DungeonTests.Walk(9, 4, 9, 4, 9, 4, 9, 4, 9, 4);
+		KingdomTests.FirstTutorialToTheGoat();
 		Assert.Equal(2, DungeonTests.Player.Level);
-		DungeonTests.Walk(10, 4, 11, 4, 12, 4, 13, 4, 13, 5, 13, 6, 13, 7, 13, 8, 13, 9, 13, 10, 13, 11, 13, 11, 13, 11, 13, 11, 13, 11);
-		DungeonTests.Walk(13, 12, 13, 13, 13, 14, 13, 15, 14, 16, 15, 16, 16, 16);
 		Assert.False(quest.Complete);
 		DungeonTests.Walk(17, 16);
 		Assert.True(quest.Complete);

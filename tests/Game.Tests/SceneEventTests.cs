@@ -125,8 +125,7 @@ public class SceneEventTests
 	[Fact]
 	public void TheClassicTutorialsPeacefulBanditAsksToBeLookedAtFirst()
 	{
-		DungeonTests.NewRun("RSEBandit");
-		DungeonTests.Enter(new TutorialDungeon01());
+		KingdomTests.BasicTutorial("RSEBandit", 1);
 		// Along the corridor past the goblin, down to the bandits' row; three bandits stand before
 		// the peaceful one.
 		DungeonTests.Walk(4, 10, 5, 10, 6, 10, 7, 10, 8, 10, 8, 10, 8, 10, 8, 10, 9, 10, 10, 10, 11, 10, 12, 10, 13, 10, 13, 9, 13, 8, 13, 7, 13, 6, 13, 5, 13, 4);
