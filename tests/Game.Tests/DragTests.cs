@@ -27,18 +27,18 @@ public class DragTests
 		DragButton("InventorySlot" + DungeonTests.Player.Inventory.GetItemSlot(_item).slotNumber, "ConvertSpot");
 	}
 
+	// The live-fire tutorial's health potion, carried from 5, 14.
 	[Fact]
 	public void DraggingAnItemOntoTheConversionSpotConvertsIt()
 	{
 		DungeonTests.NewRun("RDDConvert");
-		DungeonTests.Enter(new TutorialDungeon04());
-		DungeonTests.Walk(2, 3, 3, 3, 4, 3, 5, 3);
-		InventoryItem sword = DungeonTests.Player.Inventory.GetItemByType(typeof(SwordItem));
-		Assert.Equal(5 + 2, DungeonTests.Player.AdjustedBaseDamage);
-		DragToConvert(sword);
-		Assert.Equal(sword.ConversionValue, DungeonTests.Player.ConversionAmount);
-		Assert.False(DungeonTests.Player.Inventory.HasItemType(typeof(SwordItem)));
-		Assert.Equal(5, DungeonTests.Player.AdjustedBaseDamage);
+		DungeonTests.WalkRoute(0, 121);
+		InventoryItem potion = DungeonTests.Player.Inventory.GetItemByType(typeof(HealthPotionItem));
+		Assert.Equal(0, DungeonTests.Player.ConversionAmount);
+		DragToConvert(potion);
+		Assert.Equal(potion.ConversionValue, DungeonTests.Player.ConversionAmount);
+		Assert.True(potion.ConversionValue > 0);
+		Assert.False(DungeonTests.Player.Inventory.HasItemType(typeof(HealthPotionItem)));
 	}
 
 	// The third tutorial's golem stands aside until an item is converted: the glyph, worth
