@@ -29,16 +29,17 @@ public class DungeonButtonTests
 		Assert.False(first.ToggledOn);
 	}
 
+	// The live-fire tutorial's glyph carried from 3, 10; no shop stands in a dungeon reached without a
+	// market, so one is placed where the hero stood before.
 	[Fact]
 	public void CompareInAShopListsWhatThePlayerCarriesOfItsKind()
 	{
 		DungeonTests.NewRun("RBCompare");
-		DungeonTests.Enter(new TutorialDungeon04());
-		DungeonTests.Walk(2, 3, 3, 3, 4, 3, 5, 3);
-		EventManager.AddEvent(new ShopSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(4, 3), typeof(ShieldItem)));
-		DungeonTests.Tile(4, 3);
+		DungeonTests.WalkRoute(0, 51);
+		EventManager.AddEvent(new ShopSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(2, 9), typeof(FirstStrikeGlyph)));
+		DungeonTests.Tile(2, 9);
 		StartupTests.Press("Compare");
-		Assert.True(StartupTests.Shows("You carry: | Sword: A plain sword."), string.Join("\n", GameHost.ScreenLines()));
+		Assert.True(StartupTests.Shows("You carry: | Fireball: Burns an enemy with | magic."), string.Join("\n", GameHost.ScreenLines()));
 	}
 
 	[Fact]
