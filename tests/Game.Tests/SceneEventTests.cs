@@ -35,8 +35,12 @@ public class SceneEventTests
 		// The advisor's hands, asking for a dungeon, leave only the dungeons free.
 		StartupTests.Press("Kingdom");
 		Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
-		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
-		KingdomTests.Raise(new SetStateEvent(KingdomState.Building));
+		// The lesson followed into its dungeon and home again frees the menu.
+		KingdomTests.PlayStartingDungeon();
+		ScoreTests.WalkOut();
+		ScoreTests.Home("Continue");
+		StartupTests.Press("Kingdom");
+		Assert.Equal(KingdomState.Building, KingdomManager.kingdom.CurrentState);
 		StartupTests.Press("Settings");
 		// The menu's Map button lies beside the settings, beneath their cover.
 		StartupTests.Press("Map");
@@ -84,7 +88,9 @@ public class SceneEventTests
 	public void TheAdvisorLightsTheRaceTheClassAndThePlayButtonsInTurn()
 	{
 		KingdomTests.KingdomWithDungeons("RSEGlow");
-		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton);
+		ButtonBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton;
+		Assert.True(Glows(dungeon));
+		KingdomTests.ClickOn(dungeon);
 		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
 		GameHost.Click(choose.x, choose.y, 0);
 		Engine.RunFrames(10);
