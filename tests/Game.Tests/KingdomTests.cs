@@ -115,9 +115,8 @@ public class KingdomTests
 	}
 
 	// A first profile's basic tutorial, its level entered from the map as a player reaches it: the
-	// first level ends where the woken goat kills the hero (its toast left open, the second level is
-	// chosen), the second is left by its exit beside the start, the third is chosen with the first
-	// race and class.
+	// first level ends where the woken goat kills the hero, the second is left by its exit beside the
+	// start, and after the advisor's pages the third is chosen with the first race and class.
 	internal static void BasicTutorial(string _name, int _level)
 	{
 		FirstProfile(_name);
@@ -129,14 +128,15 @@ public class KingdomTests
 		DungeonTests.Walk(17, 16, 16, 16, 15, 16, 14, 16, 13, 16, 13, 16);
 		StartupTests.Press("Continue");
 		Engine.RunFrames(60);
+		StartupTests.Press("Continue");
 		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon02)).BuildingButton);
 		Engine.RunFrames(30);
 		DungeonTests.Walk(3, 7, 4, 7);
 		StartupTests.Press("Leave");
 		Engine.RunFrames(60);
-		while (StartupTests.Shows("Continue"))
+		while (StartupTests.Shows("Continue") || StartupTests.Shows("Tap to continue"))
 		{
-			StartupTests.Press("Continue");
+			StartupTests.Press(StartupTests.Shows("Continue") ? "Continue" : "Tap to continue");
 			Engine.RunFrames(30);
 		}
 		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon03)).BuildingButton);
