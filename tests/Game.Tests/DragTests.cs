@@ -88,7 +88,8 @@ public class DragTests
 		}
 		StartupTests.Press("Kingdom");
 		Assert.True(StartupTests.Shows("You brought back a resource. Put | it in the locker to keep it."));
-		// What the guild's button raises (the ruins' layer lies over it).
+		// What the guild's button raises (the lesson keeps the kingdom on the map, where building
+		// buttons take no clicks).
 		KingdomTests.Raise(new UIShowBuildingPanelEvent(guild));
 		Assert.True(StartupTests.Shows("Drag the item from your loot | into the locker."));
 		Assert.Null(GameObject.Find("Loot1"));
@@ -107,12 +108,7 @@ public class DragTests
 		Assert.IsType<SpoonItem>(guild.Slots[0].Item);
 
 		// The next run: the sword's locker is among the guild's preparations and goes into the run.
-		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
-		KingdomTests.Raise(new SetStateEvent(KingdomState.Map));
-		KingdomTests.Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
-		KingdomTests.Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
-		KingdomTests.Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
-		StartupTests.Press("Preparation");
+		KingdomTests.PrepareRun();
 		string[] at = GameHost.ScreenLines().First(_line => _line.StartsWith(guild.Slots[1].Cost + " @ ")).Split('@')[1].Split(',');
 		GameHost.Click(float.Parse(at[0]) + 5f, float.Parse(at[1]) + 5f, 0);
 		Engine.RunFrames(10);
@@ -128,19 +124,9 @@ public class DragTests
 	[Fact]
 	public void TheTranslocationSealIsTakenIntoTheRunAndArmed()
 	{
-		KingdomTests.KingdomWithDungeons("RKDSeal");
-		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
-		KingdomTests.Raise(new BuildingSpawnEvent(typeof(Alchemist_lvl2)));
-		Engine.RunFrames(200);
-		KingdomTests.Raise(new SetKingdomGoldEvent(500));
-		BuildingBase alchemist = KingdomManager.kingdom.GetBuilding(typeof(Alchemist_lvl2));
+		BuildingBase alchemist = KingdomTests.SpawnBuilding("RKDSeal", typeof(Alchemist_lvl2), 500);
 		BuildingSlot seal = alchemist.Slots.First(_slot => _slot is Alchemist_TranslocationSeal);
-		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
-		KingdomTests.Raise(new SetStateEvent(KingdomState.Map));
-		KingdomTests.Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
-		KingdomTests.Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
-		KingdomTests.Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
-		StartupTests.Press("Preparation");
+		KingdomTests.PrepareRun();
 		foreach (string line in GameHost.ScreenLines().Where(_line => _line.StartsWith(seal.Cost + " @ ")))
 		{
 			string[] at = line.Split('@')[1].Split(',');

@@ -60,6 +60,30 @@ public class KingdomTests
 		Engine.RunFrames(60);
 	}
 
+	// Past the advisor's race and class lesson, with the building raised and the gold set by events
+	// (no short play reaches them), its animation run.
+	internal static BuildingBase SpawnBuilding(string _name, System.Type _building, int _gold)
+	{
+		KingdomWithDungeons(_name);
+		Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		Raise(new BuildingSpawnEvent(_building));
+		Engine.RunFrames(200);
+		Raise(new SetKingdomGoldEvent(_gold));
+		return KingdomManager.kingdom.GetBuilding(_building);
+	}
+
+	// A run in the first starting dungeon chosen by the events its panel, race and class buttons
+	// raise; then the preparations.
+	internal static void PrepareRun()
+	{
+		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
+		Raise(new SetStateEvent(KingdomState.Map));
+		Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
+		Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
+		Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		StartupTests.Press("Preparation");
+	}
+
 	internal static void Raise(GameEvent _event)
 	{
 		EventManager.AddEvent(_event);

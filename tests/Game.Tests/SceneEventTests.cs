@@ -53,18 +53,8 @@ public class SceneEventTests
 	[Fact]
 	public void TheWitchShowsAPotionsDetailsOnHover()
 	{
-		KingdomTests.KingdomWithDungeons("RSEWitch");
-		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
-		KingdomTests.Raise(new BuildingSpawnEvent(typeof(Witch_lvl1)));
-		Engine.RunFrames(200);
-		KingdomTests.Raise(new SetKingdomGoldEvent(100));
-		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
-		KingdomTests.Raise(new SetStateEvent(KingdomState.Map));
-		KingdomTests.Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
-		KingdomTests.Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
-		KingdomTests.Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
-		StartupTests.Press("Preparation");
-		BuildingBase witch = KingdomManager.kingdom.GetBuilding(typeof(Witch_lvl1));
+		BuildingBase witch = KingdomTests.SpawnBuilding("RSEWitch", typeof(Witch_lvl1), 100);
+		KingdomTests.PrepareRun();
 		KingdomTests.Raise(new UIShowBuildingPanelEvent(witch));
 		// The potion's price is written at its button's corner; a right click closes the panel.
 		string[] at = GameHost.ScreenLines().First(_line => _line.StartsWith("10 @ ")).Substring(5).Split(',');
