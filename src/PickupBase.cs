@@ -109,10 +109,24 @@ public class PickupBase
             graphic.Visible = true;
     }
 
+    /// <summary>
+    /// Hides the graphic; on a scouted block (reveal level 1) a marker tells the player something
+    /// lies there (a glyph's own marker for a glyph), as EnemyBase.Conceal does for enemies.
+    /// </summary>
     public virtual void Conceal(GridLevel _level)
     {
         if (graphic != null && !aboveFog)
+        {
             graphic.Visible = false;
+            if (_level.terrain[gridX, gridY].RevealLevel == 1)
+            {
+                ItemPickup itemPickup = this as ItemPickup;
+                if (itemPickup != null && itemPickup.item.IsGlyph)
+                    new GenericGlyphIndicator(_level, gridX, gridY);
+                else
+                    new GenericPickupIndicator(_level, gridX, gridY);
+            }
+        }
     }
 
     /// <summary>
