@@ -621,6 +621,7 @@ public class PlayerObject : DDGameObject, ActorBase
 		EventManager.AddHandler(new GoldHandler());
         EventManager.AddHandler(new SpendManaHandler());
         EventManager.AddHandler(new GlyphCastHandler());
+        EventManager.AddHandler(new FireItemAtGridHandler());
 		EventManager.AddHandler(new BurnDamageHandler());
 		EventManager.AddHandler(new PlayerDeathGazeHandler());		
 		EventManager.AddHandler(new PlayerPoisonedHandler());		
