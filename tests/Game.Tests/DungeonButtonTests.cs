@@ -87,6 +87,47 @@ public class DungeonButtonTests
 		Assert.True(goblin.Health < health);
 	}
 
+	// The basic tutorial's first level played to the goat, the radial menu enabled in the kingdom's
+	// settings (its ring would stop that level's clicks on enemies), then the second level. No
+	// dungeon a short play reaches lays a wall-blast glyph at a fixed place (they draw their glyphs
+	// at random), so one is placed beside the start and walked onto; it is the ring's only slice.
+	[Fact]
+	public void TheRingOnAWallCastsTheWallBlastGlyphFromItsSlice()
+	{
+		KingdomTests.FirstProfile("RBWallBlast");
+		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01)).BuildingButton);
+		Engine.RunFrames(30);
+		KingdomTests.FirstTutorialToTheGoat();
+		DungeonTests.Walk(17, 16, 16, 16, 15, 16, 14, 16, 13, 16, 13, 16);
+		StartupTests.Press("Continue");
+		Engine.RunFrames(60);
+		StartupTests.Press("Continue");
+		StartupTests.Press("Settings");
+		StartupTests.Press("Enabled");
+		StartupTests.Press("Close");
+		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon02)).BuildingButton);
+		Engine.RunFrames(30);
+		GridLevel grid = GameManager.gridManager.CurrentGrid;
+		EventManager.AddEvent(new ItemSpawnEvent(grid, new GridPos(3, 7), new WallBlastGlyph()));
+		DungeonTests.Tile(3, 7);
+		Assert.True(DungeonTests.Player.Inventory.HasItemType(typeof(WallBlastGlyph)));
+		Assert.True(grid.IsRevealed(4, 8) && grid.IsWall(4, 8));
+		int mana = DungeonTests.Player.Mana;
+		Vector3 wall = Camera.main.WorldToScreenPoint(grid.transform.position + new Vector3(4.5f, 8.5f, 0f));
+		Vector3 slice = Camera.main.WorldToScreenPoint(grid.transform.position + new Vector3(4.5f, 10.9f, 0f));
+		Input.SetMousePosition(wall.x, wall.y);
+		Engine.RunFrame();
+		Input.SetMouseButton(0, true);
+		Engine.RunFrames(2);
+		Assert.True(RadialSelectionPanel.Instance.IsOpen);
+		Input.SetMousePosition(slice.x, slice.y);
+		Engine.RunFrames(2);
+		Input.SetMouseButton(0, false);
+		Engine.RunFrames(10);
+		Assert.False(grid.IsWall(4, 8));
+		Assert.Equal(mana - 4, DungeonTests.Player.Mana);
+	}
+
 	[Fact]
 	public void AfterWorshipAtAnAltarTheGodMenuAndThePietyLogOpen()
 	{
