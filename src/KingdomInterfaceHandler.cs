@@ -313,10 +313,11 @@ public class KingdomInterfaceHandler : GameEventHandler
     }
 
     /// <summary>
-    /// A new profile is made at the start screen.
+    /// A new profile is made at the start screen: with no profile named, it opens on the new-profile panel.
     /// </summary>
     public virtual void ProcessGameEvent(UIShowProfileCreatePanelEvent _event)
     {
+        InfoCarrier.GetInfoCarrier().ProfileName = string.Empty;
         EventManager.AddEvent(new SwitchSceneEvent("StartupScene"));
     }
 

@@ -12,6 +12,7 @@ public class StartupInterfaceHandler : GameEventHandler {
         typeList.Add(typeof(SetStartupStateEvent));
         typeList.Add(typeof(UIProfileListErrorEvent));
         typeList.Add(typeof(UIClosePanelEvent));
+        typeList.Add(typeof(UIShowProfileCreatePanelEvent));
 
         // One FileIO instance serves every profile-list load from this handler.
         fileIO = new FileIO();
@@ -33,6 +34,12 @@ public class StartupInterfaceHandler : GameEventHandler {
         panel.ProfileList = _event.profileNames;
 
         StartupManager.SetState(StartupScreenStates.profile_choose);
+    }
+
+    public void ProcessGameEvent(UIShowProfileCreatePanelEvent _event){
+        // The list is read first, so the panel knows the profiles there are and Cancel goes back to them.
+        fileIO.LoadProfileList();
+        EventManager.AddEvent(new SetStartupStateEvent(StartupScreenStates.profile_create));
     }
 
     public void ProcessGameEvent(SetStartupStateEvent _event){

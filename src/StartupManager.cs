@@ -93,13 +93,13 @@ public class StartupManager : MonoBehaviour
                 choosePanel.ProfileList = new List<string>();
         }
 
-        // A restart names the profile to open; otherwise the last one played is read from "default".
-        string profileName = infoCarrier.ProfileName;
-        if (string.IsNullOrEmpty(profileName))
-            profileName = "default";
-
+        // A restart names the profile to open (at first the last one played, read from "default");
+        // the kingdom's "New profile" names none, and the new-profile panel opens.
         EventManager.AddEvent(new CheckSavedLoginEvent());
-        EventManager.AddEvent(new LoadProfileEvent(profileName));
+        if (string.IsNullOrEmpty(infoCarrier.ProfileName))
+            EventManager.AddEvent(new UIShowProfileCreatePanelEvent());
+        else
+            EventManager.AddEvent(new LoadProfileEvent(infoCarrier.ProfileName));
     }
 
     void LateUpdate()

@@ -151,6 +151,8 @@ public class StartupNewProfilePanel : InfoPanelBase
             if (chooseProfilePanel.ProfileList.Count > 0)
             {
                 this.newProfileCancelButton.ButtonEnabled = true;
+                // A later profile gets the live-fire tutorial, whichever profile was loaded before.
+                InfoCarrier.GetInfoCarrier().ForceBasicTutorial = false;
             }
             else
             {

@@ -132,4 +132,17 @@ public class StartupTests
 		Press("Quit");
 		Assert.True(Application.quitRequested);
 	}
+
+	[Fact]
+	public void TheKingdomsNewProfileMakesALaterProfileWithTheLiveFireTutorial()
+	{
+		KingdomTests.FirstProfile("TestFirst");
+		Press("Profiles");
+		Press("New profile");
+		Assert.Equal(StartupScreenStates.profile_create, StartupManager.CurrentState);
+		GameHost.Execute("type TestLater");
+		Press("New profile");
+		Engine.RunFrames(30);
+		Assert.Equal(typeof(TutorialDungeonLiveFire), InfoCarrier.GetInfoCarrier().Dungeon);
+	}
 }
