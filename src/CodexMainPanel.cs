@@ -378,6 +378,11 @@ public class CodexMainPanel : InfoPanelBase
             if (!entryData.ContainsKey(_entryID))
             {
                 CodexBasePanel pan = GetCodexPanel(_entryID, this);
+                // Made for its entry's data only; the entry shows on its own page.
+                if (pan != null)
+                {
+                    pan.Destroy();
+                }
             }
         }
 

@@ -315,4 +315,18 @@ public class KingdomTests
 		Assert.Equal("KingdomScene", Application.loadedLevelName);
 		Assert.Equal("AARKOther", InfoCarrier.GetInfoCarrier().ProfileName);
 	}
+
+	[Fact]
+	public void TheCodexsCreditsPageHasAHeadingAndKeepsItsNames()
+	{
+		FirstProfile("RKTCredits");
+		StartupTests.Press("Codex");
+		Assert.False(StartupTests.Shows("Design"));
+		GameHost.Execute("key RightArrow");
+		Engine.RunFrames(10);
+		Assert.True(StartupTests.Shows("Credits"));
+		Assert.False(StartupTests.Shows("{0}"));
+		Assert.True(StartupTests.Shows("Design"));
+	}
+
 }
