@@ -143,7 +143,8 @@ public static class GameHost
 	}
 
 	// The scene's name, then each visible text with its screen position, then each collider on
-	// screen that no text's press reaches, with the centre a click reaches it at and its tooltip.
+	// screen that a click at its centre reaches and no press of its own text does, with that centre
+	// and its tooltip.
 	public static List<string> ScreenLines()
 	{
 		List<string> lines = new List<string>();
@@ -152,8 +153,12 @@ public static class GameHost
 		foreach (ScreenText st in VisibleTexts())
 		{
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} @ {1:0},{2:0}", Label(st.text), st.screenPosition.x, st.screenPosition.y));
+			// A press reaches the button under the text's centre; it is that button's own text when it
+			// lies within the button (a text over another button, as a building's name under a class
+			// choice, leaves that button to be listed).
 			Collider under = Engine.ColliderAt(TextCentre(st));
-			if (under != null)
+			Component button = under == null ? null : Button(under.transform);
+			if (under != null && (button == null || st.textMesh.transform.IsChildOf(button.transform)))
 			{
 				pressed.Add(under);
 			}
@@ -177,8 +182,16 @@ public static class GameHost
 		return Camera.main.WorldToScreenPoint(_text.textMesh.GetComponent<Renderer>().bounds.center);
 	}
 
-	// The tooltip of the nearest component, on the object or above it, with a public ToolTip text.
+	// The tooltip of the button the object belongs to.
 	static string ToolTip(Transform _at)
+	{
+		Component button = Button(_at);
+		return button == null ? string.Empty : (string)button.GetType().GetProperty("ToolTip", BindingFlags.Public | BindingFlags.Instance).GetValue(button) ?? string.Empty;
+	}
+
+	// The button an object belongs to: the nearest component, on the object or above it, with a
+	// public ToolTip text (the game's ButtonBase).
+	static Component Button(Transform _at)
 	{
 		for (Transform t = _at; t != null; t = t.parent)
 		{
@@ -187,11 +200,11 @@ public static class GameHost
 				PropertyInfo tip = c.GetType().GetProperty("ToolTip", BindingFlags.Public | BindingFlags.Instance);
 				if (tip != null && tip.PropertyType == typeof(string))
 				{
-					return (string)tip.GetValue(c) ?? string.Empty;
+					return c;
 				}
 			}
 		}
-		return string.Empty;
+		return null;
 	}
 
 	static IEnumerable<ScreenText> VisibleTexts()

@@ -116,6 +116,16 @@ namespace UnityEngine
 
 		public Transform GetChild(int index) { return m_children[index]; }
 
+		// True for the transform itself and any below it.
+		public bool IsChildOf(Transform parent)
+		{
+			for (Transform t = this; t != null; t = t.m_parent)
+			{
+				if (ReferenceEquals(t, parent)) return true;
+			}
+			return false;
+		}
+
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			Vector3 p = rotation * Vector3.Scale(lossyScale, point) + Vector3.zero;

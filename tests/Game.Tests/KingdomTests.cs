@@ -329,4 +329,24 @@ public class KingdomTests
 		Assert.True(StartupTests.Shows("Design"));
 	}
 
+	// Clicks the centre that screen lists for the button with this tooltip.
+	static void ClickListed(string _tooltip)
+	{
+		string line = GameHost.ScreenLines().First(_l => _l.StartsWith("(no text") && _l.EndsWith(" tooltip: " + _tooltip));
+		string[] xy = line.Split('@')[1].Split(' ')[1].Split(',');
+		GameHost.Click(float.Parse(xy[0]), float.Parse(xy[1]), 0);
+		Engine.RunFrames(10);
+	}
+
+	[Fact]
+	public void ScreenListsTheRaceAndClassChoices()
+	{
+		KingdomWithDungeons("RKTChoice");
+		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01)).BuildingButton);
+		StartupTests.Press("Select");
+		ClickListed(TextManager.Text("RaceDesc_Human"));
+		Assert.Equal(typeof(RaceHuman), InfoCarrier.GetInfoCarrier().RaceChoice);
+		ClickListed(TextManager.Text("ClassName_Fighter"));
+		Assert.Equal(typeof(ClassFighter), InfoCarrier.GetInfoCarrier().ClassChoice);
+	}
 }
