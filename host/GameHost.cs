@@ -305,12 +305,13 @@ public static class GameHost
 		});
 	}
 
-	// Adds a component by name; says so when the type is not in the build yet.
+	// Adds a component by name; when neither the game nor the engine has a type of that name, says
+	// so and adds nothing.
 	static Component Add(GameObject _object, string _type)
 	{
 		if (game.GetType(_type) == null && typeof(GameObject).Assembly.GetType("UnityEngine." + _type) == null)
 		{
-			Out.WriteLine("not in the build yet: " + _type);
+			Out.WriteLine("no component type named " + _type);
 			return null;
 		}
 		return _object.AddComponent(_type);
