@@ -195,10 +195,7 @@ public class KingdomManager : MonoBehaviour
             info.CodexEntriesNew = new HashSet<string>(_saveData.CodexEntriesNew);
         // The codex's contents, quests and credits pages are there from the start, as a daily run
         // opens them (StartDailyEvent); a kingdom with no building yet has no other page.
-        EventManager.AddEvent(new CodexAddEntryEvent("0|codexContentsPage"));
-        EventManager.AddEvent(new CodexAddEntryEvent("0|codexQuestsPage"));
-        foreach (string credit in new string[] { "QCF01", "QCF02", "QCF03", "QCF04", "QCF05", "Thank01" })
-            EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_" + credit));
+        StartupSaveLoadHandler.AddCodexStartEntries();
         if (info.EncouragementValues == null || info.EncouragementValues.Count == 0)
             info.EncouragementValues = new Dictionary<string, int>(_saveData.EncouragementValues);
 

@@ -438,14 +438,7 @@ public class StartupSaveLoadHandler : GameEventHandler
         info.CodexEntries = new HashSet<string>(info.SaveData.CodexEntries);
         info.CodexEntriesNew = new HashSet<string>(info.SaveData.CodexEntriesNew);
 
-        EventManager.AddEvent(new CodexAddEntryEvent("0|codexContentsPage"));
-        EventManager.AddEvent(new CodexAddEntryEvent("0|codexQuestsPage"));
-        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF01"));
-        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF02"));
-        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF03"));
-        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF04"));
-        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF05"));
-        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_Thank01"));
+        AddCodexStartEntries();
 
         info.MonsterTrophyValues = info.SaveData.MonsterTrophyValues;
 
@@ -464,6 +457,21 @@ public class StartupSaveLoadHandler : GameEventHandler
             info.DeselectOnMoveMode = DeselectOnMoveEnum.KeepSelected;
             InfoCarrier.GetInfoCarrier().DeselectOnMoveMode = DeselectOnMoveEnum.Deselect;
         }
+    }
+
+    /// <summary>
+    /// The codex's contents and quests pages and its credits, open from the start of a run.
+    /// </summary>
+    public static void AddCodexStartEntries()
+    {
+        EventManager.AddEvent(new CodexAddEntryEvent("0|codexContentsPage"));
+        EventManager.AddEvent(new CodexAddEntryEvent("0|codexQuestsPage"));
+        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF01"));
+        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF02"));
+        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF03"));
+        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF04"));
+        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_QCF05"));
+        EventManager.AddEvent(new CodexAddCreditEntryEvent("CodexCredits_Thank01"));
     }
 
     public virtual void ProcessGameEvent(CancelDailyPrepEvent _event)
