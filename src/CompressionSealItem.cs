@@ -3,13 +3,13 @@
 /// </summary>
 public class CompressionSealItem : SealItem
 {
-    public CompressionSealItem()
-        : base("CompressionSeal", 25655)
-    {
-    }
+	public CompressionSealItem()
+		: base("CompressionSeal", 25655)
+	{
+	}
 
-    protected override GameEventHandler CreateClickHandler(GameEventHandler _oldClickHandler)
-    {
-        return new CompressionSealClickHandler(_oldClickHandler, this);
-    }
+	protected override GameEventHandler CreateClickHandler(GameEventHandler _oldClickHandler)
+	{
+		return new CompressionSealClickHandler(_oldClickHandler, this);
+	}
 }

@@ -4,13 +4,13 @@
 /// </summary>
 public class TranslocationSealItem : SealItem
 {
-    public TranslocationSealItem()
-        : base("TranslocationSeal", (int)SpriteNumberBase.ITEM_SHEET3 + 14)
-    {
-    }
+	public TranslocationSealItem()
+		: base("TranslocationSeal", (int)SpriteNumberBase.ITEM_SHEET3 + 14)
+	{
+	}
 
-    protected override GameEventHandler CreateClickHandler(GameEventHandler _oldClickHandler)
-    {
-        return new TranslocationSealClickHandler(_oldClickHandler, this);
-    }
+	protected override GameEventHandler CreateClickHandler(GameEventHandler _oldClickHandler)
+	{
+		return new TranslocationSealClickHandler(_oldClickHandler, this);
+	}
 }

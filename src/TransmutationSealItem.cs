@@ -4,13 +4,13 @@
 /// </summary>
 public class TransmutationSealItem : SealItem
 {
-    public TransmutationSealItem()
-        : base("TransmutationSeal", 25656)
-    {
-    }
+	public TransmutationSealItem()
+		: base("TransmutationSeal", 25656)
+	{
+	}
 
-    protected override GameEventHandler CreateClickHandler(GameEventHandler _oldClickHandler)
-    {
-        return new TransmutationSealClickHandler(_oldClickHandler, this);
-    }
+	protected override GameEventHandler CreateClickHandler(GameEventHandler _oldClickHandler)
+	{
+		return new TransmutationSealClickHandler(_oldClickHandler, this);
+	}
 }
