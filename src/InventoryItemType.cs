@@ -1,5 +1,6 @@
 /// <summary>
-/// Kind flags of an inventory item. Resource marks kingdom resources; no dungeon item carries it.
+/// Kind flags of an inventory item. No item carries Resource: the kingdom's resources brought out of
+/// a dungeon are the Lockerable items (GameConstants.ItemType.RESOURCE).
 /// </summary>
 [System.Flags]
 public enum InventoryItemType
