@@ -16,12 +16,6 @@ public class DungeonRuleTests
 		get { return GameManager.gridManager.CurrentGrid; }
 	}
 
-	static void Raise(GameEvent _event)
-	{
-		EventManager.AddEvent(_event);
-		Engine.RunFrames(10);
-	}
-
 	[Fact]
 	public void PhysicalResistanceTakesAFlooredShareOfEachBlow()
 	{
