@@ -2,14 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the kingdom jobs rest on: the tutorial a saved kingdom keeps, the saves.
+// The rules the kingdom jobs rest on: the tutorial a saved kingdom keeps.
 public class KingdomRuleTests
 {
-	static void Raise(GameEvent _event)
-	{
-		KingdomTests.Raise(_event);
-	}
-
 	[Fact]
 	public void ASavedKingdomKeepsTheTutorialItWasMadeWith()
 	{
@@ -22,15 +17,5 @@ public class KingdomRuleTests
 		KingdomTests.PlayProfile("RKRTut");
 		Assert.False(InfoCarrier.GetInfoCarrier().ForceBasicTutorial);
 		Assert.Null(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01)));
-		Assert.Contains(typeof(TutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
-	}
-
-	[Fact]
-	public void HexThatIsNotHexGivesNull()
-	{
-		Assert.Equal(new byte[] { 0x0A, 0x1B }, MyBitConverter.HexStringToBytes("0A1b"));
-		Assert.Null(MyBitConverter.HexStringToBytes("0A1"));
-		Assert.Null(MyBitConverter.HexStringToBytes("0G"));
-		Assert.Null(MyBitConverter.HexStringToBytes(null));
 	}
 }

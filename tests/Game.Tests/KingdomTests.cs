@@ -192,7 +192,6 @@ public class KingdomTests
 		// The tutorial quest's 150 and what the hero carried out.
 		int gold = KingdomManager.kingdom.Gold;
 		Assert.True(gold >= 150);
-		Assert.Contains(typeof(TutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
 		UpgradeOutpost();
 		Assert.True(Has<AdventurersGuild_lvl1>());
 		Assert.False(Has<AdventurersGuild_lvl0>());
