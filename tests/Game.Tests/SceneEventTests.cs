@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -9,23 +8,6 @@ public class SceneEventTests
 	static bool Glows(ButtonBase _button)
 	{
 		return _button.GetComponentInChildren<AnimParticlesMesh>() != null;
-	}
-
-	[Fact]
-	public void DeleteOnTheProfileViewAsksFirstAndCancelKeepsTheProfile()
-	{
-		StartupTests.CreateProfile("AADel");
-		StartupTests.Boot();
-		StartupTests.Press("Change profile");
-		StartupTests.Press("AADel");
-		StartupTests.Press("Delete");
-		Assert.Equal(StartupScreenStates.profile_delete, StartupManager.CurrentState);
-		Assert.True(StartupTests.Shows("Delete this profile? This | cannot be undone."));
-		Assert.True(File.Exists(StartupTests.Saves + "AADel.sav"));
-		StartupTests.Press("Cancel");
-		Engine.RunFrames(20);
-		Assert.True(File.Exists(StartupTests.Saves + "AADel.sav"));
-		Assert.True(StartupTests.Shows("AADel"));
 	}
 
 	[Fact]

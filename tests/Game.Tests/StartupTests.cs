@@ -83,6 +83,7 @@ public class StartupTests
 		Assert.Equal(StartupScreenStates.profile_create_invalidName, StartupManager.CurrentState);
 	}
 
+	// The view's Delete asks first: Cancel keeps the profile, the delete panel's own Delete deletes it.
 	[Fact]
 	public void AProfileIsChosenViewedAndDeleted()
 	{
@@ -92,7 +93,14 @@ public class StartupTests
 		Press("AAView");
 		Assert.Equal(StartupScreenStates.profile_choose_view, StartupManager.CurrentState);
 		Press("Delete");
-		// The delete panel asks first; its own Delete deletes.
+		Assert.Equal(StartupScreenStates.profile_delete, StartupManager.CurrentState);
+		Assert.True(Shows("Delete this profile? This | cannot be undone."));
+		Press("Cancel");
+		Engine.RunFrames(20);
+		Assert.True(File.Exists(Saves + "AAView.sav"));
+		Assert.True(Shows("AAView"));
+		Press("AAView");
+		Press("Delete");
 		Press("Delete");
 		Engine.RunFrames(20);
 		Assert.False(File.Exists(Saves + "AAView.sav"));
