@@ -43,19 +43,6 @@ public class DungeonButtonTests
 	}
 
 	[Fact]
-	public void TheSelectedEnemysActionButtonAttacks()
-	{
-		DungeonTests.NewRun("RBEnemy");
-		DungeonTests.Tile(9, 8);
-		EnemyBase goblin = GameManager.gridManager.CurrentGrid.GetEnemy(8, 8);
-		DungeonTests.Tile(8, 8, 1);
-		Assert.True(StartupTests.Shows("First strike"));
-		StartupTests.Press("Hit");
-		Assert.Equal(1, goblin.Health);
-		Assert.Equal(7, DungeonTests.Player.Health);
-	}
-
-	[Fact]
 	public void WithTheRadialMenuEnabledAPressOnAnEnemyOpensTheRingWhoseSliceAttacks()
 	{
 		KingdomTests.FirstProfile("RBRadial");

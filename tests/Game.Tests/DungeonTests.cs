@@ -130,20 +130,31 @@ public class DungeonTests
 		Assert.True(grid.IsRevealed(8, 7) && grid.IsRevealed(10, 7));
 	}
 
+	// The first goblin, selected with the other mouse button, is hit by its panel's action button,
+	// then killed by a click on it; the player's panel reads the fight.
 	[Fact]
 	public void AFirstStrikeEnemyHitsFirstAndDiesForExperience()
 	{
 		NewRun("RDFight");
+		Assert.True(StartupTests.Shows("Health 10/10"));
+		Assert.True(StartupTests.Shows("Mana 10/10"));
+		Assert.True(StartupTests.Shows("Level 1"));
+		Assert.True(StartupTests.Shows("XP 0/5"));
 		Tile(9, 8);
-		Tile(8, 8);
 		EnemyBase goblin = GameManager.gridManager.CurrentGrid.GetEnemy(8, 8);
+		Tile(8, 8, 1);
+		Assert.True(StartupTests.Shows("First strike"));
+		StartupTests.Press("Hit");
 		Assert.Equal(1, goblin.Health);
 		Assert.Equal(7, Player.Health);
+		Assert.True(StartupTests.Shows("Health 7/10"));
 		Tile(8, 8);
 		Assert.False(goblin.IsAlive);
 		Assert.Null(GameManager.gridManager.CurrentGrid.GetEnemy(8, 8));
 		Assert.Equal(4, Player.Health);
 		Assert.Equal(1, Player.Experience);
+		Assert.True(StartupTests.Shows("Health 4/10"));
+		Assert.True(StartupTests.Shows("XP 1/5"));
 	}
 
 	[Fact]

@@ -32,21 +32,6 @@ public class PlayerPanelTests
 		KingdomTests.ClickOn(tab);
 	}
 
-	[Fact]
-	public void AFightShowsOnThePlayersPanel()
-	{
-		DungeonTests.NewRun("PPFight");
-		Assert.True(StartupTests.Shows("Health 10/10"));
-		Assert.True(StartupTests.Shows("Mana 10/10"));
-		Assert.True(StartupTests.Shows("Level 1"));
-		Assert.True(StartupTests.Shows("XP 0/5"));
-		DungeonTests.Walk(9, 8, 8, 8);
-		Assert.True(StartupTests.Shows("Health 7/10"));
-		DungeonTests.Tile(8, 8);
-		Assert.True(StartupTests.Shows("Health 4/10"));
-		Assert.True(StartupTests.Shows("XP 1/5"));
-	}
-
 	// Loading the glyph with the enemy selected asks the player's panel to clear its preview; the
 	// selected panel then shows the cast and its prediction.
 	[Fact]
