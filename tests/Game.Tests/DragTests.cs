@@ -67,18 +67,23 @@ public class DragTests
 		Assert.True(golem.Health < health);
 	}
 
-	// The guild's second level opens its lockers; the last run brought home a sword (and a potion,
-	// which no locker takes). The guild's panel shows the lockers and the loot; the locker tutorial
+	// The guild's second level opens its lockers: home from the advisor's dungeon, the guild is
+	// upgraded from its panel. The guild's panel shows the lockers and the loot; the locker tutorial
 	// waits for it, then for the drop.
 	[Fact]
 	public void ALootItemDraggedIntoALockerIsOfferedInTheNextRunsPreparations()
 	{
 		KingdomTests.KingdomWithDungeons("RKDLocker");
-		KingdomTests.Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		KingdomTests.PlayStartingDungeon();
+		ScoreTests.WalkOut();
+		ScoreTests.Home("Continue");
+		// No short play earns the upgrade's thousand or brings lockerable loot home (the lesson's run,
+		// played before the guild takes clicks, replaced the live-fire's): a sword and a potion (which
+		// no locker takes) are the last run's loot.
 		KingdomTests.Raise(new SetKingdomGoldEvent(1500));
-		KingdomTests.Raise(new AllowBuildingUpgradeEvent(typeof(AdventurersGuild_lvl1)));
 		InfoCarrier.GetInfoCarrier().LootData = new LootData { loot = new List<InventoryItem> { new SwordItem(), new HealthPotionItem() } };
-		KingdomTests.Raise(new UIBuildingUpgradeEvent(KingdomManager.kingdom.GetBuilding(typeof(AdventurersGuild_lvl1))));
+		StartupTests.Press("Adventurers Guild (level 1)");
+		StartupTests.Press("Upgrade");
 		Engine.RunFrames(200);
 		BuildingBase guild = KingdomManager.kingdom.GetBuilding(typeof(AdventurersGuild_lvl2));
 		// The new level's toasts.
@@ -86,11 +91,8 @@ public class DragTests
 		{
 			StartupTests.Press("Continue");
 		}
-		StartupTests.Press("Kingdom");
 		Assert.True(StartupTests.Shows("You brought back a resource. Put | it in the locker to keep it."));
-		// What the guild's button raises (the lesson keeps the kingdom on the map, where building
-		// buttons take no clicks).
-		KingdomTests.Raise(new UIShowBuildingPanelEvent(guild));
+		StartupTests.Press("Adventurers Guild (level 2)");
 		Assert.True(StartupTests.Shows("Drag the item from your loot | into the locker."));
 		Assert.Null(GameObject.Find("Loot1"));
 		DragButton("Loot0", "Locker1");
@@ -119,22 +121,18 @@ public class DragTests
 		Assert.True(DungeonTests.Player.Inventory.HasItemType(typeof(SwordItem)));
 	}
 
-	// The alchemist's translocation seal, prepared for a run, is carried in and armed by a click
-	// on its slot.
+	// The alchemist's translocation seal, prepared for a run by a click on its slot on the alchemist
+	// (once a dungeon is chosen, the dungeon's panel lies over the alchemist), is carried in and armed
+	// by a click on its slot.
 	[Fact]
 	public void TheTranslocationSealIsTakenIntoTheRunAndArmed()
 	{
 		BuildingBase alchemist = KingdomTests.SpawnBuilding("RKDSeal", typeof(Alchemist_lvl2), 500);
 		BuildingSlot seal = alchemist.Slots.First(_slot => _slot is Alchemist_TranslocationSeal);
+		string[] at = GameHost.ScreenLines().First(_line => _line.Contains("tooltip: " + seal.Item.Name)).Split('@')[1].Trim().Split(' ')[0].Split(',');
+		GameHost.Click(float.Parse(at[0]), float.Parse(at[1]), 0);
+		Engine.RunFrames(10);
 		KingdomTests.PrepareRun();
-		foreach (string line in GameHost.ScreenLines().Where(_line => _line.StartsWith(seal.Cost + " @ ")))
-		{
-			string[] at = line.Split('@')[1].Split(',');
-			GameHost.Click(float.Parse(at[0]) + 5f, float.Parse(at[1]) + 5f, 0);
-			Engine.RunFrames(10);
-			if (alchemist.CurrentPrep == seal)
-				break;
-		}
 		Assert.Same(seal, alchemist.CurrentPrep);
 		StartupTests.Press("Play");
 		Engine.RunFrames(30);

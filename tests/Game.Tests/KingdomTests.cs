@@ -60,28 +60,38 @@ public class KingdomTests
 		Engine.RunFrames(60);
 	}
 
-	// Past the advisor's race and class lesson, with the building raised and the gold set by events
-	// (no short play reaches them), its animation run.
+	// Past the advisor's race and class lesson, its dungeon played and left, with the building raised
+	// and the gold set by events (no short play reaches them), its animation run.
 	internal static BuildingBase SpawnBuilding(string _name, System.Type _building, int _gold)
 	{
 		KingdomWithDungeons(_name);
-		Raise(new QuestCompleteEvent(typeof(AdvisorTutRaceClassSelectQuest)));
+		PlayStartingDungeon();
+		ScoreTests.WalkOut();
+		ScoreTests.Home("Continue");
 		Raise(new BuildingSpawnEvent(_building));
 		Engine.RunFrames(200);
 		Raise(new SetKingdomGoldEvent(_gold));
 		return KingdomManager.kingdom.GetBuilding(_building);
 	}
 
-	// A run in the first starting dungeon chosen by the events its panel, race and class buttons
-	// raise; then the preparations.
+	// A run in the first starting dungeon, chosen on the map from its panel with the first race and
+	// class; then the preparations.
 	internal static void PrepareRun()
 	{
-		DungeonBuildingBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01));
-		Raise(new SetStateEvent(KingdomState.Map));
-		Raise(new SetDungeonEvent(dungeon.Dungeon, dungeon.Name, false));
-		Raise(new RaceChoiceEvent(typeof(RaceHuman), "Human"));
-		Raise(new ClassChoiceEvent(typeof(ClassFighter), "Fighter"));
+		StartupTests.Press("Map");
+		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01)).BuildingButton);
+		ChooseShownDungeon();
+		ClickOn(KingdomManager.kingdom.RaceGroup.GetButton(0));
+		ClickOn(KingdomManager.kingdom.ClassGroup.GetButton(0));
 		StartupTests.Press("Preparation");
+	}
+
+	// The choice of the dungeon shown, at the bottom right of its panel.
+	static void ChooseShownDungeon()
+	{
+		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
+		GameHost.Click(choose.x, choose.y, 0);
+		Engine.RunFrames(10);
 	}
 
 	internal static void Raise(GameEvent _event)
@@ -96,6 +106,11 @@ public class KingdomTests
 		Vector3 centre = Camera.main.WorldToScreenPoint(_button.transform.position + new Vector3(_button.Width / 2f, _button.Height / 2f, 0f));
 		GameHost.Click(centre.x, centre.y, 0);
 		Engine.RunFrames(10);
+	}
+
+	static bool Glows(ButtonBase _button)
+	{
+		return _button.GetComponentInChildren<AnimParticlesMesh>() != null;
 	}
 
 	static bool Has<T>()
@@ -243,18 +258,27 @@ public class KingdomTests
 		Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
 	}
 
-	// The dungeon the advisor makes glow, chosen from its panel; the first race and class; Play.
+	// The dungeon the advisor makes glow, chosen from its panel; the first race, the first class and
+	// Play, each lit by the advisor in turn.
 	internal static void PlayStartingDungeon()
 	{
-		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton);
+		ButtonBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton;
+		Assert.True(Glows(dungeon));
+		ClickOn(dungeon);
 		Assert.True(StartupTests.Shows("Choose this dungeon for your | adventure."));
-		// The choice of the dungeon shown, at the bottom right.
-		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
-		GameHost.Click(choose.x, choose.y, 0);
-		Engine.RunFrames(10);
+		ChooseShownDungeon();
 		Assert.Equal(KingdomState.RaceClassChoice, KingdomManager.kingdom.CurrentState);
-		ClickOn(KingdomManager.kingdom.RaceGroup.GetButton(0));
-		ClickOn(KingdomManager.kingdom.ClassGroup.GetButton(0));
+		ButtonBase race = KingdomManager.kingdom.RaceGroup.GetButton(0);
+		ButtonBase fighter = KingdomManager.kingdom.ClassGroup.GetButton(0);
+		ButtonBase play = KingdomManager.interfaceManager.PlayButton;
+		Assert.True(Glows(race));
+		Assert.False(Glows(play));
+		ClickOn(race);
+		Assert.True(Glows(fighter));
+		Assert.False(Glows(race));
+		ClickOn(fighter);
+		Assert.False(Glows(fighter));
+		Assert.True(Glows(play));
 		Assert.True(StartupTests.Shows("Press play to enter the dungeon."));
 		StartupTests.Press("Play");
 		Engine.RunFrames(30);

@@ -5,11 +5,6 @@ using Xunit;
 // Events of the startup, kingdom, dungeon and score scenes that a job raises and the scene takes.
 public class SceneEventTests
 {
-	static bool Glows(ButtonBase _button)
-	{
-		return _button.GetComponentInChildren<AnimParticlesMesh>() != null;
-	}
-
 	[Fact]
 	public void AKingdomPopupBlocksTheClicksBeneathIt()
 	{
@@ -37,15 +32,16 @@ public class SceneEventTests
 	{
 		BuildingBase witch = KingdomTests.SpawnBuilding("RSEWitch", typeof(Witch_lvl1), 100);
 		KingdomTests.PrepareRun();
-		KingdomTests.Raise(new UIShowBuildingPanelEvent(witch));
-		// The potion's price is written at its button's corner; a right click closes the panel.
+		// A click on the hut's first slot opens its potions; a potion's price is written at its
+		// button's corner; a right click closes the panel.
+		PrepOverlayToggleButton slot = witch.BuildingButton.GetComponentInChildren<PrepOverlayToggleButton>();
+		KingdomTests.ClickOn(slot);
 		string[] at = GameHost.ScreenLines().First(_line => _line.StartsWith("10 @ ")).Substring(5).Split(',');
 		GameHost.Click(float.Parse(at[0]) + 5f, float.Parse(at[1]) + 5f, 0);
 		GameHost.Click(700f, 300f, 1);
 		Engine.RunFrames(10);
 		Assert.False(StartupTests.Shows("Restores health."));
 		// The potion taken shows on the hut, in its first slot.
-		PrepOverlayToggleButton slot = witch.BuildingButton.GetComponentInChildren<PrepOverlayToggleButton>();
 		Vector3 centre = Camera.main.WorldToScreenPoint(slot.transform.position + new Vector3(slot.Width / 2f, slot.Height / 2f, 0f));
 		GameHost.Execute("move " + centre.x + " " + centre.y);
 		Engine.RunFrames(5);
@@ -54,29 +50,6 @@ public class SceneEventTests
 		GameHost.Execute("move 700 300");
 		Engine.RunFrames(5);
 		Assert.False(StartupTests.Shows("Restores health."));
-	}
-
-	[Fact]
-	public void TheAdvisorLightsTheRaceTheClassAndThePlayButtonsInTurn()
-	{
-		KingdomTests.KingdomWithDungeons("RSEGlow");
-		ButtonBase dungeon = KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon03)).BuildingButton;
-		Assert.True(Glows(dungeon));
-		KingdomTests.ClickOn(dungeon);
-		Vector3 choose = Camera.main.WorldToScreenPoint(new Vector3(24.3f, 4.25f, 0f));
-		GameHost.Click(choose.x, choose.y, 0);
-		Engine.RunFrames(10);
-		ButtonBase race = KingdomManager.kingdom.RaceGroup.GetButton(0);
-		ButtonBase fighter = KingdomManager.kingdom.ClassGroup.GetButton(0);
-		ButtonBase play = KingdomManager.interfaceManager.PlayButton;
-		Assert.True(Glows(race));
-		Assert.False(Glows(play));
-		KingdomTests.ClickOn(race);
-		Assert.True(Glows(fighter));
-		Assert.False(Glows(race) && race != fighter);
-		KingdomTests.ClickOn(fighter);
-		Assert.False(Glows(fighter));
-		Assert.True(Glows(play));
 	}
 
 	static int Record(string _key)
