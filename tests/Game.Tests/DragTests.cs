@@ -46,6 +46,7 @@ public class DragTests
 	[Fact]
 	public void TheThirdTutorialsGolemFightsOnlyAfterAConversion()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.BasicTutorial("RDDGolem", 3);
 		DungeonTests.Walk(1, 8, 1, 7, 1, 6, 1, 5, 1, 5, 1, 4, 1, 4, 1, 4, 1, 3, 2, 3, 2, 3, 2, 3, 3, 3);
 		DungeonTests.PressButton("Take\nstairs");

@@ -8,6 +8,7 @@ public class DungeonButtonTests
 	[Fact]
 	public void ReadingASignpostShowsItsText()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.BasicTutorial("RBSign", 3);
 		DungeonTests.Walk(2, 8, 1, 8);
 		Assert.False(GameHost.ScreenLines().Any(_line => _line.StartsWith("Glyphs are spells")));
@@ -45,6 +46,7 @@ public class DungeonButtonTests
 	[Fact]
 	public void WithTheRadialMenuEnabledAPressOnAnEnemyOpensTheRingWhoseSliceAttacks()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.FirstProfile("RBRadial");
 		StartupTests.Press("Settings");
 		StartupTests.Press("Enabled");

@@ -8,6 +8,7 @@ public class KingdomRuleTests
 	[Fact]
 	public void ASavedKingdomKeepsTheTutorialItWasMadeWith()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		// A first profile (the basic tutorial's), then one that won the live-fire tutorial.
 		KingdomTests.FirstProfile("RKRFirst");
 		KingdomTests.KingdomAfterTutorial("RKRTut");

@@ -126,12 +126,11 @@ public class KingdomTests
 		Assert.NotNull(KingdomManager.questManager.GetCurrentQuest(typeof(TutorialLiveFireQuest)));
 	}
 
-	// A machine with no profile yet: the start opens on the new-profile screen, which gives that
-	// first profile the basic tutorial.
+	// A machine with no profile yet (its test has put the profiles aside): the start opens on the
+	// new-profile screen, which gives that first profile the basic tutorial.
 	internal static void FirstProfile(string _name)
 	{
-		if (Directory.Exists(StartupTests.Saves))
-			Directory.Delete(StartupTests.Saves, true);
+		Assert.False(Directory.Exists(StartupTests.Saves), "the profiles are not put aside");
 		GameHost.Start();
 		Engine.RunFrames(30);
 		GameHost.Execute("type " + _name);
@@ -190,6 +189,7 @@ public class KingdomTests
 	[Fact]
 	public void AFirstProfilesKingdomOffersTheBasicTutorialOnItsMap()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		FirstProfile("RKTBasic");
 		Assert.Equal(KingdomState.Map, KingdomManager.kingdom.CurrentState);
 		DungeonBuildingBase tutorial = KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01));
@@ -300,6 +300,7 @@ public class KingdomTests
 	[Fact]
 	public void TheCodexOpensOnItsContents()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		FirstProfile("RKTCodex");
 		StartupTests.Press("Codex");
 		Assert.True(StartupTests.Shows("Races"));
@@ -309,6 +310,7 @@ public class KingdomTests
 	[Fact]
 	public void SettingsOpenAndChangeTheCarrier()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		FirstProfile("RKTSet");
 		StartupTests.Press("Settings");
 		Engine.RunFrames(30);
@@ -322,6 +324,7 @@ public class KingdomTests
 	[Fact]
 	public void AnotherProfileIsChosenFromTheKingdom()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		// Named to sort first in the profile list.
 		FirstProfile("RKTProf");
 		KingdomAfterTutorial("AARKOther");

@@ -37,6 +37,7 @@ public class PlayerPanelTests
 	[Fact]
 	public void AFireballLoadedWithAnEnemySelectedShowsThePrediction()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.BasicTutorial("PPGlyph", 3);
 		DungeonTests.Walk(2, 8, 1, 8, 1, 7, 1, 6);
 		DungeonTests.Tile(1, 5, 1);

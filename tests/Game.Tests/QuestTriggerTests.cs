@@ -11,6 +11,7 @@ public class QuestTriggerTests
 	[Fact]
 	public void TheFirstTutorialEndsOnItsTriggerAndTheKingdomGoesOn()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.BasicTutorial("QTFirst", 1);
 		Assert.Equal(typeof(TutorialDungeon01), InfoCarrier.GetInfoCarrier().Dungeon);
 		QuestBase quest = InfoCarrier.GetInfoCarrier().QuestData.Single(_q => _q is TutorialDungeon01Quest);

@@ -76,6 +76,7 @@ public class SceneEventTests
 	[Fact]
 	public void TheClassicTutorialsPeacefulBanditAsksToBeLookedAtFirst()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.BasicTutorial("RSEBandit", 1);
 		// Along the corridor past the goblin, down to the bandits' row; three bandits stand before
 		// the peaceful one.

@@ -20,6 +20,32 @@ public class StartupTests
 		return ((FileInfo)method.Invoke(new FileIO(), _args)).FullName;
 	}
 
+	// The profiles' folder put aside, as on a machine with no profile yet, and put back when disposed
+	// (once the saves still being written are done).
+	internal class SavesAside : IDisposable
+	{
+		static readonly string aside = Saves.TrimEnd('/') + ".aside";
+
+		internal SavesAside()
+		{
+			if (Directory.Exists(Saves))
+				Directory.Move(Saves, aside);
+		}
+
+		public void Dispose()
+		{
+			for (int i = 0; i < 100 && InfoCarrier.GetInfoCarrier().IsSaving; i++)
+			{
+				System.Threading.Thread.Sleep(20);
+				Engine.RunFrames(1);
+			}
+			if (Directory.Exists(Saves))
+				Directory.Delete(Saves, true);
+			if (Directory.Exists(aside))
+				Directory.Move(aside, Saves);
+		}
+	}
+
 	static bool seeded;
 
 	// A start of the program. On a machine with no profile yet the game opens on the new-profile
