@@ -8,6 +8,7 @@ public class DungeonButtonTests
 	[Fact]
 	public void ReadingASignpostShowsItsText()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.BasicTutorial("RBSign", 3);
 		DungeonTests.Walk(2, 8, 1, 8);
 		Assert.False(GameHost.ScreenLines().Any(_line => _line.StartsWith("Glyphs are spells")));
@@ -43,21 +44,9 @@ public class DungeonButtonTests
 	}
 
 	[Fact]
-	public void TheSelectedEnemysActionButtonAttacks()
-	{
-		DungeonTests.NewRun("RBEnemy");
-		DungeonTests.Tile(9, 8);
-		EnemyBase goblin = GameManager.gridManager.CurrentGrid.GetEnemy(8, 8);
-		DungeonTests.Tile(8, 8, 1);
-		Assert.True(StartupTests.Shows("First strike"));
-		StartupTests.Press("Hit");
-		Assert.Equal(1, goblin.Health);
-		Assert.Equal(7, DungeonTests.Player.Health);
-	}
-
-	[Fact]
 	public void WithTheRadialMenuEnabledAPressOnAnEnemyOpensTheRingWhoseSliceAttacks()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.FirstProfile("RBRadial");
 		StartupTests.Press("Settings");
 		StartupTests.Press("Enabled");

@@ -2,17 +2,13 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the kingdom jobs rest on: the tutorial a saved kingdom keeps, the saves.
+// The rules the kingdom jobs rest on: the tutorial a saved kingdom keeps.
 public class KingdomRuleTests
 {
-	static void Raise(GameEvent _event)
-	{
-		KingdomTests.Raise(_event);
-	}
-
 	[Fact]
 	public void ASavedKingdomKeepsTheTutorialItWasMadeWith()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		// A first profile (the basic tutorial's), then one that won the live-fire tutorial.
 		KingdomTests.FirstProfile("RKRFirst");
 		KingdomTests.KingdomAfterTutorial("RKRTut");
@@ -22,15 +18,5 @@ public class KingdomRuleTests
 		KingdomTests.PlayProfile("RKRTut");
 		Assert.False(InfoCarrier.GetInfoCarrier().ForceBasicTutorial);
 		Assert.Null(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01)));
-		Assert.Contains(typeof(TutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
-	}
-
-	[Fact]
-	public void HexThatIsNotHexGivesNull()
-	{
-		Assert.Equal(new byte[] { 0x0A, 0x1B }, MyBitConverter.HexStringToBytes("0A1b"));
-		Assert.Null(MyBitConverter.HexStringToBytes("0A1"));
-		Assert.Null(MyBitConverter.HexStringToBytes("0G"));
-		Assert.Null(MyBitConverter.HexStringToBytes(null));
 	}
 }

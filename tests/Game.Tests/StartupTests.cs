@@ -20,6 +20,32 @@ public class StartupTests
 		return ((FileInfo)method.Invoke(new FileIO(), _args)).FullName;
 	}
 
+	// The profiles' folder put aside, as on a machine with no profile yet, and put back when disposed
+	// (once the saves still being written are done).
+	internal class SavesAside : IDisposable
+	{
+		static readonly string aside = Saves.TrimEnd('/') + ".aside";
+
+		internal SavesAside()
+		{
+			if (Directory.Exists(Saves))
+				Directory.Move(Saves, aside);
+		}
+
+		public void Dispose()
+		{
+			for (int i = 0; i < 100 && InfoCarrier.GetInfoCarrier().IsSaving; i++)
+			{
+				System.Threading.Thread.Sleep(20);
+				Engine.RunFrames(1);
+			}
+			if (Directory.Exists(Saves))
+				Directory.Delete(Saves, true);
+			if (Directory.Exists(aside))
+				Directory.Move(aside, Saves);
+		}
+	}
+
 	static bool seeded;
 
 	// A start of the program. On a machine with no profile yet the game opens on the new-profile
@@ -83,6 +109,7 @@ public class StartupTests
 		Assert.Equal(StartupScreenStates.profile_create_invalidName, StartupManager.CurrentState);
 	}
 
+	// The view's Delete asks first: Cancel keeps the profile, the delete panel's own Delete deletes it.
 	[Fact]
 	public void AProfileIsChosenViewedAndDeleted()
 	{
@@ -92,7 +119,14 @@ public class StartupTests
 		Press("AAView");
 		Assert.Equal(StartupScreenStates.profile_choose_view, StartupManager.CurrentState);
 		Press("Delete");
-		// The delete panel asks first; its own Delete deletes.
+		Assert.Equal(StartupScreenStates.profile_delete, StartupManager.CurrentState);
+		Assert.True(Shows("Delete this profile? This | cannot be undone."));
+		Press("Cancel");
+		Engine.RunFrames(20);
+		Assert.True(File.Exists(Saves + "AAView.sav"));
+		Assert.True(Shows("AAView"));
+		Press("AAView");
+		Press("Delete");
 		Press("Delete");
 		Engine.RunFrames(20);
 		Assert.False(File.Exists(Saves + "AAView.sav"));
