@@ -83,6 +83,7 @@ public class DungeonButtonTests
 	[Fact]
 	public void TheRingOnAWallCastsTheWallBlastGlyphFromItsSlice()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		KingdomTests.FirstProfile("RBWallBlast");
 		KingdomTests.ClickOn(KingdomManager.kingdom.GetDungeon(typeof(TutorialDungeon01)).BuildingButton);
 		Engine.RunFrames(30);

@@ -345,6 +345,7 @@ public class KingdomTests
 	[Fact]
 	public void TheCodexsCreditsPageHasAHeadingAndKeepsItsNames()
 	{
+		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		FirstProfile("RKTCredits");
 		StartupTests.Press("Codex");
 		Assert.False(StartupTests.Shows("Design"));

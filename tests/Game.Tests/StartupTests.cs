@@ -170,6 +170,7 @@ public class StartupTests
 	[Fact]
 	public void TheKingdomsNewProfileMakesALaterProfileWithTheLiveFireTutorial()
 	{
+		using SavesAside saves = new SavesAside();
 		KingdomTests.FirstProfile("TestFirst");
 		Press("Profiles");
 		Press("New profile");
