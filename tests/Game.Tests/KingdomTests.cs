@@ -298,13 +298,19 @@ public class KingdomTests
 	}
 
 	[Fact]
-	public void TheCodexOpensOnItsContents()
+	public void TheCodexOpensOnItsContentsAndTurnsToItsCredits()
 	{
 		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
 		FirstProfile("RKTCodex");
 		StartupTests.Press("Codex");
 		Assert.True(StartupTests.Shows("Races"));
 		Assert.True(StartupTests.Shows("0/7"));
+		Assert.False(StartupTests.Shows("Design"));
+		GameHost.Execute("key RightArrow");
+		Engine.RunFrames(10);
+		Assert.True(StartupTests.Shows("Credits"));
+		Assert.False(StartupTests.Shows("{0}"));
+		Assert.True(StartupTests.Shows("Design"));
 	}
 
 	[Fact]
@@ -340,20 +346,6 @@ public class KingdomTests
 		Engine.RunFrames(60);
 		Assert.Equal("KingdomScene", Application.loadedLevelName);
 		Assert.Equal("AARKOther", InfoCarrier.GetInfoCarrier().ProfileName);
-	}
-
-	[Fact]
-	public void TheCodexsCreditsPageHasAHeadingAndKeepsItsNames()
-	{
-		using StartupTests.SavesAside saves = new StartupTests.SavesAside();
-		FirstProfile("RKTCredits");
-		StartupTests.Press("Codex");
-		Assert.False(StartupTests.Shows("Design"));
-		GameHost.Execute("key RightArrow");
-		Engine.RunFrames(10);
-		Assert.True(StartupTests.Shows("Credits"));
-		Assert.False(StartupTests.Shows("{0}"));
-		Assert.True(StartupTests.Shows("Design"));
 	}
 
 	// Clicks the centre that screen lists for the button with this tooltip.
