@@ -29,6 +29,8 @@ public class AnimBase : DDGameObject
 
 	protected List<AnimBase> firingAnims;
 
+	private bool endFired;
+
 	public List<AnimBase> childAnims;
 
 	protected List<Type> firingEvents;
@@ -162,6 +164,7 @@ public class AnimBase : DDGameObject
 		SetDelay(_delay, _recurseToChildren);
 		isPlaying = true;
 		isPaused = false;
+		endFired = false;
 		foreach (AnimBase childAnim in childAnims)
 		{
 			childAnim.Play();
@@ -172,6 +175,7 @@ public class AnimBase : DDGameObject
 	{
 		isPlaying = true;
 		isPaused = false;
+		endFired = false;
 		foreach (AnimBase childAnim in childAnims)
 		{
 			childAnim.Play();
@@ -198,6 +202,11 @@ public class AnimBase : DDGameObject
 
 	protected virtual void AnimEnds()
 	{
+		// Subclasses call this every frame once their time is up; the end fires only once per Play.
+		if (endFired)
+		{
+			return;
+		}
 		// A looping anim restarts and never sets hasEnded, so it never fires its end anims or
 		// events and is never destroyed.
 		if (Loops)
@@ -242,10 +251,9 @@ public class AnimBase : DDGameObject
 	/// </summary>
 	protected void FireEndAnimations()
 	{
+		endFired = true;
 		foreach (AnimBase firingAnim in firingAnims)
 		{
-			firingAnim.RegWithManager(true);
-			firingAnim.Play();
 			if (GetChildren.Contains(firingAnim))
 			{
 				RemoveChild(firingAnim);
@@ -254,6 +262,8 @@ public class AnimBase : DDGameObject
 			{
 				RemoveAnimChild(firingAnim);
 			}
+			firingAnim.RegWithManager(true);
+			firingAnim.Play();
 		}
 	}
 
