@@ -94,7 +94,7 @@ public class AnimEventPump : AnimBase
 				// When the first constructor parameter is a float, it gets the offset within this
 				// frame of each event fired. For example, with fireTime 0.1 and a 0.25 frame, it
 				// gets 0, then 0.1.
-				if (paramTypes[0] == typeof(float))
+				if (paramTypes.Count > 0 && paramTypes[0] == typeof(float))
 				{
 					args[0] = num2;
 				}
