@@ -335,14 +335,18 @@ internal class AnimGeneral : AnimBase
 			passTime -= accelerationTimes[i];
 		}
 		        
-		// Adding before the next gap leaves that later gap unchanged, so the later entry's
-		// absolute time moves back by the inserted gap.
+		// Adding before the next gap shortens that later gap by the inserted gap, so the later
+		// entry keeps its absolute time.
 		accelerationTimes.Insert( i, passTime ); 
 		accelerations.Insert( i, _acceleration );
+		if( i + 1 < accelerationTimes.Count )
+			accelerationTimes[i + 1] -= passTime;
 		// Backups take the same gap, so a loop replays the same schedule; adding after the start
 		// of a run puts a gap measured against partly consumed lists into them.
 		backupAccelerationTimes.Insert( i, passTime );
 		backupAccelerations.Insert( i, _acceleration ); 
+		if( i + 1 < backupAccelerationTimes.Count )
+			backupAccelerationTimes[i + 1] -= passTime;
 	}
 
 	public virtual void AddImpulse( float _triggerTime, Vector3 _impulse )
@@ -358,8 +362,12 @@ internal class AnimGeneral : AnimBase
 
 		impulseTimes.Insert( i, passTime );
 		impulses.Insert( i, _impulse );
+		if( i + 1 < impulseTimes.Count )
+			impulseTimes[i + 1] -= passTime;
 		backupImpulseTimes.Insert( i, passTime );
 		backupImpulses.Insert( i, _impulse );
+		if( i + 1 < backupImpulseTimes.Count )
+			backupImpulseTimes[i + 1] -= passTime;
 	}
 
 	public virtual void AddChildRotation( float _triggerTime, Quaternion _childRotation )
