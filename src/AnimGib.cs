@@ -144,7 +144,7 @@ internal class AnimGib : AnimBase
 
 						// The blood stain outlives the giblet by 0.3 to 0.6 s, based on the
 						// giblet's remaining life when it lands.
-						newAnimGeneral.TimeToLive = timeToLive - timeAlive + UnityEngine.Random.Range( 0.3f, 0.6f );
+						newAnimGeneral.TimeToLive = Mathf.Max( timeToLive - timeAlive, 0.0f ) + UnityEngine.Random.Range( 0.3f, 0.6f );
 
 						parentLevel.AddChild( newAnimGeneral );
 						newAnimGeneral.transform.localPosition = transform.localPosition;
