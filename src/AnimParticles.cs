@@ -737,10 +737,10 @@ public class AnimParticles : AnimBase
                 {
                     particleVelocity = pEmitter.localVelocity;
                 }
-                // The transform rotation is applied once through rotation and once through
-                // localRotation, so the combined velocity follows the emitter's orientation.
+                // The transform rotation is applied once, so the combined velocity follows the
+                // emitter's orientation.
                 pEmitter.Emit(particlePos,
-                    (transform.rotation * transform.localRotation) * (particleVelocity + pEmitter.worldVelocity + rndAdditionalVelocity),
+                    transform.rotation * (particleVelocity + pEmitter.worldVelocity + rndAdditionalVelocity),
                     UnityEngine.Random.Range(pEmitter.minSize, pEmitter.maxSize),
                     UnityEngine.Random.Range(pEmitter.minEnergy, pEmitter.maxEnergy),
                     this.pAnimator.colorAnimation[0],
