@@ -310,6 +310,8 @@ public class AnimParticlesMesh : AnimBase
     {
         base.Play(_delay, _recurseToChildren);
         pEmitter.enabled = true;
+        if (Loops || totalTime < lifeTime)
+            pEmitter.emit = true;
     }
 
 
@@ -320,6 +322,8 @@ public class AnimParticlesMesh : AnimBase
     {
         base.Play();
         pEmitter.enabled = true;
+        if (Loops || totalTime < lifeTime)
+            pEmitter.emit = true;
     }
 
     ///<summary>
@@ -327,8 +331,7 @@ public class AnimParticlesMesh : AnimBase
     ///</summary>
     public override void Stop()
     {
-        // Resetting totalTime lets a replay run a full lifetime, but emit stays false after a
-        // finished run until something sets it again.
+        // Resetting totalTime lets a replay run a full lifetime; Play turns emit back on.
         base.Stop();
         changeTime = 0f;
         totalTime = 0f;
