@@ -88,8 +88,8 @@ public class Bazaar_lvl2 : BuildingBase
 }
 
 /// <summary>
-/// Final bazaar level: no Upgrade override, so nothing follows it. Unlike level 2 it sets both
-/// BAZAAR_02 flags on.
+/// Final bazaar level: no Upgrade override, so nothing follows it. Like level 2 it clears
+/// BAZAAR_02_NOT_UNLOCKED and sets BAZAAR_02_UNLOCKED.
 /// </summary>
 public class Bazaar_lvl3 : BuildingBase
 {
@@ -111,7 +111,7 @@ public class Bazaar_lvl3 : BuildingBase
 		seriesBuildings.Add(typeof(Bazaar_lvl1));
 		seriesBuildings.Add(typeof(Bazaar_lvl2));
 
-		flagsOn.SetFlag((int)Cardinality.Flag.BAZAAR_02_NOT_UNLOCKED, true);
+		flagsOff.SetFlag((int)Cardinality.Flag.BAZAAR_02_NOT_UNLOCKED, true);
 		flagsOn.SetFlag((int)Cardinality.Flag.BAZAAR_02_UNLOCKED, true);
 	}
 	
