@@ -359,6 +359,8 @@ public class CurrentCharPanel_old : InfoPanelBase {
 		//disable the button if nothing was added
 		if (!showedMap && !showedRaceClass && !showedPrep) {
 			prevRunButton.ButtonEnabled = false;
+		} else {
+			prevRunButton.ButtonEnabled = true;
 		}
 
 		randomRunButton.ClearAllEvents();
