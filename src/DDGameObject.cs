@@ -237,6 +237,10 @@ public class DDGameObject : MonoBehaviour
 	{
 		// The parent is assigned before the cycle check, and reset to null if a cycle is found, so
 		// a rejected call leaves the object with no parent rather than its previous one.
+		if (parent != null && _parent != null && parent != _parent && parent.children != null)
+		{
+			parent.children.Remove(this);
+		}
 		parent = _parent;
 
 		if (parent != null)
