@@ -327,7 +327,7 @@ public class DailyPreparationPanel : InfoPanelBase
         leftClassButton.OverlayIcon = SpriteLoader.GetSpriteLoader().CreateBlankSprite(1f, 1f, false);
 
         leftRaceButton.Visible = true;
-        classButton.Visible = true;
+        leftClassButton.Visible = true;
 
         leftRaceButton.SpriteSwitchesEnabled = false;
         leftClassButton.SpriteSwitchesEnabled = false;
