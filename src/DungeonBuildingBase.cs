@@ -611,7 +611,7 @@ public class DungeonBuildingBase
                     indexSide += 1;
                     total -= 1;
 
-                    if (indexOnHeight > columns)
+                    if (indexSide >= columns)
                     {
                         indexSide = 0;
                         indexOnHeight += 1;
