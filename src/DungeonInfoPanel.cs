@@ -142,6 +142,7 @@ public class DungeonInfoPanel : InfoPanelBase
 
             // Opening from last to second lets each panel stack on the ones already placed below
             // it. Index 1 ends up as the open panel.
+            openPanelIndex = -1;
             for (int i = panels.Count - 1; i >= 1; i--)
             {
                 OpenPanel(panels[i]);
