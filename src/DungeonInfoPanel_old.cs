@@ -455,9 +455,9 @@ public class DungeonInfoPanel_old : InfoPanelBase
 
                                 foreach (DungeonRunSaveData run in dungeonBuilding.DungeonRuns)
                                 {
-                                    // success is set by a run that both won and escaped. It is
-                                    // cleared by a class or race outside the quest's lists, and
-                                    // otherwise carries into the next run.
+                                    // success is set for each run that both won and escaped. It is
+                                    // cleared by a class or race outside the quest's lists.
+                                    success = false;
                                     if (run.Victory && run.Escape)
                                     {
                                         success = true;
