@@ -44,6 +44,7 @@ public class DungeonStairsPanel : InfoPanelBase
       DungeonStairsPanel tempPanel = (DungeonStairsPanel) tempGameObject.AddComponent(typeof (DungeonStairsPanel));
       tempPanel.name = "DungeonStairsPanel";
       myPanel = tempPanel;
+      tempPanel.stairs = _stairs;
       tempPanel.PopulatePanel();
     }
     myPanel.stairs = _stairs;
@@ -98,9 +99,12 @@ public class DungeonStairsPanel : InfoPanelBase
     }
     else
     {
-        // This fallback reads stairs, which the parameterless CreateNew never sets before
-        // PopulatePanel runs.
-        itemPortrait = SpriteLoader.GetSpriteLoader().CloneSprite(stairs.Graphic, 2f, 2f);
+        // This fallback reads stairs; the parameterless CreateNew never sets them before
+        // PopulatePanel runs, so an empty 2x2 holder stands in for the cloned graphic and the
+        // tileset is forgotten, so the first RefreshPanel with stairs draws them.
+        itemPortrait = stairs != null ? SpriteLoader.GetSpriteLoader().CloneSprite(stairs.Graphic, 2f, 2f) : DDGameObject.CreateNew(2f, 2f);
+        if (stairs == null)
+            tilesetName = null;
     }
     this.AddChild(itemPortrait);
     Vector3 vector3 = new Vector3(2.5666666f, 5.5333333f, -0.5f);
