@@ -536,8 +536,9 @@ public class EffectManager
 
     /// <summary>
     /// One row per effect, counted down from the portrait's top, with the text to the right of the
-    /// icon. Each double row already placed moves later rows up by one. Example: height 3 and
-    /// sprite height 0.45 put index 2 at y = 3 - 0.5 * 3 = 1.5.
+    /// icon. Double rows come first; a single row follows them and the single rows before it, and a
+    /// paired entry stays on its double row. Example: height 3 and sprite height 0.45 put index 2
+    /// at y = 3 - 0.5 * 3 = 1.5.
     /// </summary>
     protected virtual void RepositionSpriteVerbose(int _spriteNumber)
     {
@@ -547,9 +548,14 @@ public class EffectManager
         {
             verboseModeDoubleLines.Clear();
         }
+        if (verboseModeDoubleLines.Contains(_spriteNumber))
+        {
+            return;
+        }
+        int _pairedBefore = verboseModeDoubleLines.Count(j => j < _spriteNumber);
         Vector3 _position = new Vector3();
         _position.x = 0.05f;
-        _position.y = portrait.Height - (_sprite.Height + 0.05f) * (_spriteNumber + 1 - Mathf.FloorToInt(verboseModeDoubleLines.Count / 2));
+        _position.y = portrait.Height - (_sprite.Height + 0.05f) * (_spriteNumber + 1 + Mathf.FloorToInt(verboseModeDoubleLines.Count / 2) - _pairedBefore);
         _position.z = -0.5f;
         _sprite.transform.localPosition = _position;
         _position += new Vector3(_sprite.Width + 0.02f, _sprite.Height - 0.1f, 0);
