@@ -101,9 +101,9 @@ public class EnemyTrophyPanel : InfoPanelBase
 	public override void PlayerInteract()
 	{
 		base.PlayerInteract();
-		// pickButton is always created in PopulatePanel, so the sell branch is not reached after
-		// it.
-		if (this.pickButton != null) {
+		// pickButton is shown only during a trophy exit; otherwise the sell button is used.
+		PickupHandler pickupHandler = (PickupHandler)EventManager.GetHandlerByType(typeof(PickupHandler));
+		if (this.pickButton != null && pickupHandler.trophyExit) {
 			if (this.pickButton.ButtonEnabled) {
 				this.pickButton.FireEvent(InputEventType.MouseRelease);
 			}
@@ -132,6 +132,8 @@ public class EnemyTrophyPanel : InfoPanelBase
 			i = -1;
 			this.itemPortrait.Destroy();
 			this.itemPortrait = SpriteLoader.GetSpriteLoader().CloneSprite(this.interaction.Graphic, 2f, 2f);
+			this.AddChild(this.itemPortrait);
+			this.itemPortrait.transform.localPosition = new Vector3(1.5f, 5.5333333f, -0.5f);
 		}
 
 		if (i != -1) {
