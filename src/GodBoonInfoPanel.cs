@@ -304,7 +304,7 @@ public class GodBoonInfoPanel : InfoPanelBase
 		if (effects.Count > 0)
 		{
 			chooseButton.transform.localPosition = new Vector3(HalfWidth - chooseButton.HalfWidth, 
-			                                                   boonEffectButtons[effects.Count - 1].transform.localPosition.y - 0.5f - chooseButton.Height, -0.3f);
+			                                                   boonEffectButtons[Mathf.Min(effects.Count, boonEffectButtons.Length) - 1].transform.localPosition.y - 0.5f - chooseButton.Height, -0.3f);
 			buttonBG.transform.localPosition = new Vector3(HalfWidth - buttonBG.HalfWidth,
 			                                               chooseButton.transform.localPosition.y + chooseButton.HalfHeight - buttonBG.HalfHeight, -0.1f);
 		}
