@@ -48,6 +48,11 @@ public class LedgerItem : InventoryItem {
 				list.RemoveAt(0);
 				myGrid.terrain[enemyBase.GridPosX, enemyBase.GridPosY].Enemy = null;
 				myGrid.terrain[enemyBase.GridPosX, enemyBase.GridPosY].Flags &= ~GridFlags.IsEnemy;
+				if (list.Count == 0)
+				{
+					list.Add(enemyBase);
+					enemyBase = null;
+				}
 			}
 			while (list.Count > 0)
 			{
