@@ -829,13 +829,14 @@ public class PlayerObject : DDGameObject, ActorBase
     }
 
     /// <summary>
-    /// Damage here is negative, since TakeDamage adds it to Health.
+    /// Damage here is positive and capped so at least 1 health remains; it is negated for
+    /// TakeDamage, which adds it to Health.
     /// </summary>
     public void TakeNonLethalDamage(int _damage)
     {
         int hitstopPotentialDamage = _damage;
-        if(hitstopPotentialDamage > Health+1) hitstopPotentialDamage = Health - 1;
-        TakeDamage(hitstopPotentialDamage);
+        if(hitstopPotentialDamage > Health-1) hitstopPotentialDamage = Health - 1;
+        TakeDamage(-hitstopPotentialDamage);
     }
 
 	public void TakeDamage(int _damage){
