@@ -44,9 +44,9 @@ public class PrepOverlayButton : ButtonBase
 
             // Only the enabled case recolours the icon here; greying on disable is left to
             // LookDisabled.
-            if (ButtonEnabled && OverlayIcon != null)
+            if (ButtonEnabled && !greyedOut && OverlayIcon != null)
             {
-                OverlayIcon.SetColor(Color.white, 0);
+                OverlayIcon.SetColor(Color.white, OverlayIcon.HueShift);
             }
         }
     }
@@ -129,11 +129,11 @@ public class PrepOverlayButton : ButtonBase
 
     public void ChangeOverlayIcon(int _spriteNum, float _hueShift = 0)
     {
-        // A newly created icon is stored directly, bypassing the OverlayIcon setter, so it is not
-        // added as a child or centred here.
+        // A newly created icon goes through the OverlayIcon setter, so it is added as a child and
+        // centred.
         if (overlayIcon == null)
         {
-            overlayIcon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_spriteNum, 1, 1, _hueShift);
+            OverlayIcon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_spriteNum, 1, 1, _hueShift);
         }
         else
         {
