@@ -117,7 +117,8 @@ public class QuestInfoPanel:InfoPanelBase
 
             // Opens sections from last to first so each one stacks on the targets already set
             // below it; the header ends up open.
-            for (int i = panels.Count - 1; i >= 1; --i)
+            openPanelIndex = -1;
+            for (int i = panels.Count - 1; i >= 0; --i)
             {
                 OpenPanel(panels[i]);
             }
