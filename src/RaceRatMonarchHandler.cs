@@ -12,6 +12,7 @@ public class RaceRatMonarchHandler : GameEventHandler
 		typeList.Add(typeof(ShopPickupEvent));
 		typeList.Add(typeof(PotionShopPickupEvent));
 		typeList.Add(typeof(LevelUpEvent));
+		typeList.Add(typeof(PlayerDeathEvent));
 	}
 	
 	public virtual void ProcessGameEvent(LevelUpEvent _event)
@@ -96,7 +97,7 @@ public class RaceRatMonarchHandler : GameEventHandler
 				_event.player.BaseDamage -= _event.player.BaseDamageIncrease;
 				_event.player.HealthMax -= 10 + _event.player.HealthBonus;
 				// Threshold for the new level, e.g. dropping to level 3 gives 25 + 2*15 = 55.
-				_event.player.ConversionThreshold = 25 + (_event.player.Level - 1) * 15;
+				_event.player.ConversionThreshold = 25 + (_event.player.Level - 2) * 15;
 			}
 			if (_event.player.Effects.CheckEffect(typeof(PoisonPlayerEffect)))
 			{
