@@ -258,7 +258,7 @@ public class ScrollingGroup : InfoPanelBase
 		scrollBar.AddEvent(InputEventType.MouseRelease, typeof(ScrollbarMouseEvent), this, false);
 		
 		// The bar is rebuilt at its new height, so the travel left for it is recomputed.
-		slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - startingScroll - scrollUpButton.Height;
+		slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollUpButton.Height;
 		Scroll(0);
 	}
 
@@ -284,7 +284,7 @@ public class ScrollingGroup : InfoPanelBase
 			scrollBar.AddEvent(InputEventType.MouseClick, typeof(ScrollbarMouseEvent), this, true);
 			scrollBar.AddEvent(InputEventType.MouseRelease, typeof(ScrollbarMouseEvent), this, false);
 			
-			slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - startingScroll - scrollUpButton.Height;
+			slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollUpButton.Height;
 			Scroll(0);
 		}
 	}
@@ -296,6 +296,9 @@ public class ScrollingGroup : InfoPanelBase
 		// only refreshes layout and Scroll(-99) does nothing unless the index allows it.
 		if (visibleItems < scrollables.Count && scrollIndex + _amount >= 0 && scrollIndex + _amount <= scrollables.Count - visibleItems) {
 			scrollIndex += _amount;
+		}
+		else if (scrollables.Count <= visibleItems) {
+			scrollIndex = 0;
 		}
 		if (scrollIndex > 0) {
 			scrollUpButton.ButtonEnabled = true;
