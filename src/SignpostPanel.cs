@@ -63,8 +63,8 @@ public class SignpostPanel : InfoPanelBase
 		SpriteBase spriteFromNumber = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(29706, 6.9333334f, 9.6f);
 		this.SetBackground(spriteFromNumber);
 		this.spriteNumber = 10;
-		// The portrait is built only when the bottom-left tile exists. The other three quarters
-		// are each optional.
+		// The portrait tiles are added only when the bottom-left tile exists; otherwise the holder
+		// stays empty. The other three quarters are each optional.
 		SpriteBase customTile = GameManager.gridManager.CurrentGrid.Tileset.GetCustomTile(CustomTileGraphic.SignPostBL);
 		if (customTile != null)
 		{
@@ -91,6 +91,10 @@ public class SignpostPanel : InfoPanelBase
 				this.itemPortrait.AddChild(customTile);
 				customTile.transform.localPosition = new Vector3(1f, 1f, -0.0001f);
 			}
+		}
+		else
+		{
+			this.itemPortrait = DDGameObject.CreateNew(2f, 2f);
 		}
 		base.AddChild(this.itemPortrait);
 		Vector3 localPosition = new Vector3(2.5666666f, 6.266667f, -0.5f);
