@@ -270,10 +270,14 @@ public class SpriteLoader {
             grabbed = spritePool[0];
             spritePool.RemoveAt(0);
             // Skips entries that Unity has destroyed while they were pooled. If every remaining
-            // entry is destroyed, RemoveAt(0) eventually throws on the empty list.
+            // entry is destroyed, a new sprite is built instead.
             while (grabbed == null)
             {
                 Debug.Log("Sprite from pool is null...");
+                if (spritePool.Count == 0)
+                {
+                    return GrabSpriteFromPool(_width, _height, _centre);
+                }
                 grabbed = spritePool[0];
                 spritePool.RemoveAt(0);
             }
@@ -285,8 +289,8 @@ public class SpriteLoader {
             // create new sprite as we don't have any suitable ones in the library
 
             GameObject plane = CreateSpritePlane(_width, _height, _centre);
-            // This branch uses CreateSpritePlane on a bare GameObject, not the prefab, so the
-            // sprite has none of the prefab's components.
+            // This branch uses CreateSpritePlane on a new GameObject, not the prefab, so the
+            // sprite has only a mesh filter and renderer, not the prefab's other components.
             grabbed = plane.AddComponent<SpriteBase>();
 
             return grabbed;
@@ -427,6 +431,8 @@ public class SpriteLoader {
 
         // first: create the sprite GameObject
         GameObject grabbed = new GameObject();
+        grabbed.AddComponent<MeshFilter>();
+        grabbed.AddComponent<MeshRenderer>();
 
         return CreateSpritePlane(grabbed, _width, _height, _centre);
     }
