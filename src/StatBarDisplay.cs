@@ -140,7 +140,7 @@ public class StatBarDisplay : DDGameObject
 
     /// <summary>
     /// Fields are written straight, without the property setters, because UpdateBar would touch
-    /// sprites that don't exist yet. No UpdateBar runs here, so the bars start at full width.
+    /// sprites that don't exist yet. UpdateBar runs once at the end, after the sprites exist.
     /// </summary>
     public static StatBarDisplay CreateNew(int _maxValue, int _currentValue, float _width, float _height, Color _backgroundColor, Color _revealColor, Color _topColor, bool _autoUpdateText, bool _showMarkers, bool _showVerticalText)
     {
@@ -229,6 +229,8 @@ public class StatBarDisplay : DDGameObject
         // UpdateBar turns it on.
         newBar.hoverHolder.LockVisibility = true;
         newBar.hoverHolder.Visible = false;
+
+        newBar.UpdateBar();
 
         return newBar;
     }
