@@ -482,8 +482,7 @@ public class StatBarSpriteDisplay : StatBarDisplay
 				float percent = 0;
 				int i = 0;
 				// Markers are placed from the current value downward. Each step removes numMarkers
-				// * 30 points, so the spacing in stat points is not the same as the numMarkers
-				// width found above.
+				// points, so the spacing matches the numMarkers width found above.
 				while (currentStatus > 0)   // Go while there's still some stat remaining to place.
 				{
 					// Marker sprites are created only when needed and kept in the list for reuse
@@ -506,8 +505,12 @@ public class StatBarSpriteDisplay : StatBarDisplay
                     markers[i].LocalPosition = new Vector3(this.Width * percent * maxFraction, 0, -0.55f) + markerOffset; // Set the position of the marker... A little closer to the front. LocalPosition lets us set the position relative to the parent so it is easier to move around.
 
 					i++;
-					currentStatus -= numMarkers * 30;	// Step down to the next marker position.
+					currentStatus -= numMarkers;	// Step down to the next marker position.
 
+				}
+				for (; i < markers.Count; i++)	// Hide any markers left over from an earlier update.
+				{
+					markers[i].Visible = false;
 				}
 			}
 			else
