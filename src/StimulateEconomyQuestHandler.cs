@@ -40,14 +40,14 @@ public class StimulateEconomyQuestHandler : VictoryQuestHandler
 	}
 
 	/// <summary>
-	/// Any non-default codex category counts as having checked the codex, which lifts the pacifist
+	/// Showing the bosses codex category counts as having checked the codex, which lifts the pacifist
 	/// effect and shows the follow-up hint once.
 	/// </summary>
 	public virtual void ProcessGameEvent(UIShowMenuEvent _event)
 	{
 		if (this.bossTarget != null && !this.codexSeen)
 		{
-			if (_event.category != default(CodexCategoryEnum))
+			if (_event.category == CodexCategoryEnum.bosses)
 			{
 				this.bossTarget.Effects.RemoveEffect(typeof(PacifistEffect));
 				this.codexSeen = true;
