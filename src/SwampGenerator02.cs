@@ -75,13 +75,13 @@ public class SwampGenerator02 : GeneratorBase
                     forever--;
                     bool1 = false;
                     // The test covers the footprint plus one extra column and row on the high
-                    // side. A room is placed only if none of those tiles is Passable or
+                    // side. A room is placed only if none of those tiles is Flyable or
                     // Destructible.
                     for (int i2 = roomX; i2 < roomX + roomSize + 1; i2++)
                     {
                         for (int j2 = roomY; j2 < roomY + roomSize + 1; j2++)
                         {
-                            if ((gridLevel.GetGridFlags(new GridPos(i2, j2)) & GridFlags.Passable) > 0 || (gridLevel.GetGridFlags(new GridPos(i2, j2)) & GridFlags.Destructible) > 0)
+                            if ((gridLevel.GetGridFlags(new GridPos(i2, j2)) & GridFlags.Flyable) > 0 || (gridLevel.GetGridFlags(new GridPos(i2, j2)) & GridFlags.Destructible) > 0)
                             {
                                 bool1 = true;
                             }
