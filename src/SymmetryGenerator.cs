@@ -121,7 +121,7 @@ public class SymmetryGenerator : GeneratorBase
                 bool bool1 = false;
                 for(int i = 0; i < startPos.x; i++)
                 {
-                    if ((gridLevel.GetGridFlags(new GridPos(i,startPos.y)) | GridFlags.Passable) > 0)
+                    if ((gridLevel.GetGridFlags(new GridPos(i,startPos.y)) & GridFlags.Passable) > 0)
                     {
                         bool1 = true;
                     }
@@ -141,7 +141,7 @@ public class SymmetryGenerator : GeneratorBase
                 bool bool1 = false;
                 for (int i = 0; i < startPos.y; i++)
                 {
-                    if ((gridLevel.GetGridFlags(new GridPos(startPos.x, i)) | GridFlags.Passable) > 0)
+                    if ((gridLevel.GetGridFlags(new GridPos(startPos.x, i)) & GridFlags.Passable) > 0)
                     {
                         bool1 = true;
                     }
