@@ -55,8 +55,8 @@ public class TabbedPanelStack : DDGameObject
         leftTabEdge.transform.position = new Vector3(19.9333332f, middleTabEdge.Height - leftTabEdge.Width + leftTabEdge.Width, -2.1f);
         leftTabEdge.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 270));
 
-        // Five tab buttons are made in advance. AddPanel pops from this stack, so adding more
-        // distinct panels than there are pooled buttons empties it.
+        // Five tab buttons are made in advance. AddPanel pops from this stack and makes another
+        // once it is empty.
         for (int t = 0; t < 5; t++)
         {
             panelStack.unusedToggleButtons.Push(panelStack.CreateToggleButton());
@@ -98,7 +98,7 @@ public class TabbedPanelStack : DDGameObject
         // tab.
         if (tab == null)
         {
-            TabToggleButton button = unusedToggleButtons.Pop();
+            TabToggleButton button = unusedToggleButtons.Count > 0 ? unusedToggleButtons.Pop() : CreateToggleButton();
             panelTabGroup.AddButton(button);
 
             tab = new PanelStackTab(this, _panel, button, panelTabs.Count);
