@@ -27,9 +27,11 @@ public class TargetMover : DDGameObject {
 	
 	// Update is called once per frame
 	public void Update () {
+		bool timeAdvanced = false;
 		if (Mathf.Abs(transform.position.y - endPos.y) > 0.05f)
 		{
 			currentTime += Time.deltaTime;
+			timeAdvanced = true;
 			float yPos = transform.position.y;
 			if (currentTime < totalTime && currentTime > 0)
 			{
@@ -49,13 +51,13 @@ public class TargetMover : DDGameObject {
 		{
 			transform.position = new Vector3(transform.position.x, endPos.y, transform.position.z);
 		}
-		// Each axis adds deltaTime while it is still moving, so a diagonal move advances time
-		// twice per frame and finishes in about half of totalTime.
+		// The shared timer advances once per frame, whichever axes are still moving.
 		if (Mathf.Abs(transform.position.x - endPos.x) > 0.05f)
 		{
 			// Reaching totalTime snaps this axis to the target, which makes the 0.05 check pass on
 			// the next frame.
-			currentTime += Time.deltaTime;
+			if (!timeAdvanced)
+				currentTime += Time.deltaTime;
 			float xPos = transform.position.x;
 			if (currentTime < totalTime && currentTime > 0)
 			{
