@@ -37,10 +37,22 @@ public class TextButton : ButtonBase
 			base.Width = value;
 			// Rebuilds the frame from normalTexture with 50-unit borders whatever the current
 			// state. This differs from the 32 and 8 used in CreateNew.
-			this.currentSprite.Destroy();
-			this.currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(this.normalTexture, new Vector4(0f, 0f, 50f, 50f), value, this.Height, 10, 10, true);
-			this.AddChild(this.currentSprite);
-			this.currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+			bool wasCurrent = this.currentSprite == this.normalSprite;
+			this.normalSprite.Destroy();
+			this.normalSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(this.normalTexture, new Vector4(0f, 0f, 50f, 50f), value, this.Height, 10, 10, true);
+			this.AddChild(this.normalSprite);
+			this.normalSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+			ButtonAttach buttonAttach = (ButtonAttach)this.normalSprite.gameObject.AddComponent(typeof(ButtonAttach));
+			this.normalSprite.gameObject.AddComponent(typeof(BoxCollider));
+			buttonAttach.Button = this;
+			if (wasCurrent)
+			{
+				this.currentSprite = this.normalSprite;
+			}
+			else
+			{
+				this.normalSprite.Visible = false;
+			}
 			this.PositionText();
 		}
 	}
@@ -54,10 +66,22 @@ public class TextButton : ButtonBase
 		set
 		{
 			base.Height = value;
-			this.currentSprite.Destroy();
-			this.currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(this.normalTexture, new Vector4(0f, 0f, 50f, 50f), this.Width, value, 10, 10, true);
-			this.AddChild(this.currentSprite);
-			this.currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+			bool wasCurrent = this.currentSprite == this.normalSprite;
+			this.normalSprite.Destroy();
+			this.normalSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(this.normalTexture, new Vector4(0f, 0f, 50f, 50f), this.Width, value, 10, 10, true);
+			this.AddChild(this.normalSprite);
+			this.normalSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+			ButtonAttach buttonAttach = (ButtonAttach)this.normalSprite.gameObject.AddComponent(typeof(ButtonAttach));
+			this.normalSprite.gameObject.AddComponent(typeof(BoxCollider));
+			buttonAttach.Button = this;
+			if (wasCurrent)
+			{
+				this.currentSprite = this.normalSprite;
+			}
+			else
+			{
+				this.normalSprite.Visible = false;
+			}
 			this.PositionText();
 		}
 	}
