@@ -11,6 +11,8 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 	protected Font font;
 	protected bool stapleDestroyed;
 	protected int currentScroll;
+	protected float stapleWidth;
+	protected Color stapleColor;
 	
 	protected TextMeshBaseRTT(){}
 	
@@ -25,6 +27,8 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 			if(stapleDestroyed)
 			{
 				stapleParent = TextMeshBase.CreateNew(font);
+				stapleParent.Width = stapleWidth;
+				((TextMeshBase)stapleParent).DefaultColor = stapleColor;
 				stapleDestroyed = false;
 			}
 			
@@ -35,6 +39,7 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 			SetupRenderObjects(-1);
 			Render(RenderManager.GetRenderCamera());
 			stapleParent.Visible = false;
+			stapleColor = ((TextMeshBase)stapleParent).DefaultColor;
 			stapleParent.Destroy();
 			stapleDestroyed = true;
 			
@@ -65,7 +70,7 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 			}
 		}
 		// Needs a live stapleParent.
-		set{stapleParent.Width = value;}
+		set{stapleWidth = value; stapleParent.Width = value;}
 	}
 	
 	public Font Font
@@ -175,20 +180,20 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 	}
 	
 	/// <summary>
-	/// The scroll is relative and clamped to [0, texture height - text height in pixels]. Without
+	/// The scroll is relative and clamped to [0, texture height - visible height in pixels]. Without
 	/// an existing texture this throws.
 	/// </summary>
 	public void SetTextScroll(int _scrolledPixels)
 	{
 		currentScroll += _scrolledPixels;
 		currentScroll = Mathf.Max(0,currentScroll);
-		currentScroll = Mathf.Min(myTexture.height - (int)(height*30.0f),currentScroll);
+		currentScroll = Mathf.Min(myTexture.height - (int)(Height*30.0f),currentScroll);
 		// The texture is scaled only when it is taller than the visible area. The offset counts
 		// from the top because V grows upward.
-		if(myTexture.height > height*30.0f + 2.0f)
+		if(myTexture.height > Height*30.0f + 2.0f)
 		{
 			int textureHeight = myTexture.height;
-			float visibleHeight = height*30.0f + 2.0f;
+			float visibleHeight = Height*30.0f + 2.0f;
 			mySprite.Material.mainTextureScale = new Vector2(1.0f, visibleHeight/(float)textureHeight);
 			mySprite.Material.mainTextureOffset = new Vector2(0.0f, 1.0f - ((float)currentScroll * (1.0f/textureHeight))-(visibleHeight/textureHeight));
 		}
