@@ -31,12 +31,24 @@ public class TextToggleButton : ToggleButton
 		}
 		set
 		{
+			float oldWidth = base.Width;
 			base.Width = value;
-			if (this.currentSprite != null)
-			{
-				// Stretches the current frame on x by the absolute width, not a ratio.
-				this.currentSprite.transform.localScale = new Vector3(base.Width, 1f, 1f);
-			}
+			// Frames were built at the old width, so scale every frame on x by the change ratio.
+			float ratio = base.Width / oldWidth;
+			TextToggleButton.ScaleFrameWidth(this.normalSprite, ratio);
+			TextToggleButton.ScaleFrameWidth(this.mouseOverSprite, ratio);
+			TextToggleButton.ScaleFrameWidth(this.clickedSprite, ratio);
+			TextToggleButton.ScaleFrameWidth(this.disabledSprite, ratio);
+			TextToggleButton.ScaleFrameWidth(this.toggleSprite, ratio);
+		}
+	}
+
+	private static void ScaleFrameWidth(Component _frame, float _ratio)
+	{
+		if (_frame != null)
+		{
+			Vector3 scale = _frame.transform.localScale;
+			_frame.transform.localScale = new Vector3(scale.x * _ratio, scale.y, scale.z);
 		}
 	}
 
