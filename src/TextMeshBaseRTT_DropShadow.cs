@@ -19,7 +19,11 @@ public class TextMeshBaseRTT_DropShadow : TextMeshBaseRTT {
 			// stapleDestroyed is never set here, so the null check alone decides reuse. A
 			// destroyed object may compare equal to null under Unity's rules.
 			if(stapleParent == null)
+			{
 				stapleParent = TextMeshBase.CreateNew(font);
+				stapleParent.Width = stapleWidth;
+				((TextMeshBase)stapleParent).DefaultColor = stapleColor;
+			}
 			
 			((TextMeshBase)stapleParent).Text = value;
 			((TextMeshBase)stapleParent).NormalisePosition();
@@ -49,6 +53,7 @@ public class TextMeshBaseRTT_DropShadow : TextMeshBaseRTT {
 			SetupRenderObjects(-1);
 			Render(RenderManager.GetRenderCamera());
 			stapleParent.Visible = false;
+			stapleColor = ((TextMeshBase)stapleParent).DefaultColor;
 			stapleParent.Destroy();
 			
 			RenderManager.RemoveFromRenderList(this);
