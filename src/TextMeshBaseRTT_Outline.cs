@@ -20,7 +20,11 @@ public class TextMeshBaseRTT_Outline : TextMeshBaseRTT {
 			text = value;
 			
 			if(stapleParent == null)
+			{
 				stapleParent = TextMeshBase.CreateNew(font);
+				stapleParent.Width = stapleWidth;
+				((TextMeshBase)stapleParent).DefaultColor = stapleColor;
+			}
 			
 			((TextMeshBase)stapleParent).Text = value;
 			((TextMeshBase)stapleParent).NormalisePosition();
@@ -52,6 +56,7 @@ public class TextMeshBaseRTT_Outline : TextMeshBaseRTT {
 			SetupRenderObjects(-1);
 			Render(RenderManager.GetRenderCamera());
 			stapleParent.Visible = false;
+			stapleColor = ((TextMeshBase)stapleParent).DefaultColor;
 			stapleParent.Destroy();
 			
 			RenderManager.RemoveFromRenderList(this);
