@@ -201,6 +201,18 @@ public class DungeonTests
 		Assert.False(Player.Inventory.HasItemType(typeof(HealthPotionItem)));
 	}
 
+	// No dungeon a short play reaches lays a berserker's juice, so one is placed on the route's
+	// first step. Its damage may not kill: it leaves the drinker at 1 health.
+	[Fact]
+	public void ABerserkersJuiceLeavesTheDrinkerAtOneHealth()
+	{
+		NewRun("RDJuice");
+		EventManager.AddEvent(new ItemSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(9, 8), new BerserkerJuiceItem()));
+		WalkRoute(0, 1);
+		UseItem(typeof(BerserkerJuiceItem));
+		Assert.Equal(1, Player.Health);
+	}
+
 	[Fact]
 	public void AFireballSpendsManaAndBurnsTheEnemyAndIsRefusedWithoutIt()
 	{
