@@ -119,18 +119,18 @@ public class QuestPanel_Reward : QuestPanel_Base
     }
     public override void RefreshPanel()
     {
-        // num is the running y cursor, building upward from 0. num2 is the 0.2 gap used between
+        // y is the running cursor, building upward from 0. gap is the 0.2 gap used between
         // rows.
-        float num = 0f;
-        float num2 = 0.2f;
+        float y = 0f;
+        float gap = 0.2f;
         // Candidate dungeons are the keys of DungeonList plus the single Dungeon, if set. When
         // this list is empty, the quest cannot be selected further down.
-        List<Type> list = new List<Type>(this.parentPanel.Quest.DungeonList.Keys);
+        List<Type> dungeons = new List<Type>(this.parentPanel.Quest.DungeonList.Keys);
         if (this.parentPanel.Quest.Dungeon != null)
         {
-            list.Add(this.parentPanel.Quest.Dungeon);
+            dungeons.Add(this.parentPanel.Quest.Dungeon);
         }
-        bool flag = false;
+        bool raceOffered = false;
         // The race test passes if any building offers a listed race, either as a plain race or as
         // a race-class key. An empty raceList places no limit.
         if (this.parentPanel.Quest.raceList.Count > 0)
@@ -140,15 +140,15 @@ public class QuestPanel_Reward : QuestPanel_Base
                 foreach (Type key in this.parentPanel.Quest.raceList)
                 {
                     // The break only leaves the inner loop, so the outer loop still visits the
-                    // other buildings. The flag stays true once set.
+                    // other buildings. raceOffered stays true once set.
                     if (buildingBase.RaceTypes.Contains(key))
                     {
-                        flag = true;
+                        raceOffered = true;
                         break;
                     }
                     if (buildingBase.RaceClassTypes.ContainsKey(key))
                     {
-                        flag = true;
+                        raceOffered = true;
                         break;
                     }
                 }
@@ -156,38 +156,38 @@ public class QuestPanel_Reward : QuestPanel_Base
         }
         else
         {
-            flag = true;
+            raceOffered = true;
         }
-        bool flag2 = false;
+        bool classOffered = false;
         if (this.parentPanel.Quest.classList.Count > 0)
         {
             // Only the first viable dungeon is used to narrow the allowed classes. An empty result
             // from GetViableDungeons would throw here. A null entry falls back to the quest's raw
             // classList.
             Type type = KingdomManager.questManager.GetViableDungeons(this.parentPanel.Quest)[0];
-            List<Type> list2;
+            List<Type> classes;
             if (type != null)
             {
-                list2 = KingdomManager.questManager.GetViableClasses(this.parentPanel.Quest, type);
+                classes = KingdomManager.questManager.GetViableClasses(this.parentPanel.Quest, type);
             }
             else
             {
-                list2 = this.parentPanel.Quest.classList;
+                classes = this.parentPanel.Quest.classList;
             }
-            foreach (BuildingBase buildingBase2 in KingdomManager.kingdom.Buildings)
+            foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
             {
-                foreach (Type value in list2)
+                foreach (Type value in classes)
                 {
-                    if (buildingBase2.ClassTypes.Contains(value))
+                    if (building.ClassTypes.Contains(value))
                     {
-                        flag2 = true;
+                        classOffered = true;
                         break;
                     }
                     // A class also counts when it appears as the value in some building's
                     // race-to-class map.
-                    if (buildingBase2.RaceClassTypes.ContainsValue(value))
+                    if (building.RaceClassTypes.ContainsValue(value))
                     {
-                        flag2 = true;
+                        classOffered = true;
                         break;
                     }
                 }
@@ -195,13 +195,13 @@ public class QuestPanel_Reward : QuestPanel_Base
         }
         else
         {
-            flag2 = true;
+            classOffered = true;
         }
         // The select button sits at 2 gaps (0.4) above the origin. The cursor then moves to the
         // button's top plus one gap.
-        this.selectButton.transform.localPosition = new Vector3(this.Width / 2f - this.selectButton.Width / 2f, num + num2 + num2, -0.2f);
-        num = this.selectButton.transform.localPosition.y + this.selectButton.Height + num2;
-        if (flag && flag2)
+        this.selectButton.transform.localPosition = new Vector3(this.Width / 2f - this.selectButton.Width / 2f, y + gap + gap, -0.2f);
+        y = this.selectButton.transform.localPosition.y + this.selectButton.Height + gap;
+        if (raceOffered && classOffered)
         {
             // The handler is removed before being added so that repeated refreshes do not stack
             // duplicate SetQuestEvent handlers.
@@ -221,7 +221,7 @@ public class QuestPanel_Reward : QuestPanel_Base
         }
         // With no dungeon to send the party to, the quest cannot be selected even when both race
         // and class tests pass.
-        if (list.Count <= 0)
+        if (dungeons.Count <= 0)
         {
             this.selectButton.ButtonEnabled = false;
             this.selectable = false;
@@ -234,19 +234,19 @@ public class QuestPanel_Reward : QuestPanel_Base
         if (this.parentPanel.Quest.Reward > 0)
         {
             this.goldButton.ToolTip = this.parentPanel.Quest.Reward + this.textManager.GetText("Kingdom_quest_goldTooltip");
-            this.goldText.Width = 6f - this.goldButton.Width - num2;
+            this.goldText.Width = 6f - this.goldButton.Width - gap;
             this.goldText.Text = this.parentPanel.Quest.Reward.ToString();
             // Each reward row is as tall as the taller of its icon and its text, and both are
             // centred vertically in that row. The cursor then advances by the row height plus a
             // gap.
-            float num3 = this.goldText.Height;
-            if (num3 < this.goldButton.Height)
+            float rowHeight = this.goldText.Height;
+            if (rowHeight < this.goldButton.Height)
             {
-                num3 = this.goldButton.Height;
+                rowHeight = this.goldButton.Height;
             }
-            this.goldButton.transform.localPosition = new Vector3(this.Width / 2f - (this.goldButton.Width + this.goldText.Width + num2) / 2f, num + num2 + (num3 / 2f - this.goldButton.Height / 2f), -0.2f);
-            this.goldText.transform.localPosition = new Vector3(this.goldButton.transform.localPosition.x + this.goldButton.Width + num2, num + num2 + (num3 / 2f + this.goldText.Height / 2f), -0.1f);
-            num += num3 + num2;
+            this.goldButton.transform.localPosition = new Vector3(this.Width / 2f - (this.goldButton.Width + this.goldText.Width + gap) / 2f, y + gap + (rowHeight / 2f - this.goldButton.Height / 2f), -0.2f);
+            this.goldText.transform.localPosition = new Vector3(this.goldButton.transform.localPosition.x + this.goldButton.Width + gap, y + gap + (rowHeight / 2f + this.goldText.Height / 2f), -0.1f);
+            y += rowHeight + gap;
         }
         else
         {
@@ -257,16 +257,16 @@ public class QuestPanel_Reward : QuestPanel_Base
         {
             this.itemButton.normalSprite.ChangeSpriteTo(this.parentPanel.Quest.RewardItem.spriteNumber, 0f);
             this.itemButton.ToolTip = this.parentPanel.Quest.RewardItem.Name;
-            this.itemName.Width = 6f - this.itemButton.Width - num2;
+            this.itemName.Width = 6f - this.itemButton.Width - gap;
             this.itemName.Text = this.parentPanel.Quest.RewardItem.Name;
-            float num4 = this.itemName.Height;
-            if (num4 < this.itemButton.Height)
+            float rowHeight = this.itemName.Height;
+            if (rowHeight < this.itemButton.Height)
             {
-                num4 = this.itemButton.Height;
+                rowHeight = this.itemButton.Height;
             }
-            this.itemButton.transform.localPosition = new Vector3(this.Width / 2f - (this.itemButton.Width + this.itemName.Width + num2) / 2f, num + num2 + (num4 / 2f - this.itemButton.Height / 2f), -0.2f);
-            this.itemName.transform.localPosition = new Vector3(this.itemButton.transform.localPosition.x + this.itemButton.Width + num2, num + num2 + (num4 / 2f + this.itemName.Height / 2f), -0.1f);
-            num += num4 + num2;
+            this.itemButton.transform.localPosition = new Vector3(this.Width / 2f - (this.itemButton.Width + this.itemName.Width + gap) / 2f, y + gap + (rowHeight / 2f - this.itemButton.Height / 2f), -0.2f);
+            this.itemName.transform.localPosition = new Vector3(this.itemButton.transform.localPosition.x + this.itemButton.Width + gap, y + gap + (rowHeight / 2f + this.itemName.Height / 2f), -0.1f);
+            y += rowHeight + gap;
         }
         else
         {
@@ -278,26 +278,26 @@ public class QuestPanel_Reward : QuestPanel_Base
         {
             this.customButton.normalSprite.ChangeSpriteTo(this.parentPanel.Quest.CustomRewardSpriteNum, this.parentPanel.Quest.CustomRewardHueShift);
             this.customButton.ToolTip = this.parentPanel.Quest.CustomRewardTooltip;
-            this.customText.Width = 6f - this.customButton.Width - num2;
+            this.customText.Width = 6f - this.customButton.Width - gap;
             this.customText.Text = this.parentPanel.Quest.CustomRewardTooltip;
-            float num5 = this.customText.Height;
-            if (num5 < this.customButton.Height)
+            float rowHeight = this.customText.Height;
+            if (rowHeight < this.customButton.Height)
             {
-                num5 = this.customButton.Height;
+                rowHeight = this.customButton.Height;
             }
-            this.customButton.transform.localPosition = new Vector3(this.Width / 2f - (this.customButton.Width + this.customText.Width + num2) / 2f, num + num2 + (num5 / 2f - this.customButton.Height / 2f), -0.2f);
-            this.customText.transform.localPosition = new Vector3(this.customButton.transform.localPosition.x + this.customButton.Width + num2, num + num2 + (num5 / 2f + this.customText.Height / 2f), -0.1f);
-            num += num5 + num2;
+            this.customButton.transform.localPosition = new Vector3(this.Width / 2f - (this.customButton.Width + this.customText.Width + gap) / 2f, y + gap + (rowHeight / 2f - this.customButton.Height / 2f), -0.2f);
+            this.customText.transform.localPosition = new Vector3(this.customButton.transform.localPosition.x + this.customButton.Width + gap, y + gap + (rowHeight / 2f + this.customText.Height / 2f), -0.1f);
+            y += rowHeight + gap;
         }
         else
         {
             this.customButton.MoveOffScreen();
             this.customText.MoveOffScreen();
         }
-        this.headerSprite.transform.localPosition = new Vector3(this.Width / 2f - this.headerSprite.Width / 2f, num + num2, -0.1f);
+        this.headerSprite.transform.localPosition = new Vector3(this.Width / 2f - this.headerSprite.Width / 2f, y + gap, -0.1f);
         this.titleText.transform.localPosition = new Vector3(this.Width / 2f - this.titleText.Width / 2f, this.headerSprite.transform.localPosition.y + this.headerSprite.Height - 0.166666675f, -0.15f);
         // The background is rebuilt each refresh, tall enough to reach the title plus one gap.
-        SpriteBase spriteBase = SpriteLoader.GetSpriteLoader().CreatePaperSprite(this.baseWidth, this.titleText.transform.localPosition.y + num2, 1);
+        SpriteBase spriteBase = SpriteLoader.GetSpriteLoader().CreatePaperSprite(this.baseWidth, this.titleText.transform.localPosition.y + gap, 1);
         this.SetBackground(spriteBase);
         base.RefreshPanel();
         // selectable is reapplied after base.RefreshPanel, since the base refresh may reset the
