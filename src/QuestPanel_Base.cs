@@ -56,38 +56,38 @@ public class QuestPanel_Base : InfoPanelBase
 		if (Mathf.Abs(base.transform.localPosition.y - this.targetY) > 0.05f)
 		{
 			this.currentTime += Time.deltaTime;
-			float num = base.transform.localPosition.y;
+			float y = base.transform.localPosition.y;
 			if (this.currentTime < this.targetTime && this.currentTime > 0f)
 			{
 				// Cubic ease-out: (t-1)^3+1 runs from 0 to 1 and slows near the end. At half time,
 				// t=0.5 gives 0.875, so the panel has covered seven eighths of the distance.
-				float num2 = this.currentTime / this.targetTime;
-				num2 -= 1f;
-				num = (this.targetY - this.startY) * (num2 * num2 * num2 + 1f) + this.startY;
+				float t = this.currentTime / this.targetTime;
+				t -= 1f;
+				y = (this.targetY - this.startY) * (t * t * t + 1f) + this.startY;
 			}
 			// Snaps exactly to targetY once time runs out, so the float ease never leaves a small
 			// remainder.
 			if (this.currentTime >= this.targetTime)
 			{
-				num = this.targetY;
+				y = this.targetY;
 				this.stoppedMoving = true;
 			}
-			base.transform.localPosition = new Vector3(base.transform.localPosition.x, num, base.transform.localPosition.z);
+			base.transform.localPosition = new Vector3(base.transform.localPosition.x, y, base.transform.localPosition.z);
 			// X is floored to a 1/30 grid, e.g. 0.05 becomes 0.0333; this keeps panels on whole
 			// steps of that grid.
-			float num3 = base.transform.localPosition.x;
-			float num4 = 1f / 30f;
-			num3 = Mathf.Floor(num3 / num4);
-			num3 *= num4;
-			base.transform.localPosition = new Vector3(num3, num, base.transform.localPosition.z);
+			float x = base.transform.localPosition.x;
+			float step = 1f / 30f;
+			x = Mathf.Floor(x / step);
+			x *= step;
+			base.transform.localPosition = new Vector3(x, y, base.transform.localPosition.z);
 		}
 		else
 		{
-			float num5 = base.transform.localPosition.x;
-			float num6 = 1f / 30f;
-			num5 = Mathf.Floor(num5 / num6);
-			num5 *= num6;
-			base.transform.localPosition = new Vector3(num5, this.targetY, base.transform.localPosition.z);
+			float x = base.transform.localPosition.x;
+			float step = 1f / 30f;
+			x = Mathf.Floor(x / step);
+			x *= step;
+			base.transform.localPosition = new Vector3(x, this.targetY, base.transform.localPosition.z);
 			this.stoppedMoving = true;
 		}
 		// Keeps sliding the side panel until its x reaches -Width, which places it fully to the
@@ -95,20 +95,20 @@ public class QuestPanel_Base : InfoPanelBase
 		if (this.subPanel != null && this.subPanel.transform.localPosition.x > -this.subPanel.Width)
 		{
 			this.currentTime_sub += Time.deltaTime;
-			float num7 = this.subPanel.transform.localPosition.x;
+			float subX = this.subPanel.transform.localPosition.x;
 			if (this.currentTime_sub < this.targetTime_sub && this.currentTime_sub > 0f)
 			{
 				// Sub-panel ease is the same cubic ease-out as the main one: at 0.4 s of 0.8 s,
 				// t=0.5 gives 1-0.125=0.875 of the way from startX_sub to -Width.
-				float num8 = this.currentTime_sub / this.targetTime_sub;
-				num8 -= 1f;
-				num7 = (-this.subPanel.Width - this.startX_sub) * (num8 * num8 * num8 + 1f) + this.startX_sub;
+				float t = this.currentTime_sub / this.targetTime_sub;
+				t -= 1f;
+				subX = (-this.subPanel.Width - this.startX_sub) * (t * t * t + 1f) + this.startX_sub;
 			}
 			if (this.currentTime_sub >= this.targetTime_sub)
 			{
-				num7 = -this.subPanel.Width;
+				subX = -this.subPanel.Width;
 			}
-			this.subPanel.transform.localPosition = new Vector3(num7, this.subPanel.transform.localPosition.y, this.subPanel.transform.localPosition.z);
+			this.subPanel.transform.localPosition = new Vector3(subX, this.subPanel.transform.localPosition.y, this.subPanel.transform.localPosition.z);
 		}
 	}
 
@@ -133,14 +133,14 @@ public class QuestPanel_Base : InfoPanelBase
 
 	public virtual void ShowItemSidePanel(InventoryItem item)
 	{
-		bool flag = false;
+		bool typeChanged = false;
 		// A new item of a different type rebuilds the panel; an item of the same type keeps the
 		// old one as it is.
 		if (this.sideItem != null && this.sideItem.GetType() != item.GetType())
 		{
-			flag = true;
+			typeChanged = true;
 		}
-		if (this.subPanel == null || flag)
+		if (this.subPanel == null || typeChanged)
 		{
 			this.sideItem = item;
 			this.CreateSidePanel();
