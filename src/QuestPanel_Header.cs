@@ -97,14 +97,14 @@ public class QuestPanel_Header : QuestPanel_Base
     public override void RefreshPanel()
     {
         this.titleText.Text = this.parentPanel.Quest.Name;
-        float num = 0f;
+        float headerRaise = 0f;
         // A title that wraps past one unit of height switches to the tall banner. That banner is
         // raised by about 0.27 so the two lines stay inside it.
         if (this.titleText.Height > 1f)
         {
             this.headerSprite = this.bigHeaderSprite;
             this.smallHeaderSprite.MoveOffScreen();
-            num = 0.266666681f;
+            headerRaise = 0.266666681f;
         }
         else
         {
@@ -126,7 +126,7 @@ public class QuestPanel_Header : QuestPanel_Base
         // The paper is a fixed 16.5 tall, so it is shifted down to leave exactly Height of it
         // above the panel origin.
         this.bgSprite.transform.localPosition = new Vector3(0f, -16.5f + this.Height, 0f);
-        this.headerSprite.transform.localPosition = new Vector3(this.Width / 2f - this.headerSprite.Width / 2f - 0.3f, this.Height - this.headerSprite.Height + num, -0.1f);
+        this.headerSprite.transform.localPosition = new Vector3(this.Width / 2f - this.headerSprite.Width / 2f - 0.3f, this.Height - this.headerSprite.Height + headerRaise, -0.1f);
         this.titleText.transform.localPosition = new Vector3(this.Width / 2f - this.titleText.Width / 2f + 0.4f, this.Height - 0.2f, -0.15f);
         this.descText.transform.localPosition = new Vector3(this.Width / 2f - this.descText.Width / 2f, this.titleText.transform.localPosition.y - this.titleText.Height - 0.5f, -0.1f);
         this.descText.NormalisePosition();
