@@ -143,66 +143,66 @@ public class EnemyDrawerToggleButton : ToggleButton
     public static EnemyDrawerToggleButton CreateNew(int _variant = -1, bool _inDrawer = true)
     {
         GameObject gameObject = new GameObject("EnemyDrawerToggleButton");
-        EnemyDrawerToggleButton component = (EnemyDrawerToggleButton)gameObject.AddComponent(typeof(EnemyDrawerToggleButton));
-        int num = 79872;
-        int num1 = _variant;
+        EnemyDrawerToggleButton button = (EnemyDrawerToggleButton)gameObject.AddComponent(typeof(EnemyDrawerToggleButton));
+        int sheetBase = 79872;
+        int variant = _variant;
         // A negative variant picks 0, 1 or 2 at random; Range excludes its int maximum.
         if (_variant < 0)
         {
-            num1 = UnityEngine.Random.Range(0, 3);
+            variant = UnityEngine.Random.Range(0, 3);
         }
         // Offsets 0, 6, 3 and 9 choose the normal, mouse-over, clicked and unusable frames, and
         // the variant steps within each group of three. Variant 2 gives 79874, 79880, 79877 and
         // 79883. Variants above 2 reach the next group, e.g. variant 3 normal equals variant 0
         // clicked.
-        int num2 = num | (0 + num1);
-        int num3 = num | (6 + num1);
-        int num4 = num | (3 + num1);
-        int num5 = num | (9 + num1);
-        float single = 1.6333333f;
-        float single1 = 1.2333333f;
-        component.usableNormalSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(num2, single, single1);
-        component.notUsableNormalSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(num5, single, single1);
-        component.clickedSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(num4, single, single1);
-        component.mouseOverSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(num3, single, single1);
-        component.normalSprite = component.usableNormalSprite;
+        int normalFrame = sheetBase | (0 + variant);
+        int mouseOverFrame = sheetBase | (6 + variant);
+        int clickedFrame = sheetBase | (3 + variant);
+        int unusableFrame = sheetBase | (9 + variant);
+        float width = 1.6333333f;
+        float height = 1.2333333f;
+        button.usableNormalSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(normalFrame, width, height);
+        button.notUsableNormalSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(unusableFrame, width, height);
+        button.clickedSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(clickedFrame, width, height);
+        button.mouseOverSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(mouseOverFrame, width, height);
+        button.normalSprite = button.usableNormalSprite;
         // These are separate instances from the clicked and mouse-over sprites, because each is
         // added as its own child.
-        component.toggleSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(num4, single, single1);
-        component.mouseOverToggleSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(num3, single, single1);
+        button.toggleSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(clickedFrame, width, height);
+        button.mouseOverToggleSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(mouseOverFrame, width, height);
         // This is the same object as notUsableNormalSprite, so the drawer frame added below also
         // shows after ShowAsUnusable.
-        component.disabledSprite = component.notUsableNormalSprite;
-        component.currentSprite = component.normalSprite;
+        button.disabledSprite = button.notUsableNormalSprite;
+        button.currentSprite = button.normalSprite;
         if (_inDrawer)
         {
-            float single2 = 0.033333335f;
-            float single3 = 0.06666667f;
-            SpriteBase spriteLoader = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/EnemySelectedPanel", new Vector4(54f, 443f, 106f, 495f), 1.7333333f, 1.7333333f);
-            component.toggleSprite.AddChild(spriteLoader);
-            spriteLoader.transform.localPosition = new Vector3(single2 + component.toggleSprite.HalfWidth - spriteLoader.HalfWidth, single3 + component.toggleSprite.HalfHeight - spriteLoader.HalfHeight, 0f);
-            SpriteBase spriteLoader1 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/EnemySelectedPanel", new Vector4(107f, 443f, 159f, 495f), 1.7333333f, 1.7333333f);
-            component.disabledSprite.AddChild(spriteLoader1);
-            spriteLoader1.transform.localPosition = new Vector3(single2 + component.disabledSprite.HalfWidth - spriteLoader1.HalfWidth, single3 + component.disabledSprite.HalfHeight - spriteLoader1.HalfHeight, 0f);
+            float borderOffsetX = 0.033333335f;
+            float borderOffsetY = 0.06666667f;
+            SpriteBase selectedBorder = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/EnemySelectedPanel", new Vector4(54f, 443f, 106f, 495f), 1.7333333f, 1.7333333f);
+            button.toggleSprite.AddChild(selectedBorder);
+            selectedBorder.transform.localPosition = new Vector3(borderOffsetX + button.toggleSprite.HalfWidth - selectedBorder.HalfWidth, borderOffsetY + button.toggleSprite.HalfHeight - selectedBorder.HalfHeight, 0f);
+            SpriteBase unusableBorder = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/EnemySelectedPanel", new Vector4(107f, 443f, 159f, 495f), 1.7333333f, 1.7333333f);
+            button.disabledSprite.AddChild(unusableBorder);
+            unusableBorder.transform.localPosition = new Vector3(borderOffsetX + button.disabledSprite.HalfWidth - unusableBorder.HalfWidth, borderOffsetY + button.disabledSprite.HalfHeight - unusableBorder.HalfHeight, 0f);
         }
-        component.AddChild(component.clickedSprite);
-        component.AddChild(component.mouseOverSprite);
-        component.AddChild(component.normalSprite);
-        component.AddChild(component.toggleSprite);
-        component.AddChild(component.mouseOverToggleSprite);
-        component.AddChild(component.disabledSprite);
-        component.Width = single;
-        component.Height = single1;
+        button.AddChild(button.clickedSprite);
+        button.AddChild(button.mouseOverSprite);
+        button.AddChild(button.normalSprite);
+        button.AddChild(button.toggleSprite);
+        button.AddChild(button.mouseOverToggleSprite);
+        button.AddChild(button.disabledSprite);
+        button.Width = width;
+        button.Height = height;
         ButtonAttach buttonAttach = gameObject.AddComponent<ButtonAttach>();
-        component.buttonAttachment = buttonAttach;
+        button.buttonAttachment = buttonAttach;
         // The collider is kept in a field so SetColliderEnabled can switch hit-testing off.
-        component.collider = gameObject.AddComponent<BoxCollider>();
-        component.collider.size = component.currentSprite.renderer.bounds.extents * 2f;
-        BoxCollider boxCollider = component.collider;
-        boxCollider.center = boxCollider.center + component.currentSprite.renderer.bounds.extents;
-        buttonAttach.Button = component;
-        component.currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
-        return component;
+        button.collider = gameObject.AddComponent<BoxCollider>();
+        button.collider.size = button.currentSprite.renderer.bounds.extents * 2f;
+        BoxCollider boxCollider = button.collider;
+        boxCollider.center = boxCollider.center + button.currentSprite.renderer.bounds.extents;
+        buttonAttach.Button = button;
+        button.currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+        return button;
     }
 
     public override void FireEvent(InputEventType _inputEvent)
