@@ -40,22 +40,22 @@ public class EffectButton : ButtonBase
     public static EffectButton CreateNew()
     {
         // Two-thirds of a unit; the button is square, so one value serves both sides.
-        float single = 0.666666687f;
+        float size = 0.666666687f;
         EffectButton effectButton = (new GameObject("Effect Button")).AddComponent<EffectButton>();
-        effectButton.normalSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(47104, single, single);
+        effectButton.normalSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(47104, size, size);
         effectButton.AddChild(effectButton.normalSprite);
-        effectButton.mouseOverSprite = SpriteLoader.GetSpriteLoader().CreateBlankSprite(single, single, false);
+        effectButton.mouseOverSprite = SpriteLoader.GetSpriteLoader().CreateBlankSprite(size, size, false);
         effectButton.AddChild(effectButton.mouseOverSprite);
-        effectButton.clickedSprite = SpriteLoader.GetSpriteLoader().CreateBlankSprite(single, single, false);
+        effectButton.clickedSprite = SpriteLoader.GetSpriteLoader().CreateBlankSprite(size, size, false);
         effectButton.AddChild(effectButton.clickedSprite);
-        effectButton.disabledSprite = SpriteLoader.GetSpriteLoader().CreateBlankSprite(single, single, false);
+        effectButton.disabledSprite = SpriteLoader.GetSpriteLoader().CreateBlankSprite(size, size, false);
         effectButton.AddChild(effectButton.disabledSprite);
         effectButton.SpriteSwitchesEnabled = false;
         effectButton.enableTooltip = false;
         effectButton.currentSprite = effectButton.normalSprite;
         effectButton.currentSprite.Visible = true;
-        effectButton.Width = single;
-        effectButton.Height = single;
+        effectButton.Width = size;
+        effectButton.Height = size;
         effectButton.buttonAttachment = effectButton.gameObject.AddComponent<ButtonAttach>();
         BoxCollider boxCollider = effectButton.gameObject.AddComponent<BoxCollider>();
         // The box is sized to the sprite and its centre is moved by one extent, so it spans from
@@ -66,12 +66,12 @@ public class EffectButton : ButtonBase
         effectButton.buttonAttachment.Button = effectButton;
         effectButton.currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
         effectButton.Color = effectButton.color;
-        effectButton.borderSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(47105, single, single);
+        effectButton.borderSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(47105, size, size);
         effectButton.AddChild(effectButton.borderSprite);
         // More negative z draws nearer: the border (-0.002) sits in front of the icon (-0.001),
         // which sits in front of the background (0).
         effectButton.borderSprite.transform.localPosition = new Vector3(0f, 0f, -0.002f);
-        effectButton.iconSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(47105, single, single);
+        effectButton.iconSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(47105, size, size);
         effectButton.AddChild(effectButton.iconSprite);
         effectButton.iconSprite.transform.localPosition = new Vector3(0f, 0f, -0.001f);
         effectButton.cornerText = TextMeshBase.CreateNew("fonts/Arial 16");
