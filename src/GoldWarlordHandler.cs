@@ -17,27 +17,27 @@ public class GoldWarlordHandler : GameEventHandler
 		{
 			for (int i = 0; i < 2; i++)
 			{
-				int num = -1;
-				int num2 = -1;
-				int num3 = 0;
+				int x = -1;
+				int y = -1;
+				int tries = 0;
 				// Seeks an in-bounds wall tile for up to 100 tries, then keeps looking only while
 				// the picked tile is clear; the start position -1,-1 forces at least one pick.
-				while ((!mainGrid.IsWall(num, num2) || !mainGrid.InBounds(num, num2)) && (num3 < 100 || mainGrid.IsClear(num, num2)))
+				while ((!mainGrid.IsWall(x, y) || !mainGrid.InBounds(x, y)) && (tries < 100 || mainGrid.IsClear(x, y)))
 				{
-					num = Recipe.Range(0, mainGrid.xBlocks, RandomType.BossPlacement);
-					num2 = Recipe.Range(0, mainGrid.yBlocks, RandomType.BossPlacement);
-					num3++;
+					x = Recipe.Range(0, mainGrid.xBlocks, RandomType.BossPlacement);
+					y = Recipe.Range(0, mainGrid.yBlocks, RandomType.BossPlacement);
+					tries++;
 				}
 				// A wall is removed first so the goat can stand on the tile; if no wall was found,
 				// the goat spawns on the last picked tile.
-				if (mainGrid.IsWall(num, num2))
+				if (mainGrid.IsWall(x, y))
 				{
-					EventManager.AddEvent(new WallRemoveEvent(mainGrid, new GridPos(num, num2)));
+					EventManager.AddEvent(new WallRemoveEvent(mainGrid, new GridPos(x, y)));
 				}
-				EventManager.AddEvent(new EnemySpawnEvent(typeof(SilverWarlordGoat), _event.player.Level, mainGrid, new GridPos(num, num2), null));
+				EventManager.AddEvent(new EnemySpawnEvent(typeof(SilverWarlordGoat), _event.player.Level, mainGrid, new GridPos(x, y), null));
 				if (GameManager.gridManager.CurrentGrid == mainGrid)
 				{
-					EventManager.AddEvent(new AnimCastFailEvent(new GridPos(num, num2), 0f));
+					EventManager.AddEvent(new AnimCastFailEvent(new GridPos(x, y), 0f));
 				}
 			}
 		}
