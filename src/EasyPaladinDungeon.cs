@@ -51,7 +51,7 @@ public class EasyPaladinDungeon : DungeonBuilderBase
 
 	protected override void FinalisePickups()
 	{
-		bool flag = false;
+		bool altarFound = false;
 		foreach (SpawnPickupEventBase spawnPickupEventBase in base.ItemList)
 		{
 			if (spawnPickupEventBase.GetType() == typeof(AltarSpawnEvent))
@@ -59,34 +59,34 @@ public class EasyPaladinDungeon : DungeonBuilderBase
 				AltarSpawnEvent altarSpawnEvent = (AltarSpawnEvent)spawnPickupEventBase;
 				if (altarSpawnEvent.god.GetType() == typeof(GodGlowingGuardian))
 				{
-					flag = true;
+					altarFound = true;
 					// Offsets from the player come from floor((roll - 0.5) * 4). A roll of 0 gives
 					// -2 and a roll of 1 gives +2, so the altar lands on a diagonal two cells
 					// away.
-					int num = Recipe.Range(0, 2, RandomType.AltarChoice);
-					num = Mathf.FloorToInt(((float)num - 0.5f) * 4f) + GameManager.player.GridPosX;
-					int num2 = Recipe.Range(0, 2, RandomType.AltarChoice);
-					num2 = Mathf.FloorToInt(((float)num2 - 0.5f) * 4f) + GameManager.player.GridPosY;
-					int num3 = 0;
+					int x = Recipe.Range(0, 2, RandomType.AltarChoice);
+					x = Mathf.FloorToInt(((float)x - 0.5f) * 4f) + GameManager.player.GridPosX;
+					int y = Recipe.Range(0, 2, RandomType.AltarChoice);
+					y = Mathf.FloorToInt(((float)y - 0.5f) * 4f) + GameManager.player.GridPosY;
+					int tries = 0;
 					// Rerolls stop after 25 counted tries. A roll that lands out of bounds does
 					// not count toward the 25.
-					while (!this.MyGrid.AllowsItems(num, num2) && num3 < 25)
+					while (!this.MyGrid.AllowsItems(x, y) && tries < 25)
 					{
-						if (num3 < 25)
+						if (tries < 25)
 						{
-							num3++;
+							tries++;
 						}
-						num = Recipe.Range(0, 2, RandomType.AltarChoice);
-						num = Mathf.FloorToInt(((float)num - 0.5f) * 4f) + GameManager.player.GridPosX;
-						num2 = Recipe.Range(0, 2, RandomType.AltarChoice);
-						num2 = Mathf.FloorToInt(((float)num2 - 0.5f) * 4f) + GameManager.player.GridPosY;
-						if (!this.MyGrid.InBounds(num, num2))
+						x = Recipe.Range(0, 2, RandomType.AltarChoice);
+						x = Mathf.FloorToInt(((float)x - 0.5f) * 4f) + GameManager.player.GridPosX;
+						y = Recipe.Range(0, 2, RandomType.AltarChoice);
+						y = Mathf.FloorToInt(((float)y - 0.5f) * 4f) + GameManager.player.GridPosY;
+						if (!this.MyGrid.InBounds(x, y))
 						{
-							num3--;
+							tries--;
 						}
 					}
-					altarSpawnEvent.gridX = num;
-					altarSpawnEvent.gridY = num2;
+					altarSpawnEvent.gridX = x;
+					altarSpawnEvent.gridY = y;
 				}
 			}
 		}
