@@ -28,49 +28,49 @@ public class VenusHandler : GameEventHandler
 			List<ButtonBase> list = new List<ButtonBase>();
 			// The integer overload of Random.Range excludes the maximum, so this gives 0..7,
 			// padded to two digits ("00".."07").
-			string text = Mathf.FloorToInt(UnityEngine.Random.Range(0, 8)).ToString();
-			if (text.Length < 2)
+			string chatNumber = Mathf.FloorToInt(UnityEngine.Random.Range(0, 8)).ToString();
+			if (chatNumber.Length < 2)
 			{
-				text = "0" + text;
+				chatNumber = "0" + chatNumber;
 			}
-			string text2 = "DungeonSign_Venus_Chat" + text;
-			string text3 = TextManager.getTextManager().GetText(text2);
+			string chatKey = "DungeonSign_Venus_Chat" + chatNumber;
+			string chatLine = TextManager.getTextManager().GetText(chatKey);
 			SpriteBase portrait = _event.actor.GetPortrait();
 			Vector2 worldPosition = SpeechBubblePanel.ConvertGridPos(GameManager.gridManager.CurrentGrid, _event.actor.GridPosX, _event.actor.GridPosY);
-			SpeechBubblePanel panel = SpeechBubblePanel.CreateNew(text3, portrait, ImageAlign.left, worldPosition);
+			SpeechBubblePanel panel = SpeechBubblePanel.CreateNew(chatLine, portrait, ImageAlign.left, worldPosition);
 			EventManager.AddEvent(new UIRegisterPopupPanelEvent(panel, 0.3f));
 			return;
 		}
 		// Grid is remembered only on the first talk.
 		myGrid = _event.actor.ParentLevel;
-		List<ButtonBase> list2 = new List<ButtonBase>();
-		string text4 = string.Empty;
-		text4 = TextManager.getTextManager().GetText("EnemyBossSpeech_Brandonnn");
+		List<ButtonBase> buttons = new List<ButtonBase>();
+		string speech = string.Empty;
+		speech = TextManager.getTextManager().GetText("EnemyBossSpeech_Brandonnn");
 		SpriteBase portrait2 = _event.actor.GetPortrait();
 		Vector2 worldPosition2 = new Vector2((float)_event.actor.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.actor.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 		PaperTextButton item = PaperTextButton.CreateNew(3f, 1f, TextManager.getTextManager().GetText("DungeonSign_Venus_Donate00"), 2, "fonts/DDCalli_18");
-		list2.Add(item);
+		buttons.Add(item);
 		// Each tier shows only if the player has at least that much piety, so the deduction cannot
 		// exceed what was shown.
 		if (GameManager.player.Piety >= 20)
 		{
 			PaperTextButton paperTextButton = PaperTextButton.CreateNew(2f, 1f, TextManager.getTextManager().GetText("DungeonSign_Venus_Donate01"), 2, "fonts/DDCalli_18");
 			paperTextButton.AddEvent(InputEventType.MouseRelease, typeof(VenusEvent_Reply01), _event.actor);
-			list2.Add(paperTextButton);
+			buttons.Add(paperTextButton);
 		}
 		if (GameManager.player.Piety >= 50)
 		{
 			PaperTextButton paperTextButton2 = PaperTextButton.CreateNew(2f, 1f, TextManager.getTextManager().GetText("DungeonSign_Venus_Donate02"), 2, "fonts/DDCalli_18");
 			paperTextButton2.AddEvent(InputEventType.MouseRelease, typeof(VenusEvent_Reply02), _event.actor);
-			list2.Add(paperTextButton2);
+			buttons.Add(paperTextButton2);
 		}
 		if (GameManager.player.Piety >= 100)
 		{
 			PaperTextButton paperTextButton3 = PaperTextButton.CreateNew(2f, 1f, TextManager.getTextManager().GetText("DungeonSign_Venus_Donate03"), 2, "fonts/DDCalli_18");
 			paperTextButton3.AddEvent(InputEventType.MouseRelease, typeof(VenusEvent_Reply03), _event.actor);
-			list2.Add(paperTextButton3);
+			buttons.Add(paperTextButton3);
 		}
-		SpeechBubblePanel panel2 = SpeechBubblePanel.CreateNew(text4, list2, portrait2, ImageAlign.left, worldPosition2);
+		SpeechBubblePanel panel2 = SpeechBubblePanel.CreateNew(speech, buttons, portrait2, ImageAlign.left, worldPosition2);
 		EventManager.AddEvent(new UIRegisterPopupPanelEvent(panel2, 0.3f));
 	}
 
