@@ -25,16 +25,16 @@ public class SilverBerserkerHandler : GameEventHandler
 			}
 			bossRevealed = true;
 			string text = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker");
-			List<ButtonBase> list = new List<ButtonBase>();
+			List<ButtonBase> buttons = new List<ButtonBase>();
 			SpriteBase icon = null;
 			 UnityEngine.Vector2 vector = new  UnityEngine.Vector2((float)_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 			// Both reply buttons share id 2 and register no event, so either one just closes the
 			// bubble.
 			PaperTextButton item = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("EnemyName_BerserkName01"), 2, "fonts/DDCalli_18");
-			list.Add(item);
+			buttons.Add(item);
 			PaperTextButton paperTextButton = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("EnemyName_BerserkName05"), 2, "fonts/DDCalli_18");
-			list.Add(paperTextButton);
-			SpeechBubblePanel popupPanel = SpeechBubblePanel.CreateNew(text, list, icon, ImageAlign.left, vector, SpeechBubbleAlign.none, SpeechBubbleType.speech);
+			buttons.Add(paperTextButton);
+			SpeechBubblePanel popupPanel = SpeechBubblePanel.CreateNew(text, buttons, icon, ImageAlign.left, vector, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			EventManager.AddEvent(new UIRegisterPopupPanelEvent(popupPanel, 0.3f));
 		}
 	}
@@ -83,23 +83,23 @@ public class SilverBerserkerHandler : GameEventHandler
 			blinkProg++;
 			if (blinkProg == 1)
 			{
-				string text = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_01");
-				SpeechBubblePanel speechBubblePanel = SpeechBubblePanel.CreateNew(text, (SpriteBase)null, ImageAlign.left, new  UnityEngine.Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				string line = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_01");
+				SpeechBubblePanel speechBubblePanel = SpeechBubblePanel.CreateNew(line, (SpriteBase)null, ImageAlign.left, new  UnityEngine.Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (blinkProg == 2)
 			{
-				string text2 = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_02");
-				SpeechBubblePanel speechBubblePanel2 = SpeechBubblePanel.CreateNew(text2, (SpriteBase)null, ImageAlign.left, new  UnityEngine.Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				string line = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_02");
+				SpeechBubblePanel speechBubblePanel = SpeechBubblePanel.CreateNew(line, (SpriteBase)null, ImageAlign.left, new  UnityEngine.Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (blinkProg == 3)
 			{
-				string text3 = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_03");
-				SpeechBubblePanel speechBubblePanel3 = SpeechBubblePanel.CreateNew(text3, (SpriteBase)null, ImageAlign.left, new  UnityEngine.Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				string line = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_03");
+				SpeechBubblePanel speechBubblePanel = SpeechBubblePanel.CreateNew(line, (SpriteBase)null, ImageAlign.left, new  UnityEngine.Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (blinkProg == 4)
 			{
-				string text4 = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_04");
-				SpeechBubblePanel speechBubblePanel4 = SpeechBubblePanel.CreateNew(text4, (SpriteBase)null, ImageAlign.left, new  UnityEngine.Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				string line = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_04");
+				SpeechBubblePanel speechBubblePanel = SpeechBubblePanel.CreateNew(line, (SpriteBase)null, ImageAlign.left, new  UnityEngine.Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 		}
 	}
