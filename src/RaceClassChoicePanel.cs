@@ -60,26 +60,26 @@ public class RaceClassChoicePanel : InfoPanelBase
                 }
                 this.container.Width = 1f;
                 this.container.Height = 1f;
-                int num = 0;
+                int poolIndex = 0;
                 foreach (BuildingBase buildingBase in KingdomManager.kingdom.Buildings)
                 {
                     if (buildingBase.RaceClassTypes.Count > 0)
                     {
-                        using (Dictionary<Type, Type>.KeyCollection.Enumerator enumerator2 = buildingBase.RaceClassTypes.Keys.GetEnumerator())
+                        using (Dictionary<Type, Type>.KeyCollection.Enumerator raceEnumerator = buildingBase.RaceClassTypes.Keys.GetEnumerator())
                         {
-                            while (enumerator2.MoveNext())
+                            while (raceEnumerator.MoveNext())
                             {
-                                Type type = enumerator2.Current;
+                                Type type = raceEnumerator.Current;
                                 PlayerRace playerRace = (PlayerRace)InstanceBuilder.Build(type, new object[]
                                 {
                                     false
                                 });
                                 PlayerClass playerClass = (PlayerClass)InstanceBuilder.Build(buildingBase.RaceClassTypes[type]);
-                                // num indexes the fixed pool of NumMonsterRaces buttons, so more
+                                // poolIndex indexes the fixed pool of NumMonsterRaces buttons, so more
                                 // pairings in total than that would run past its end.
-                                PrepOverlayToggleButton prepOverlayToggleButton = this.raceButtons[num];
+                                PrepOverlayToggleButton prepOverlayToggleButton = this.raceButtons[poolIndex];
                                 prepOverlayToggleButton.ButtonEnabled = true;
-                                num++;
+                                poolIndex++;
                                 // The tooltip is the class name, a blank line, then the
                                 // description, behind the "!#a#!" prefix.
                                 prepOverlayToggleButton.ToolTip = "!#a#!" + playerClass.Name + "\n\n" + playerClass.Description;
@@ -148,15 +148,15 @@ public class RaceClassChoicePanel : InfoPanelBase
                     }
                 }
             }
-            foreach (PrepOverlayToggleButton prepOverlayToggleButton2 in this.buttons)
+            foreach (PrepOverlayToggleButton button in this.buttons)
             {
                 // Every toggle is cleared first, so only the one matching ClassChoice is left on.
-                prepOverlayToggleButton2.ToggledOn = false;
-                if (prepOverlayToggleButton2.raceClassType == InfoCarrier.GetInfoCarrier().ClassChoice)
+                button.ToggledOn = false;
+                if (button.raceClassType == InfoCarrier.GetInfoCarrier().ClassChoice)
                 {
-                    prepOverlayToggleButton2.ToggledOn = true;
+                    button.ToggledOn = true;
                 }
-                prepOverlayToggleButton2.MouseOut();
+                button.MouseOut();
             }
             if (this.buttons.Count > 0)
             {
@@ -178,9 +178,9 @@ public class RaceClassChoicePanel : InfoPanelBase
         else
         {
             this.Visible = false;
-            foreach (PrepOverlayToggleButton prepOverlayToggleButton3 in this.buttons)
+            foreach (PrepOverlayToggleButton button in this.buttons)
             {
-                prepOverlayToggleButton3.MoveOffScreen();
+                button.MoveOffScreen();
             }
             this.buttons.Clear();
         }
