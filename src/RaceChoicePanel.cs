@@ -63,21 +63,21 @@ public class RaceChoicePanel : InfoPanelBase
                 }
                 this.container.Width = 1f;
                 this.container.Height = 1f;
-                int num = 0;
+                int poolIndex = 0;
                 foreach (BuildingBase buildingBase in KingdomManager.kingdom.Buildings)
                 {
                     if (buildingBase.RaceTypes.Count > 0)
                     {
-                        // Only each building's first race is offered. num indexes the fixed pool
+                        // Only each building's first race is offered. poolIndex indexes the fixed pool
                         // of NumPlayerRaces buttons, so more race buildings than that would run
                         // past its end.
                         PlayerRace playerRace = (PlayerRace)InstanceBuilder.Build(buildingBase.RaceTypes[0], new object[]
                         {
                             false
                         });
-                        PrepOverlayToggleButton prepOverlayToggleButton = this.raceButtons[num];
+                        PrepOverlayToggleButton prepOverlayToggleButton = this.raceButtons[poolIndex];
                         prepOverlayToggleButton.ButtonEnabled = true;
-                        num++;
+                        poolIndex++;
                         prepOverlayToggleButton.ToolTip = playerRace.Description;
                         prepOverlayToggleButton.raceClassType = playerRace.GetType();
                         prepOverlayToggleButton.OverlayIcon.ChangeSpriteTo(playerRace.SpriteNum, 0f);
@@ -117,12 +117,12 @@ public class RaceChoicePanel : InfoPanelBase
                     }
                 }
             }
-            foreach (PrepOverlayToggleButton prepOverlayToggleButton2 in this.buttons)
+            foreach (PrepOverlayToggleButton button in this.buttons)
             {
-                if (prepOverlayToggleButton2.raceClassType == InfoCarrier.GetInfoCarrier().RaceChoice)
+                if (button.raceClassType == InfoCarrier.GetInfoCarrier().RaceChoice)
                 {
-                    prepOverlayToggleButton2.ToggledOn = true;
-                    prepOverlayToggleButton2.MouseOut();
+                    button.ToggledOn = true;
+                    button.MouseOut();
                 }
             }
             if (this.buttons.Count > 0)
@@ -143,9 +143,9 @@ public class RaceChoicePanel : InfoPanelBase
         // Hidden buttons go back off screen, and the list is emptied so the next show rebuilds it
         // from the current buildings.
         this.Visible = false;
-        foreach (PrepOverlayToggleButton prepOverlayToggleButton3 in this.buttons)
+        foreach (PrepOverlayToggleButton button in this.buttons)
         {
-            prepOverlayToggleButton3.MoveOffScreen();
+            button.MoveOffScreen();
         }
         this.buttons.Clear();
     }
