@@ -86,21 +86,21 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 
 	public virtual void ProcessGameEvent( DesertDragonSpawnPlantsEvent _event ) {
 		GridPos pos = new GridPos();
-		Boolean flag = false;
+		Boolean needsPlant = false;
 		for ( int i = 0; i < this.myLevel.xBlocks; i++ ) {
 			for ( int j = 0; j < this.myLevel.yBlocks; j++ ) {
 				pos.x = i;
 				pos.y = j;
-				flag = false;
+				needsPlant = false;
 				foreach ( PickupBase pickupBase in this.rootLevel.GetPickupList( i, j ) ) {
 					// Each cell holding attack, mana, health or gold pickups or a shop gets an
 					// erode plant in the twin at the same position.
 					if ( pickupBase.GetType() == typeof( AttackPickup ) || pickupBase.GetType() == typeof( ManaPickup ) || pickupBase.GetType() == typeof( HealthPickup ) || pickupBase.GetType() == typeof( GoldPickup ) || pickupBase.GetType() == typeof( ShopInteraction ) ) {
-						flag = true;
+						needsPlant = true;
 						break;
 					}
 				}
-				if ( flag ) {
+				if ( needsPlant ) {
 					EventManager.AddEvent( new EnemySpawnEvent( typeof( ErodePlant ), 11, this.myLevel, pos, null ) );
 				}
 			}
@@ -108,16 +108,16 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 	}
 
 	public virtual void ProcessGameEvent( PlayerCursedEvent _event ) {
-		Boolean flag = true;
+		Boolean levelsSet = true;
 		if ( this.rootLevel == null ) {
-			flag = false;
+			levelsSet = false;
 			EventManager.AddEvent( new SaveStatEvent( "warning", "the variable 'rootLevel' in ProcessGameEvent(PlayerCursedEvent _event) | DesertDragonDungeonHandler was null. This would normally cause a crash" ) );
 		}
 		if ( this.myLevel == null ) {
-			flag = false;
+			levelsSet = false;
 			EventManager.AddEvent( new SaveStatEvent( "warning", "the variable 'myLevel' in ProcessGameEvent(PlayerCursedEvent _event) | DesertDragonDungeonHandler was null. This would normally cause a crash" ) );
 		}
-		if ( flag ) {
+		if ( levelsSet ) {
 			// Switching happens only from the root level and only while the curse realm is active;
 			// reveal syncing below runs in every case.
 			if ( GameManager.gridManager.CurrentGrid == this.rootLevel && this.curseRealm ) {
@@ -196,25 +196,24 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 	public virtual void ProcessGameEvent( LevelUpEvent _event ) {
 		// Every level-up curses the player, sending them into the twin realm while it is active.
 		EventManager.AddEvent( new PlayerCursedEvent( GameManager.player, null ) );
-		// gridLevel is the level the player is on and gridLevel2 the other one.
-		GridLevel gridLevel = this.rootLevel;
-		GridLevel gridLevel2 = this.myLevel;
+		GridLevel currentLevel = this.rootLevel;
+		GridLevel otherLevel = this.myLevel;
 		if ( GameManager.gridManager.CurrentGrid == this.myLevel ) {
-			gridLevel2 = this.rootLevel;
-			gridLevel = this.myLevel;
+			otherLevel = this.rootLevel;
+			currentLevel = this.myLevel;
 		}
-		for ( int i = 0; i < gridLevel2.xBlocks; i++ ) {
-			for ( int j = 0; j < gridLevel2.yBlocks; j++ ) {
+		for ( int i = 0; i < otherLevel.xBlocks; i++ ) {
+			for ( int j = 0; j < otherLevel.yBlocks; j++ ) {
 				if ( GameManager.player.Class.GetType() == typeof( ClassFighter ) ) {
-					EnemyBase enemy = gridLevel.GetEnemy( i, j );
-					if ( enemy != null && enemy.Level == GameManager.player.Level && !gridLevel2.IsRevealed( i, j ) ) {
-						GenericEnemyIndicator baseIndicator = new GenericEnemyIndicator( gridLevel2, i, j );
+					EnemyBase enemy = currentLevel.GetEnemy( i, j );
+					if ( enemy != null && enemy.Level == GameManager.player.Level && !otherLevel.IsRevealed( i, j ) ) {
+						GenericEnemyIndicator baseIndicator = new GenericEnemyIndicator( otherLevel, i, j );
 					}
 				}
 				// For this class, altars whose god handler is active follow the player into the
 				// other realm.
 				if ( GameManager.player.Class.GetType() == typeof( ClassGoatMan ) ) {
-					List<PickupBase> pickupList = gridLevel.GetPickupList( i, j );
+					List<PickupBase> pickupList = currentLevel.GetPickupList( i, j );
 					for ( int k = 0; k < pickupList.Count; k++ ) {
 						AltarInteraction altarInteraction = pickupList[k] as AltarInteraction;
 						if ( altarInteraction != null && EventManager.GetHandlerByType( altarInteraction.god.HandlerType ) != null ) {
@@ -224,8 +223,8 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 								" from curse ",
 								GameManager.gridManager.CurrentGrid == this.myLevel
 							} ) );
-							gridLevel.RemovePickup( i, j, altarInteraction );
-							altarInteraction.PlaceInGrid( gridLevel2, i, j );
+							currentLevel.RemovePickup( i, j, altarInteraction );
+							altarInteraction.PlaceInGrid( otherLevel, i, j );
 						}
 					}
 				}
@@ -239,13 +238,13 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			// Adds a reapply for the twin only if none is queued yet, so several walls in one turn
 			// share one redraw.
 			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
-			Boolean flag = false;
+			Boolean reapplyQueued = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.myLevel ) {
-					flag = true;
+					reapplyQueued = true;
 				}
 			}
-			if ( !flag ) {
+			if ( !reapplyQueued ) {
 				EventManager.AddEventAtEndOfQueue( new TerrainReApplyEvent( this.myLevel ) );
 			}
 			// An enemy on the new wall cell in the twin is moved to a nearby clear cell.
@@ -257,19 +256,19 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 		// The other-level wall check stops the mirrored add from bouncing back forever.
 		if ( _event.grid == this.myLevel && !this.rootLevel.IsWall( _event.pos.x, _event.pos.y ) ) {
 			EventManager.AddEvent( new WallAddEvent( this.rootLevel, _event.pos ) );
-			List<GameEvent> unProcessessedEventsByType2 = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
-			Boolean flag2 = false;
-			foreach ( TerrainReApplyEvent terrainReApplyEvent2 in unProcessessedEventsByType2 ) {
-				if ( terrainReApplyEvent2.grid == this.rootLevel ) {
-					flag2 = true;
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			Boolean reapplyQueued = false;
+			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
+				if ( terrainReApplyEvent.grid == this.rootLevel ) {
+					reapplyQueued = true;
 				}
 			}
-			if ( !flag2 ) {
+			if ( !reapplyQueued ) {
 				EventManager.AddEventAtEndOfQueue( new TerrainReApplyEvent( this.rootLevel ) );
 			}
 			if ( this.rootLevel.IsEnemy( _event.pos.x, _event.pos.y ) ) {
-				GridPos randomNearbyClearGridPos2 = this.rootLevel.GetRandomNearbyClearGridPos( _event.pos, true, RandomType.EnemyPlacement );
-				this.rootLevel.GetEnemy( _event.pos.x, _event.pos.y ).MoveTo( randomNearbyClearGridPos2.x, randomNearbyClearGridPos2.y );
+				GridPos randomNearbyClearGridPos = this.rootLevel.GetRandomNearbyClearGridPos( _event.pos, true, RandomType.EnemyPlacement );
+				this.rootLevel.GetEnemy( _event.pos.x, _event.pos.y ).MoveTo( randomNearbyClearGridPos.x, randomNearbyClearGridPos.y );
 			}
 		}
 	}
@@ -285,13 +284,13 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 				EventManager.AddEvent( new WallRemoveEvent( this.myLevel, _event.pos ) );
 			}
 			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
-			Boolean flag = false;
+			Boolean reapplyQueued = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.myLevel ) {
-					flag = true;
+					reapplyQueued = true;
 				}
 			}
-			if ( !flag ) {
+			if ( !reapplyQueued ) {
 				EventManager.AddEventAtEndOfQueue( new TerrainReApplyEvent( this.myLevel ) );
 			}
 		}
@@ -302,42 +301,42 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			else {
 				EventManager.AddEvent( new WallRemoveEvent( this.rootLevel, _event.pos ) );
 			}
-			List<GameEvent> unProcessessedEventsByType2 = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
-			Boolean flag2 = false;
-			foreach ( TerrainReApplyEvent terrainReApplyEvent2 in unProcessessedEventsByType2 ) {
-				if ( terrainReApplyEvent2.grid == this.rootLevel ) {
-					flag2 = true;
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			Boolean reapplyQueued = false;
+			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
+				if ( terrainReApplyEvent.grid == this.rootLevel ) {
+					reapplyQueued = true;
 				}
 			}
-			if ( !flag2 ) {
+			if ( !reapplyQueued ) {
 				EventManager.AddEventAtEndOfQueue( new TerrainReApplyEvent( this.rootLevel ) );
 			}
 		}
 	}
 
 	public virtual void ProcessGameEvent( EnemyPetrifyEvent _event ) {
-		GridLevel gridLevel = null;
+		GridLevel otherLevel = null;
 		if ( GameManager.gridManager.CurrentGrid == this.rootLevel ) {
-			gridLevel = this.myLevel;
+			otherLevel = this.myLevel;
 		}
 		else if ( GameManager.gridManager.CurrentGrid == this.myLevel ) {
-			gridLevel = this.rootLevel;
+			otherLevel = this.rootLevel;
 		}
-		if ( gridLevel != null ) {
+		if ( otherLevel != null ) {
 			GridPos pos = new GridPos( _event.enemy.GridPosX, _event.enemy.GridPosY );
 			// The low 10 bits are the sprite index within a sheet and the high bits the sheet; for
 			// example sheet 5 index 7 is 5127, giving 33<<10 + 7 = 33799.
-			Int32 num = _event.enemy.SpriteNum & 1023;
-			Int32 num2 = _event.enemy.SpriteNum & -1024;
-			if ( num2 == ( 5 << 10 ) ) {
-				gridLevel.terrain[_event.enemy.GridPosX, _event.enemy.GridPosY].PetrifiedSpriteNumber = ( 33 << 10 ) + num;
+			Int32 spriteIndex = _event.enemy.SpriteNum & 1023;
+			Int32 sheetBase = _event.enemy.SpriteNum & -1024;
+			if ( sheetBase == ( 5 << 10 ) ) {
+				otherLevel.terrain[_event.enemy.GridPosX, _event.enemy.GridPosY].PetrifiedSpriteNumber = ( 33 << 10 ) + spriteIndex;
 			}
-			else if ( num2 == ( 8 << 10 ) ) {
-				gridLevel.terrain[_event.enemy.GridPosX, _event.enemy.GridPosY].PetrifiedSpriteNumber = ( 34 << 10 ) + num;
+			else if ( sheetBase == ( 8 << 10 ) ) {
+				otherLevel.terrain[_event.enemy.GridPosX, _event.enemy.GridPosY].PetrifiedSpriteNumber = ( 34 << 10 ) + spriteIndex;
 			}
 			// The petrified sprite is written to the level the player is not on, then that level
 			// is redrawn.
-			EventManager.AddEvent( new TerrainReApplyEvent( gridLevel ) );
+			EventManager.AddEvent( new TerrainReApplyEvent( otherLevel ) );
 		}
 	}
 
@@ -383,26 +382,26 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 				}
 				if ( GameManager.player.GridPosX == i && GameManager.player.GridPosY == j ) {
 					while ( _to.IsEnemy( i, j ) ) {
-						GridPos randomNearbyClearGridPos2 = _to.GetRandomNearbyClearGridPos( new GridPos( i, j ), true, RandomType.EnemyPlacement );
-						_to.GetEnemy( i, j ).MoveTo( randomNearbyClearGridPos2.x, randomNearbyClearGridPos2.y );
+						GridPos randomNearbyClearGridPos = _to.GetRandomNearbyClearGridPos( new GridPos( i, j ), true, RandomType.EnemyPlacement );
+						_to.GetEnemy( i, j ).MoveTo( randomNearbyClearGridPos.x, randomNearbyClearGridPos.y );
 					}
 				}
 				// Pickups are collected first and moved after, since removing them while looping
 				// over the cell's pickup list would change the list mid-loop.
-				List<PickupBase> list = new List<PickupBase>();
+				List<PickupBase> movingPickups = new List<PickupBase>();
 				foreach ( PickupBase pickupBase in _from.GetPickupList( i, j ) ) {
 					BloodPickup bloodPickup = pickupBase as BloodPickup;
 					if ( bloodPickup != null ) {
-						list.Add( bloodPickup );
+						movingPickups.Add( bloodPickup );
 					}
 					AltarInteraction altarInteraction = pickupBase as AltarInteraction;
 					if ( altarInteraction != null && ( altarInteraction.isActive || GameManager.player.Class.GetType() == typeof( ClassGoatMan ) ) ) {
-						list.Add( altarInteraction );
+						movingPickups.Add( altarInteraction );
 					}
 				}
-				foreach ( PickupBase pickupBase2 in list ) {
-					_from.RemovePickup( i, j, pickupBase2 );
-					pickupBase2.PlaceInGrid( _to, i, j );
+				foreach ( PickupBase pickup in movingPickups ) {
+					_from.RemovePickup( i, j, pickup );
+					pickup.PlaceInGrid( _to, i, j );
 				}
 			}
 		}
