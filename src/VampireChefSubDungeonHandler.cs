@@ -36,31 +36,31 @@ public class VampireChefSubDungeonHandler : GameEventHandler
 			return;
 		}
 		// At most one pattern can match, since all five patterns differ in their kill order.
-		bool flag = false;
+		bool patternMatched = false;
 		if (plantTypes[0] == typeof(BloodPlant1) && plantTypes[1] == typeof(BloodPlant1) && plantTypes[2] == typeof(BloodPlant2) && plantTypes[3] == typeof(BloodPlant1) && plantTypes[4] == typeof(BloodPlant2))
 		{
 			_event.player.HealthMax += 5;
-			flag = true;
+			patternMatched = true;
 		}
 		if (plantTypes[0] == typeof(BloodPlant3) && plantTypes[1] == typeof(BloodPlant3) && plantTypes[2] == typeof(BloodPlant3) && plantTypes[3] == typeof(BloodPlant4) && plantTypes[4] == typeof(BloodPlant2))
 		{
 			_event.player.ManaMax++;
-			flag = true;
+			patternMatched = true;
 		}
 		if (plantTypes[0] == typeof(BloodPlant2) && plantTypes[1] == typeof(BloodPlant5) && plantTypes[2] == typeof(BloodPlant2) && plantTypes[3] == typeof(BloodPlant5) && plantTypes[4] == typeof(BloodPlant1))
 		{
 			_event.player.BaseDamage++;
-			flag = true;
+			patternMatched = true;
 		}
 		if (plantTypes[0] == typeof(BloodPlant4) && plantTypes[1] == typeof(BloodPlant1) && plantTypes[2] == typeof(BloodPlant5) && plantTypes[3] == typeof(BloodPlant3) && plantTypes[4] == typeof(BloodPlant5))
 		{
 			_event.player.AddConversionAmount(20, true);
-			flag = true;
+			patternMatched = true;
 		}
 		if (plantTypes[0] == typeof(BloodPlant4) && plantTypes[1] == typeof(BloodPlant3) && plantTypes[2] == typeof(BloodPlant3) && plantTypes[3] == typeof(BloodPlant4) && plantTypes[4] == typeof(BloodPlant5))
 		{
 			_event.player.BonusDamagePercentage += 5;
-			flag = true;
+			patternMatched = true;
 		}
 		// Runs x = 1..5: the four respawned plants at x 1..4 are removed, while the effects also
 		// play at x = 5.
@@ -70,7 +70,7 @@ public class VampireChefSubDungeonHandler : GameEventHandler
 			{
 				EventManager.AddEvent(new EnemyQuietRemoveEvent(GameManager.gridManager.CurrentGrid.GetEnemy(i, 7)));
 			}
-			if (flag)
+			if (patternMatched)
 			{
 				EventManager.AddEvent(new AnimBlinkEvent(new GridPos(i, 7)));
 				EventManager.AddEvent(new AudioPietyGainEvent());
