@@ -21,17 +21,17 @@ public class BloodPowerGlyph : GlyphItem {
 	/// </summary>
 	public int CalcHealthCost(PlayerObject _player)
 	{
-		int num = _player.Level * 3;
+		int healthCost = _player.Level * 3;
 		if (_player.Effects.CheckEffect(typeof(SorcererEssenseTransitEffect)))
 		{
-			num += 4;
+			healthCost += 4;
 		}
-		return num;
+		return healthCost;
 	}
 
 	public override bool CanUseNow()
 	{
-		bool flag = base.CanUseNow();
+		bool canUse = base.CanUseNow();
 		if (owner == null)
 		{
 			return false;
@@ -40,8 +40,8 @@ public class BloodPowerGlyph : GlyphItem {
 		// use and 16 allows it.
 		if (CalcHealthCost(Owner) >= Owner.Health)
 		{
-			flag = false;
+			canUse = false;
 		}
-		return flag;
+		return canUse;
 	}
 }

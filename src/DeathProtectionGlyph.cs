@@ -17,19 +17,19 @@ public class DeathProtectionGlyph : GlyphItem {
 	/// </summary>
 	public override bool CanUseNow()
 	{
-		bool flag = base.CanUseNow();
+		bool canUse = base.CanUseNow();
 		if (owner == null)
 		{
 			return false;
 		}
 		if (Owner.Effects.CheckEffect(typeof(DeathProtectionEffect)))
 		{
-			flag = false;
+			canUse = false;
 		}
 		if (Owner.Class.GetType() != typeof(ClassWarlord) && Owner.Health < Owner.HealthMax / 2)
 		{
-			flag = false;
+			canUse = false;
 		}
-		return flag;
+		return canUse;
 	}
 }

@@ -36,8 +36,8 @@ public class SwapGlyphClickHandler : GlyphClickHandler
 				EnemyBase enemy = GameManager.gridManager.CurrentGrid.GetEnemy(x, y);
 				if (GameManager.CanAttackEnemy(enemy))
 				{
-					bool flag = enemy.Effects.CheckEffect(typeof(PacifistEffect));
-					if (!enemy.IsMagicImmune() && !flag)
+					bool isPacifist = enemy.Effects.CheckEffect(typeof(PacifistEffect));
+					if (!enemy.IsMagicImmune() && !isPacifist)
 					{
 						if (GameManager.interfaceManager.ItemDragIsHappening && Controls.TouchMode)
 						{
@@ -48,7 +48,7 @@ public class SwapGlyphClickHandler : GlyphClickHandler
 						// otherwise the not-enough-mana event fires.
 						EventManager.AddEvent(new SpendManaEvent(GameManager.player, GameManager.player.CalcManaCost(glyph.ManaCost), new SwapGlyphCastEvent(GameManager.player, glyph, enemy), new NotEnoughManaEvent(GameManager.player, glyph)));
 					}
-					else if (flag)
+					else if (isPacifist)
 					{
 						if (GameManager.interfaceManager.pathManager.IsValid)
 						{
