@@ -59,17 +59,17 @@ public class CrystalBallItem : InventoryItem {
 	{
 		// Rebuilding the text would drop the TranslocationSeal extra line, so it is detected first
 		// and appended again afterwards.
-		string value = TextManager.getTextManager().GetText("InvItemDescription_TranslocationSealExtra");
-		bool flag = false;
-		if (description.Contains(value))
+		string sealExtra = TextManager.getTextManager().GetText("InvItemDescription_TranslocationSealExtra");
+		bool hasSealExtra = false;
+		if (description.Contains(sealExtra))
 		{
-			flag = true;
+			hasSealExtra = true;
 		}
 		description = string.Format(TextManager.getTextManager().GetText("InvItemDescription_CrystalBall"), goldCost);
 		explanation = string.Format(TextManager.getTextManager().GetText("InvItemExplanation_CrystalBall"), manaCharges, goldCost);
-		if (flag)
+		if (hasSealExtra)
 		{
-			description = description + " " + value;
+			description = description + " " + sealExtra;
 		}
 	}
 
