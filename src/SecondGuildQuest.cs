@@ -26,19 +26,19 @@ public class SecondGuildQuest : BuildingQuestBase {
 	{
 		// No toast or tutorial once CityExpansionQuest is complete, because that quest closes this
 		// one without reward.
-		bool flag = false;
+		bool cityExpansionDone = false;
 		foreach (Type type in KingdomManager.questManager.CompleteQuests)
 		{
 			if (type == typeof(CityExpansionQuest))
 			{
-				flag = true;
+				cityExpansionDone = true;
 			}
 		}
-		if (!flag && !this.hidden)
+		if (!cityExpansionDone && !this.hidden)
 		{
-			List<ToastInfoPanelBase> list = new List<ToastInfoPanelBase>();
-			list.Add(ToastInfoTextPanel.CreateNew(this.Description));
-			EventManager.AddEvent(new UIToastAddEvent(ToastQuestAddedPanel.CreateNew(this, list)));
+			List<ToastInfoPanelBase> infoPanels = new List<ToastInfoPanelBase>();
+			infoPanels.Add(ToastInfoTextPanel.CreateNew(this.Description));
+			EventManager.AddEvent(new UIToastAddEvent(ToastQuestAddedPanel.CreateNew(this, infoPanels)));
 			EventManager.AddEvent(new QuestAddEvent(typeof(AdvisorTutSecondGuildQuest)));
 		}
 	}

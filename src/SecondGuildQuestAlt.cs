@@ -21,19 +21,19 @@ public class SecondGuildQuestAlt : BuildingQuestBase {
 	public override void DoAdditionToast()
 	{
 		// Same check as SecondGuildQuest: nothing is shown once CityExpansionQuest is complete.
-		bool flag = false;
+		bool cityExpansionDone = false;
 		foreach (Type type in KingdomManager.questManager.CompleteQuests)
 		{
 			if (type == typeof(CityExpansionQuest))
 			{
-				flag = true;
+				cityExpansionDone = true;
 			}
 		}
-		if (!flag && !this.hidden)
+		if (!cityExpansionDone && !this.hidden)
 		{
-			List<ToastInfoPanelBase> list = new List<ToastInfoPanelBase>();
-			list.Add(ToastInfoTextPanel.CreateNew(this.Description));
-			EventManager.AddEvent(new UIToastAddEvent(ToastQuestAddedPanel.CreateNew(this, list)));
+			List<ToastInfoPanelBase> infoPanels = new List<ToastInfoPanelBase>();
+			infoPanels.Add(ToastInfoTextPanel.CreateNew(this.Description));
+			EventManager.AddEvent(new UIToastAddEvent(ToastQuestAddedPanel.CreateNew(this, infoPanels)));
 			EventManager.AddEvent(new QuestAddEvent(typeof(AdvisorTutSecondGuildQuest)));
 		}
 	}
