@@ -62,9 +62,9 @@ public class TranslocationSealClickHandler : ClickHandler
 		if (GameManager.gridManager.CurrentGrid.InBounds(x, y) && GameManager.gridManager.CurrentGrid.IsRevealed(x, y) && GameManager.interfaceManager.pathManager.IsValid)
 		{
 			List<PickupBase> pickupList = GameManager.gridManager.CurrentGrid.GetPickupList(x, y);
-			foreach (PickupBase current in pickupList)
+			foreach (PickupBase pickup in pickupList)
 			{
-				ShopInteraction shopInteraction = current as ShopInteraction;
+				ShopInteraction shopInteraction = pickup as ShopInteraction;
 				if (shopInteraction != null)
 				{
 					ShopInfoPanel shopInfoPanel = (ShopInfoPanel)shopInteraction.CreateInfoPanel();
@@ -82,16 +82,16 @@ public class TranslocationSealClickHandler : ClickHandler
 	{
 		int x = _event.mousePos.x;
 		int y = _event.mousePos.y;
-		bool flag = false;
+		bool shopHit = false;
 		if (GameManager.gridManager.CurrentGrid.InBounds(x, y) && GameManager.gridManager.CurrentGrid.IsRevealed(x, y) && GameManager.interfaceManager.pathManager.IsValid)
 		{
 			List<PickupBase> pickupList = GameManager.gridManager.CurrentGrid.GetPickupList(x, y);
-			foreach (PickupBase current in pickupList)
+			foreach (PickupBase pickup in pickupList)
 			{
-				ShopInteraction shopInteraction = current as ShopInteraction;
+				ShopInteraction shopInteraction = pickup as ShopInteraction;
 				if (shopInteraction != null)
 				{
-					flag = true;
+					shopHit = true;
 					// A translocate event is queued for every shop pickup on the tile; the first
 					// one handled removes this handler.
 					EventManager.AddEvent(new TranslocateItemEvent(translocationSeal, shopInteraction));
@@ -114,7 +114,7 @@ public class TranslocationSealClickHandler : ClickHandler
 			}
 		}
 		// A drag that hits no shop cancels the seal; a normal click miss keeps it armed.
-		if (!flag && GameManager.interfaceManager.ItemDragIsHappening)
+		if (!shopHit && GameManager.interfaceManager.ItemDragIsHappening)
 		{
 			RemoveHandler();
 		}

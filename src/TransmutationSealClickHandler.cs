@@ -75,18 +75,18 @@ public class TransmutationSealClickHandler : ClickHandler
 	{
 		int x = _event.mousePos.x;
 		int y = _event.mousePos.y;
-		bool flag = false;
+		bool wallHit = false;
 		// IsWall is checked before InBounds, so it must accept coordinates off the grid.
 		if (GameManager.gridManager.CurrentGrid.IsWall(x, y) && GameManager.gridManager.CurrentGrid.InBounds(x, y) && GameManager.gridManager.CurrentGrid.IsRevealed(x, y) && GameManager.interfaceManager.pathManager.IsValid)
 		{
-			flag = true;
+			wallHit = true;
 			// The same move is queued before and after the wall is transmuted, so the player ends
 			// at the path's end either way.
 			EventManager.AddEvent(new MoveEvent(GameManager.interfaceManager.pathManager.CurrentDestination.x, GameManager.interfaceManager.pathManager.CurrentDestination.y));
 			EventManager.AddEvent(new TransmuteWallEvent(transmutationSeal, GameManager.gridManager.CurrentGrid, x, y));
 			EventManager.AddEvent(new MoveEvent(GameManager.interfaceManager.pathManager.CurrentDestination.x, GameManager.interfaceManager.pathManager.CurrentDestination.y));
 		}
-		if (!flag && GameManager.interfaceManager.ItemDragIsHappening)
+		if (!wallHit && GameManager.interfaceManager.ItemDragIsHappening)
 		{
 			RemoveHandler();
 		}
