@@ -19,17 +19,17 @@ public class AnimColor : AnimBase
 	/// </summary>
 	public static AnimColor CreateNew(Color _startColor, Color _endColor, float _changeTime, bool _loops, bool _startsVisible, bool _regWithManager)
 	{
-		AnimColor component = ((GameObject)UnityEngine.Object.Instantiate(SingletonBehaviour<ResourcePreloader>.instance.animPrefabs.animColor)).GetComponent<AnimColor>();
-		component.Loops = _loops;
-		component.totalTime = 0f;
-		component.changeTime = _changeTime;
-		component.startColor = _startColor;
-		component.endColor = _endColor;
-		component.Visible = _startsVisible;
-		component.hasEnded = false;
-		component.alphaBlend = false;
-		component.RegWithManager(_regWithManager);
-		return component;
+		AnimColor animColor = ((GameObject)UnityEngine.Object.Instantiate(SingletonBehaviour<ResourcePreloader>.instance.animPrefabs.animColor)).GetComponent<AnimColor>();
+		animColor.Loops = _loops;
+		animColor.totalTime = 0f;
+		animColor.changeTime = _changeTime;
+		animColor.startColor = _startColor;
+		animColor.endColor = _endColor;
+		animColor.Visible = _startsVisible;
+		animColor.hasEnded = false;
+		animColor.alphaBlend = false;
+		animColor.RegWithManager(_regWithManager);
+		return animColor;
 	}
 
 	/// <summary>
@@ -53,29 +53,29 @@ public class AnimColor : AnimBase
 
 	public override float Animate(float _deltaTime)
 	{
-		float num = base.Animate(_deltaTime);
+		float deltaTimeLeft = base.Animate(_deltaTime);
 		// Nothing is applied while paused, stopped or still in delay. Visible is only forced on
 		// once real time flows.
-		if (isPlaying && !isPaused && num > 0f)
+		if (isPlaying && !isPaused && deltaTimeLeft > 0f)
 		{
 			Visible = true;
-			totalTime += num;
+			totalTime += deltaTimeLeft;
 			// Fraction of the fade done. For example, 0.25 s into a 1 s fade gives 0.25. A
 			// changeTime of 0 gives infinity or NaN here.
-			float num2 = totalTime / changeTime;
-			float r = Mathf.Lerp(startColor.r, endColor.r, num2);
-			float g = Mathf.Lerp(startColor.g, endColor.g, num2);
-			float b = Mathf.Lerp(startColor.b, endColor.b, num2);
-			float a = Mathf.Lerp(startColor.a, endColor.a, num2);
+			float fadeFraction = totalTime / changeTime;
+			float r = Mathf.Lerp(startColor.r, endColor.r, fadeFraction);
+			float g = Mathf.Lerp(startColor.g, endColor.g, fadeFraction);
+			float b = Mathf.Lerp(startColor.b, endColor.b, fadeFraction);
+			float a = Mathf.Lerp(startColor.a, endColor.a, fadeFraction);
 			ApplyColor(this, r, g, b, a);
 			// Mathf.Lerp clamps, so going past changeTime holds endColor for the last frame and
 			// then ends.
-			if (num2 >= 1f)
+			if (fadeFraction >= 1f)
 			{
 				AnimEnds();
 			}
 		}
-		return num;
+		return deltaTimeLeft;
 	}
 
 	private void ApplyColor(DDGameObject _obj, float _r, float _g, float _b, float _a)
