@@ -40,16 +40,16 @@ public class GhostButton : ButtonBase
         // The prefab must carry GhostButton, ButtonAttach and MeshCollider components, or the
         // lookups below fail.
         GameObject gameObject = UnityEngine.Object.Instantiate(SingletonBehaviour<ResourcePreloader>.instance.GhostButtonPrefab) as GameObject;
-        GhostButton component = gameObject.GetComponent<GhostButton>();
+        GhostButton ghostButton = gameObject.GetComponent<GhostButton>();
         ButtonAttach buttonAttach = gameObject.GetComponent<ButtonAttach>();
         (gameObject.GetComponent<MeshCollider>()).sharedMesh = _collisionMesh;
-        buttonAttach.Button = component;
-        component.PlaySounds = false;
+        buttonAttach.Button = ghostButton;
+        ghostButton.PlaySounds = false;
         // Only the bounds size is used, so a mesh not starting at the origin still reports its
         // extent, not its offset.
-        component.width = _collisionMesh.bounds.size.x;
-        component.height = _collisionMesh.bounds.size.y;
-        return component;
+        ghostButton.width = _collisionMesh.bounds.size.x;
+        ghostButton.height = _collisionMesh.bounds.size.y;
+        return ghostButton;
     }
 
     public override void LookDisabled()
