@@ -21,74 +21,74 @@ public class GodTaurog : GodBase
 		glowColor = new Color(0.9255f, 0.49f, 0.00784f, 1f);
 		punishCodex = TextManager.getTextManager().GetText("GodPunishCodex_Taurog");
 		punishPercent = 40;
-		BoonInfo boonInfo = new BoonInfo();
-		boonInfo.spriteNumber = 75807;
-		boonInfo.cost = 20;
-		boonInfo.boonEventType = typeof(BoonTaurogBladeEvent);
-		boonInfo.displayEffects = new BoonEffectManager();
+		BoonInfo bladeBoon = new BoonInfo();
+		bladeBoon.spriteNumber = 75807;
+		bladeBoon.cost = 20;
+		bladeBoon.boonEventType = typeof(BoonTaurogBladeEvent);
+		bladeBoon.displayEffects = new BoonEffectManager();
 		// Each gear boon shows the same trade: -1 max MP and +5 attack, plus a named item. Only
 		// the cost and the item differ.
-		boonInfo.displayEffects.AddEffectInstance(typeof(MaxMPBoonEffect), new MaxMPBoonEffect(boonInfo.displayEffects, -1));
-		boonInfo.displayEffects.AddEffectInstance(typeof(AttackBonusBoonEffect), new AttackBonusBoonEffect(boonInfo.displayEffects, 5));
-		boonInfo.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(boonInfo.displayEffects, "InvItemName_TaurogBlade", 52316));
-		boonInfo.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Blade_Name");
-		boonInfo.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Blade_Description");
-		boonInfo.used = false;
-		boonInfo.repeatable = false;
-		boons.Add(boonInfo);
-		BoonInfo boonInfo2 = new BoonInfo();
-		boonInfo2.spriteNumber = 75808;
-		boonInfo2.cost = 25;
-		boonInfo2.boonEventType = typeof(BoonTaurogShieldEvent);
-		boonInfo2.displayEffects = new BoonEffectManager();
-		boonInfo2.displayEffects.AddEffectInstance(typeof(MaxMPBoonEffect), new MaxMPBoonEffect(boonInfo2.displayEffects, -1));
-		boonInfo2.displayEffects.AddEffectInstance(typeof(AttackBonusBoonEffect), new AttackBonusBoonEffect(boonInfo2.displayEffects, 5));
-		boonInfo2.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(boonInfo2.displayEffects, "InvItemName_TaurogShield", 52314));
-		boonInfo2.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Shield_Name");
-		boonInfo2.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Shield_Description");
-		boonInfo2.used = false;
-		boonInfo2.repeatable = false;
-		boons.Add(boonInfo2);
-		BoonInfo boonInfo3 = new BoonInfo();
-		boonInfo3.spriteNumber = 75809;
-		boonInfo3.cost = 25;
-		boonInfo3.boonEventType = typeof(BoonTaurogHelmetEvent);
-		boonInfo3.displayEffects = new BoonEffectManager();
-		boonInfo3.displayEffects.AddEffectInstance(typeof(MaxMPBoonEffect), new MaxMPBoonEffect(boonInfo3.displayEffects, -1));
-		boonInfo3.displayEffects.AddEffectInstance(typeof(AttackBonusBoonEffect), new AttackBonusBoonEffect(boonInfo3.displayEffects, 5));
-		boonInfo3.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(boonInfo3.displayEffects, "InvItemName_TaurogHelmet", 52313));
-		boonInfo3.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Helmet_Name");
-		boonInfo3.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Helmet_Description");
-		boonInfo3.used = false;
-		boonInfo3.repeatable = false;
-		boons.Add(boonInfo3);
-		BoonInfo boonInfo4 = new BoonInfo();
-		boonInfo4.spriteNumber = 75810;
-		boonInfo4.cost = 25;
-		boonInfo4.boonEventType = typeof(BoonTaurogArmourEvent);
-		boonInfo4.displayEffects = new BoonEffectManager();
-		boonInfo4.displayEffects.AddEffectInstance(typeof(MaxMPBoonEffect), new MaxMPBoonEffect(boonInfo4.displayEffects, -1));
-		boonInfo4.displayEffects.AddEffectInstance(typeof(AttackBonusBoonEffect), new AttackBonusBoonEffect(boonInfo4.displayEffects, 5));
-		boonInfo4.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(boonInfo4.displayEffects, "InvItemName_TaurogArmour", 52315));
-		boonInfo4.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Armour_Name");
-		boonInfo4.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Armour_Description");
-		boonInfo4.used = false;
-		boonInfo4.repeatable = false;
-		boons.Add(boonInfo4);
-		BoonInfo boonInfo5 = new BoonInfo();
-		boonInfo5.spriteNumber = 75811;
-		boonInfo5.cost = 20;
-		boonInfo5.boonEventType = typeof(BoonFuryEvent);
-		boonInfo5.displayEffects = new BoonEffectManager();
-		boonInfo5.displayEffects.AddEffect(typeof(DeathProtectionEffect));
-		boonInfo5.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Unstoppable_Name");
-		boonInfo5.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Unstoppable_Description");
-		boonInfo5.used = false;
+		bladeBoon.displayEffects.AddEffectInstance(typeof(MaxMPBoonEffect), new MaxMPBoonEffect(bladeBoon.displayEffects, -1));
+		bladeBoon.displayEffects.AddEffectInstance(typeof(AttackBonusBoonEffect), new AttackBonusBoonEffect(bladeBoon.displayEffects, 5));
+		bladeBoon.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(bladeBoon.displayEffects, "InvItemName_TaurogBlade", 52316));
+		bladeBoon.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Blade_Name");
+		bladeBoon.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Blade_Description");
+		bladeBoon.used = false;
+		bladeBoon.repeatable = false;
+		boons.Add(bladeBoon);
+		BoonInfo shieldBoon = new BoonInfo();
+		shieldBoon.spriteNumber = 75808;
+		shieldBoon.cost = 25;
+		shieldBoon.boonEventType = typeof(BoonTaurogShieldEvent);
+		shieldBoon.displayEffects = new BoonEffectManager();
+		shieldBoon.displayEffects.AddEffectInstance(typeof(MaxMPBoonEffect), new MaxMPBoonEffect(shieldBoon.displayEffects, -1));
+		shieldBoon.displayEffects.AddEffectInstance(typeof(AttackBonusBoonEffect), new AttackBonusBoonEffect(shieldBoon.displayEffects, 5));
+		shieldBoon.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(shieldBoon.displayEffects, "InvItemName_TaurogShield", 52314));
+		shieldBoon.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Shield_Name");
+		shieldBoon.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Shield_Description");
+		shieldBoon.used = false;
+		shieldBoon.repeatable = false;
+		boons.Add(shieldBoon);
+		BoonInfo helmetBoon = new BoonInfo();
+		helmetBoon.spriteNumber = 75809;
+		helmetBoon.cost = 25;
+		helmetBoon.boonEventType = typeof(BoonTaurogHelmetEvent);
+		helmetBoon.displayEffects = new BoonEffectManager();
+		helmetBoon.displayEffects.AddEffectInstance(typeof(MaxMPBoonEffect), new MaxMPBoonEffect(helmetBoon.displayEffects, -1));
+		helmetBoon.displayEffects.AddEffectInstance(typeof(AttackBonusBoonEffect), new AttackBonusBoonEffect(helmetBoon.displayEffects, 5));
+		helmetBoon.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(helmetBoon.displayEffects, "InvItemName_TaurogHelmet", 52313));
+		helmetBoon.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Helmet_Name");
+		helmetBoon.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Helmet_Description");
+		helmetBoon.used = false;
+		helmetBoon.repeatable = false;
+		boons.Add(helmetBoon);
+		BoonInfo armourBoon = new BoonInfo();
+		armourBoon.spriteNumber = 75810;
+		armourBoon.cost = 25;
+		armourBoon.boonEventType = typeof(BoonTaurogArmourEvent);
+		armourBoon.displayEffects = new BoonEffectManager();
+		armourBoon.displayEffects.AddEffectInstance(typeof(MaxMPBoonEffect), new MaxMPBoonEffect(armourBoon.displayEffects, -1));
+		armourBoon.displayEffects.AddEffectInstance(typeof(AttackBonusBoonEffect), new AttackBonusBoonEffect(armourBoon.displayEffects, 5));
+		armourBoon.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(armourBoon.displayEffects, "InvItemName_TaurogArmour", 52315));
+		armourBoon.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Armour_Name");
+		armourBoon.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Armour_Description");
+		armourBoon.used = false;
+		armourBoon.repeatable = false;
+		boons.Add(armourBoon);
+		BoonInfo unstoppableBoon = new BoonInfo();
+		unstoppableBoon.spriteNumber = 75811;
+		unstoppableBoon.cost = 20;
+		unstoppableBoon.boonEventType = typeof(BoonFuryEvent);
+		unstoppableBoon.displayEffects = new BoonEffectManager();
+		unstoppableBoon.displayEffects.AddEffect(typeof(DeathProtectionEffect));
+		unstoppableBoon.name = TextManager.getTextManager().GetText("GodBoon_Taurog_Unstoppable_Name");
+		unstoppableBoon.description = TextManager.getTextManager().GetText("GodBoon_Taurog_Unstoppable_Description");
+		unstoppableBoon.used = false;
 		// The only repeatable Taurog boon. The first purchase costs 20, and each later one costs
 		// 10 more than the last.
-		boonInfo5.repeatable = true;
-		boonInfo5.costIncrease = 10;
-		boons.Add(boonInfo5);
+		unstoppableBoon.repeatable = true;
+		unstoppableBoon.costIncrease = 10;
+		boons.Add(unstoppableBoon);
 		// The worship boon costs nothing and has no event type. Its effects are for display only.
 		worshipBoon.cost = 0;
 		worshipBoon.boonEventType = null;
@@ -111,13 +111,13 @@ public class GodTaurog : GodBase
 		// floors get the magic resist.
 		foreach (GridLevel gridLevel in GameManager.gridManager.GridStack)
 		{
-			int num = 0;
-			while (num < gridLevel.xBlocks)
+			int x = 0;
+			while (x < gridLevel.xBlocks)
 			{
-				int num2 = 0;
-				while (num2 < gridLevel.yBlocks)
+				int y = 0;
+				while (y < gridLevel.yBlocks)
 				{
-					EnemyBase enemy = gridLevel.GetEnemy(num, num2);
+					EnemyBase enemy = gridLevel.GetEnemy(x, y);
 					if (enemy != null)
 					{
 						// AddEffectInstance is called without a CheckEffect guard, unlike the
@@ -125,9 +125,9 @@ public class GodTaurog : GodBase
 						// MagicResistEffect to an enemy.
 						enemy.Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(enemy.Effects, 10f, 100));
 					}
-					num2++;
+					y++;
 				}
-				num++;
+				x++;
 			}
 		}
 		// Puts punishPercent back to 40 after use, so a value changed elsewhere applies to one
