@@ -21,72 +21,72 @@ public class GodTikkiTooki : GodBase
 		altarPanelBackgroundSpriteNumber = 69635;
 		glowColor = new Color(0.9255f, 0.8745f, 0.00784f, 1f);
 		punishCodex = TextManager.getTextManager().GetText("GodPunishCodex_TikkiTooki");
-		BoonInfo boonInfo = new BoonInfo();
-		boonInfo.spriteNumber = 75791;
-		boonInfo.cost = 0;
-		boonInfo.boonEventType = typeof(BoonTributeEvent);
-		boonInfo.displayEffects = new BoonEffectManager();
+		BoonInfo tributeBoon = new BoonInfo();
+		tributeBoon.spriteNumber = 75791;
+		tributeBoon.cost = 0;
+		tributeBoon.boonEventType = typeof(BoonTributeEvent);
+		tributeBoon.displayEffects = new BoonEffectManager();
 		// The tribute shows -15 gold and +10 piety at zero cost. It can be repeated, so gold is
 		// traded for piety.
-		boonInfo.displayEffects.AddEffectInstance(typeof(GoldBoonEffect), new GoldBoonEffect(boonInfo.displayEffects, -15));
-		boonInfo.displayEffects.AddEffectInstance(typeof(PietyBoonEffect), new PietyBoonEffect(boonInfo.displayEffects, 10));
-		boonInfo.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Tribute_Name");
-		boonInfo.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Tribute_Description");
-		boonInfo.used = false;
-		boonInfo.repeatable = true;
-		boons.Add(boonInfo);
-		BoonInfo boonInfo2 = new BoonInfo();
-		boonInfo2.spriteNumber = 75792;
-		boonInfo2.cost = 25;
-		boonInfo2.boonEventType = typeof(BoonLearningEvent);
-		boonInfo2.displayEffects = new BoonEffectManager();
-		boonInfo2.displayEffects.AddEffectInstance(typeof(GoldBoonEffect), new GoldBoonEffect(boonInfo2.displayEffects, 10));
-		boonInfo2.displayEffects.AddEffect(typeof(LearningEffect));
-		boonInfo2.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Learning_Name");
-		boonInfo2.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Learning_Description");
-		boonInfo2.used = false;
-		boonInfo2.repeatable = true;
+		tributeBoon.displayEffects.AddEffectInstance(typeof(GoldBoonEffect), new GoldBoonEffect(tributeBoon.displayEffects, -15));
+		tributeBoon.displayEffects.AddEffectInstance(typeof(PietyBoonEffect), new PietyBoonEffect(tributeBoon.displayEffects, 10));
+		tributeBoon.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Tribute_Name");
+		tributeBoon.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Tribute_Description");
+		tributeBoon.used = false;
+		tributeBoon.repeatable = true;
+		boons.Add(tributeBoon);
+		BoonInfo learningBoon = new BoonInfo();
+		learningBoon.spriteNumber = 75792;
+		learningBoon.cost = 25;
+		learningBoon.boonEventType = typeof(BoonLearningEvent);
+		learningBoon.displayEffects = new BoonEffectManager();
+		learningBoon.displayEffects.AddEffectInstance(typeof(GoldBoonEffect), new GoldBoonEffect(learningBoon.displayEffects, 10));
+		learningBoon.displayEffects.AddEffect(typeof(LearningEffect));
+		learningBoon.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Learning_Name");
+		learningBoon.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Learning_Description");
+		learningBoon.used = false;
+		learningBoon.repeatable = true;
 		// Repeatable learning. The cost goes 25, 50, 75 as costIncrease is added each time.
-		boonInfo2.costIncrease = 25;
-		boons.Add(boonInfo2);
-		BoonInfo boonInfo3 = new BoonInfo();
-		boonInfo3.spriteNumber = 75793;
-		boonInfo3.cost = 25;
-		boonInfo3.boonEventType = typeof(BoonDodgingEvent);
-		boonInfo3.displayEffects = new BoonEffectManager();
-		boonInfo3.displayEffects.AddEffectInstance(typeof(GoldBoonEffect), new GoldBoonEffect(boonInfo3.displayEffects, 10));
-		boonInfo3.displayEffects.AddEffectInstance(typeof(DodgeEffect), new DodgeEffect(boonInfo3.displayEffects, 10));
-		boonInfo3.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Dodging_Name");
-		boonInfo3.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Dodging_Description");
-		boonInfo3.used = false;
-		boonInfo3.repeatable = false;
-		boons.Add(boonInfo3);
-		BoonInfo boonInfo4 = new BoonInfo();
-		boonInfo4.spriteNumber = 75794;
-		boonInfo4.cost = 15;
-		boonInfo4.boonEventType = typeof(BoonPoisonEvent);
-		boonInfo4.displayEffects = new BoonEffectManager();
-		boonInfo4.displayEffects.AddEffectInstance(typeof(PoisonStackStrikeEffect), new PoisonStackStrikeEffect(boonInfo4.displayEffects, 1));
-		boonInfo4.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Poison_Name");
-		boonInfo4.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Poison_Description");
-		boonInfo4.used = false;
-		boonInfo4.repeatable = true;
+		learningBoon.costIncrease = 25;
+		boons.Add(learningBoon);
+		BoonInfo dodgingBoon = new BoonInfo();
+		dodgingBoon.spriteNumber = 75793;
+		dodgingBoon.cost = 25;
+		dodgingBoon.boonEventType = typeof(BoonDodgingEvent);
+		dodgingBoon.displayEffects = new BoonEffectManager();
+		dodgingBoon.displayEffects.AddEffectInstance(typeof(GoldBoonEffect), new GoldBoonEffect(dodgingBoon.displayEffects, 10));
+		dodgingBoon.displayEffects.AddEffectInstance(typeof(DodgeEffect), new DodgeEffect(dodgingBoon.displayEffects, 10));
+		dodgingBoon.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Dodging_Name");
+		dodgingBoon.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Dodging_Description");
+		dodgingBoon.used = false;
+		dodgingBoon.repeatable = false;
+		boons.Add(dodgingBoon);
+		BoonInfo poisonBoon = new BoonInfo();
+		poisonBoon.spriteNumber = 75794;
+		poisonBoon.cost = 15;
+		poisonBoon.boonEventType = typeof(BoonPoisonEvent);
+		poisonBoon.displayEffects = new BoonEffectManager();
+		poisonBoon.displayEffects.AddEffectInstance(typeof(PoisonStackStrikeEffect), new PoisonStackStrikeEffect(poisonBoon.displayEffects, 1));
+		poisonBoon.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Poison_Name");
+		poisonBoon.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Poison_Description");
+		poisonBoon.used = false;
+		poisonBoon.repeatable = true;
 		// Repeatable poison boon. It shows one poison stack per strike, and the cost starts at 15
 		// and rises by 10.
-		boonInfo4.costIncrease = 10;
-		boons.Add(boonInfo4);
-		BoonInfo boonInfo5 = new BoonInfo();
-		boonInfo5.spriteNumber = 75795;
-		boonInfo5.cost = 35;
-		boonInfo5.boonEventType = typeof(BoonReflexEvent);
-		boonInfo5.displayEffects = new BoonEffectManager();
-		boonInfo5.displayEffects.AddEffect(typeof(LoseHealthPotionBoonEffect));
-		boonInfo5.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(boonInfo5.displayEffects, "InvItemName_ReflexPlusDodge", 52310));
-		boonInfo5.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Reflex_Name");
-		boonInfo5.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Reflex_Description");
-		boonInfo5.used = false;
-		boonInfo5.repeatable = true;
-		boons.Add(boonInfo5);
+		poisonBoon.costIncrease = 10;
+		boons.Add(poisonBoon);
+		BoonInfo reflexBoon = new BoonInfo();
+		reflexBoon.spriteNumber = 75795;
+		reflexBoon.cost = 35;
+		reflexBoon.boonEventType = typeof(BoonReflexEvent);
+		reflexBoon.displayEffects = new BoonEffectManager();
+		reflexBoon.displayEffects.AddEffect(typeof(LoseHealthPotionBoonEffect));
+		reflexBoon.displayEffects.AddEffectInstance(typeof(GainItemBoonEffect), new GainItemBoonEffect(reflexBoon.displayEffects, "InvItemName_ReflexPlusDodge", 52310));
+		reflexBoon.name = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Reflex_Name");
+		reflexBoon.description = TextManager.getTextManager().GetText("GodBoon_TikkiTooki_Reflex_Description");
+		reflexBoon.used = false;
+		reflexBoon.repeatable = true;
+		boons.Add(reflexBoon);
 		worshipBoon.cost = 0;
 		worshipBoon.boonEventType = null;
 		worshipBoon.displayEffects = new BoonEffectManager();
@@ -105,13 +105,13 @@ public class GodTikkiTooki : GodBase
 		// CheckEffect stops an enemy that already has one from getting a second.
 		foreach (GridLevel gridLevel in GameManager.gridManager.GridStack)
 		{
-			int num = 0;
-			while (num < gridLevel.xBlocks)
+			int x = 0;
+			while (x < gridLevel.xBlocks)
 			{
-				int num2 = 0;
-				while (num2 < gridLevel.yBlocks)
+				int y = 0;
+				while (y < gridLevel.yBlocks)
 				{
-					EnemyBase enemy = gridLevel.GetEnemy(num, num2);
+					EnemyBase enemy = gridLevel.GetEnemy(x, y);
 					// The null test is repeated in both conditions because empty cells return null
 					// from GetEnemy.
 					if (enemy != null && !enemy.Effects.CheckEffect(typeof(FirstStrikeEffect)))
@@ -122,9 +122,9 @@ public class GodTikkiTooki : GodBase
 					{
 						enemy.Effects.AddEffect(typeof(WeakenStrikeEffect));
 					}
-					num2++;
+					y++;
 				}
-				num++;
+				x++;
 			}
 		}
 		// Taking away Tikki Tooki's gifts means removing both poison effects, each only if
