@@ -19,7 +19,7 @@ public class TitanGuitarItem : InventoryItem {
 	public override void AddedToInventory(PlayerObject _player)
 	{
 		GridLevel currentGrid = GameManager.gridManager.CurrentGrid;
-		int num = 0;
+		int wallsRemovedByEvent = 0;
 		for (int i = 0; i < currentGrid.xBlocks; i++)
 		{
 			for (int j = 0; j < currentGrid.yBlocks; j++)
@@ -28,9 +28,9 @@ public class TitanGuitarItem : InventoryItem {
 				{
 					continue;
 				}
-				if (num < 3)
+				if (wallsRemovedByEvent < 3)
 				{
-					num++;
+					wallsRemovedByEvent++;
 					// While a BinlorHandler is registered, the no-piety removal event is used
 					// instead.
 					if (EventManager.GetHandlerByType(typeof(BinlorHandler)) != null)
@@ -44,7 +44,7 @@ public class TitanGuitarItem : InventoryItem {
 				}
 				else
 				{
-					num = 0;
+					wallsRemovedByEvent = 0;
 					currentGrid.SetGridFlags(new GridPos(i, j), currentGrid.terrain[i, j].Flags & ~GridFlags.IsWall);
 					currentGrid.SetGridFlags(new GridPos(i, j), currentGrid.terrain[i, j].Flags | GridFlags.Flyable);
 					// Marks the 3x3 neighbourhood dirty. The bounds check skips cells outside the
