@@ -46,13 +46,13 @@ public class TeddyBearHandler : GameEventHandler
 		{
 			count = perk.Count - 1;
 		}
-		int num = perk[count];
-		int index = flaw[count];
+		int perkType = perk[count];
+		int flawType = flaw[count];
 		count++;
-		item.SetDescription(num, index);
+		item.SetDescription(perkType, flawType);
 		// Perks: 0 gold, 1 bonus damage percent, 2 both resistances, 3 max mana, 4 max health.
 		// Values outside 0-4 grant nothing.
-		switch (num)
+		switch (perkType)
 		{
 		case 0:
 			EventManager.AddEvent(new EarnGoldEvent(_event.player, 3));
@@ -75,7 +75,7 @@ public class TeddyBearHandler : GameEventHandler
 			_event.player.HealthMax += 3;
 			break;
 		}
-		switch (index)
+		switch (flawType)
 		{
 		case 0:
 			EventManager.AddEvent(new PlayerTryPoisonEvent(_event.player, null));
@@ -87,7 +87,7 @@ public class TeddyBearHandler : GameEventHandler
 		{
 			// Teleport flaw: picks a random clear tile with no pickups; if none exists, the player
 			// stays put.
-			List<GridPos> list = new List<GridPos>();
+			List<GridPos> clearTiles = new List<GridPos>();
 			GridPos gridPos = default(GridPos);
 			GridLevel currentGrid = GameManager.gridManager.CurrentGrid;
 			for (int i = 0; i < currentGrid.xBlocks; i++)
@@ -96,13 +96,13 @@ public class TeddyBearHandler : GameEventHandler
 				{
 					if (currentGrid.IsClear(i, j) && !currentGrid.HasPickups(i, j))
 					{
-						list.Add(new GridPos(i, j));
+						clearTiles.Add(new GridPos(i, j));
 					}
 				}
 			}
-			if (list.Count > 0)
+			if (clearTiles.Count > 0)
 			{
-				gridPos = list[Recipe.Range(0, list.Count, RandomType.ItemEffects)];
+				gridPos = clearTiles[Recipe.Range(0, clearTiles.Count, RandomType.ItemEffects)];
 				EventManager.AddEventAtEndOfQueue(new AnimTeleportEvent(new GridPos(_event.player.GridPosX, _event.player.GridPosY), gridPos, 0.1f));
 				EventManager.AddEventAtEndOfQueue(new MoveEvent(gridPos.x, gridPos.y));
 			}
