@@ -280,19 +280,19 @@ public class GridLevel : DDGameObject {
 
             // Contiguous Merging: if any of those neighbors have larger contiguous group ints, absorb their group into the smaller and decrement all inbetween groups by one
             for (int n = 0; n < 4; n++) {
-              int num = neighborValues[n];
+              int neighborGroup = neighborValues[n];
               // When two labels meet, the higher group is folded into conNeighbor and removed from
               // contigCounts, so every label above it shifts down by one to keep labels equal to
               // list indices.
-              if (num > conNeighbor) {
-                contigCounts[conNeighbor] += contigCounts[num];
-                contigCounts.RemoveAt(num);
+              if (neighborGroup > conNeighbor) {
+                contigCounts[conNeighbor] += contigCounts[neighborGroup];
+                contigCounts.RemoveAt(neighborGroup);
                 // Only rows up to j hold labels yet, so the relabel stops at the current row.
                 for (int j2 = 0; j2 <= j; j2++) {
                   for (int i2 = 0; i2 < xBlocks; i2++) {
-                    if (gridInts[i2, j2] > num) {
+                    if (gridInts[i2, j2] > neighborGroup) {
                       gridInts[i2, j2]--;
-                    } else if (gridInts[i2, j2] == num) {
+                    } else if (gridInts[i2, j2] == neighborGroup) {
                       gridInts[i2, j2] = conNeighbor;
                     }
                   }
@@ -300,9 +300,9 @@ public class GridLevel : DDGameObject {
                 // The pending neighbour values must be relabelled the same way, or later
                 // iterations of this loop would index the shifted list with stale numbers.
                 for (int n2 = 0; n2 < 4; n2++) {
-                  if (neighborValues[n2] > num) {
+                  if (neighborValues[n2] > neighborGroup) {
                     neighborValues[n2] -= 1;
-                  } else if (neighborValues[n2] == num) {
+                  } else if (neighborValues[n2] == neighborGroup) {
                     neighborValues[n2] = conNeighbor;
                   }
                 }
