@@ -86,8 +86,8 @@ public class GridLevel : DDGameObject {
 
     // The grid is shifted 30 units on x while its layers are rendered and shifted back afterwards;
     // the two lines must stay paired or the grid is left displaced.
-    Vector3 temp = new Vector3(30.0f, 0.0f, 0.0f);
-    transform.localPosition += temp; // Super hacky object offsetting so that the ingame lighting system works properly. Sheesh.
+    Vector3 renderOffset = new Vector3(30.0f, 0.0f, 0.0f);
+    transform.localPosition += renderOffset; // Super hacky object offsetting so that the ingame lighting system works properly. Sheesh.
 
     float dimension = Mathf.Max(xBlocks, yBlocks);
     float dimHalf = dimension / 2.0f;
@@ -114,7 +114,7 @@ public class GridLevel : DDGameObject {
     renderCam.targetTexture = effectLayerTexture;
     renderCam.Render();
 
-    transform.localPosition -= temp;
+    transform.localPosition -= renderOffset;
 
   }
 
@@ -771,21 +771,21 @@ public class GridLevel : DDGameObject {
     List<GridPos> returnPos = new List<GridPos>();
     for (int i = 0; i < xBlocks; ++i) {
       for (int j = 0; j < yBlocks; ++j) {
-        bool result = true;
+        bool qualifies = true;
 
         for (int x = i - 1; x < i + 2; ++x) {
           for (int y = j - 1; y < j + 2; ++y) {
             if (x != i || y != j) {
               if (InBounds(new GridPos(x, y)) && (terrain[x, y].Flags & GridFlags.Destructible) == 0) {
-                result = false;
+                qualifies = false;
               }
             }
             if (x == i && y == j && (terrain[x, y].Flags & GridFlags.Destructible) == 0 && IsClear(x, y) == false) {
-              result = false;
+              qualifies = false;
             }
           }
         }
-        if (result)
+        if (qualifies)
           returnPos.Add(new GridPos(i, j));
       }
     }
