@@ -86,8 +86,8 @@ public class GridLevel : DDGameObject {
 
     // The grid is shifted 30 units on x while its layers are rendered and shifted back afterwards;
     // the two lines must stay paired or the grid is left displaced.
-    Vector3 temp = new Vector3(30.0f, 0.0f, 0.0f);
-    transform.localPosition += temp; // Super hacky object offsetting so that the ingame lighting system works properly. Sheesh.
+    Vector3 renderOffset = new Vector3(30.0f, 0.0f, 0.0f);
+    transform.localPosition += renderOffset; // Super hacky object offsetting so that the ingame lighting system works properly. Sheesh.
 
     float dimension = Mathf.Max(xBlocks, yBlocks);
     float dimHalf = dimension / 2.0f;
@@ -114,7 +114,7 @@ public class GridLevel : DDGameObject {
     renderCam.targetTexture = effectLayerTexture;
     renderCam.Render();
 
-    transform.localPosition -= temp;
+    transform.localPosition -= renderOffset;
 
   }
 
@@ -280,19 +280,19 @@ public class GridLevel : DDGameObject {
 
             // Contiguous Merging: if any of those neighbors have larger contiguous group ints, absorb their group into the smaller and decrement all inbetween groups by one
             for (int n = 0; n < 4; n++) {
-              int num = neighborValues[n];
+              int neighborGroup = neighborValues[n];
               // When two labels meet, the higher group is folded into conNeighbor and removed from
               // contigCounts, so every label above it shifts down by one to keep labels equal to
               // list indices.
-              if (num > conNeighbor) {
-                contigCounts[conNeighbor] += contigCounts[num];
-                contigCounts.RemoveAt(num);
+              if (neighborGroup > conNeighbor) {
+                contigCounts[conNeighbor] += contigCounts[neighborGroup];
+                contigCounts.RemoveAt(neighborGroup);
                 // Only rows up to j hold labels yet, so the relabel stops at the current row.
                 for (int j2 = 0; j2 <= j; j2++) {
                   for (int i2 = 0; i2 < xBlocks; i2++) {
-                    if (gridInts[i2, j2] > num) {
+                    if (gridInts[i2, j2] > neighborGroup) {
                       gridInts[i2, j2]--;
-                    } else if (gridInts[i2, j2] == num) {
+                    } else if (gridInts[i2, j2] == neighborGroup) {
                       gridInts[i2, j2] = conNeighbor;
                     }
                   }
@@ -300,9 +300,9 @@ public class GridLevel : DDGameObject {
                 // The pending neighbour values must be relabelled the same way, or later
                 // iterations of this loop would index the shifted list with stale numbers.
                 for (int n2 = 0; n2 < 4; n2++) {
-                  if (neighborValues[n2] > num) {
+                  if (neighborValues[n2] > neighborGroup) {
                     neighborValues[n2] -= 1;
-                  } else if (neighborValues[n2] == num) {
+                  } else if (neighborValues[n2] == neighborGroup) {
                     neighborValues[n2] = conNeighbor;
                   }
                 }
@@ -771,21 +771,21 @@ public class GridLevel : DDGameObject {
     List<GridPos> returnPos = new List<GridPos>();
     for (int i = 0; i < xBlocks; ++i) {
       for (int j = 0; j < yBlocks; ++j) {
-        bool result = true;
+        bool qualifies = true;
 
         for (int x = i - 1; x < i + 2; ++x) {
           for (int y = j - 1; y < j + 2; ++y) {
             if (x != i || y != j) {
               if (InBounds(new GridPos(x, y)) && (terrain[x, y].Flags & GridFlags.Destructible) == 0) {
-                result = false;
+                qualifies = false;
               }
             }
             if (x == i && y == j && (terrain[x, y].Flags & GridFlags.Destructible) == 0 && IsClear(x, y) == false) {
-              result = false;
+              qualifies = false;
             }
           }
         }
-        if (result)
+        if (qualifies)
           returnPos.Add(new GridPos(i, j));
       }
     }
