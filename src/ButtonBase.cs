@@ -45,15 +45,6 @@ public class ButtonBase : DDGameObject
 	protected ToolTipHDock toolTipHDock = ToolTipHDock.Center;
 	protected ToolTipVDock toolTipVDock = ToolTipVDock.Top;
 
-	/// <summary>
-	/// The button's width under the name the text buttons use for it.
-	/// </summary>
-	protected float ze
-	{
-		get { return width; }
-		set { width = value; }
-	}
-
 	public virtual bool ButtonEnabled
 	{
 		get { return buttonEnabled; }

@@ -118,7 +118,7 @@ public class GodActiveInfoPanel : InfoPanelBase
 	{
 		// Reads its position from the static instance, so Show expects CreateNew to have run
 		// first.
-		transform.position = new Vector3(20f - myPanel.ze + 0.1f, 6.6f, -5f);
+		transform.position = new Vector3(20f - myPanel.width + 0.1f, 6.6f, -5f);
 		showing = true;
 		
 		// In touch mode the panel blocks other input while shown. Hide removes the block, so these

@@ -40,15 +40,6 @@ public class InfoPanelBase : AbstractPanel
 	private bool isBehind;
 	private bool invisibleWhenBlocked;
 
-	/// <summary>
-	/// The panel's width under the name some panels use for it.
-	/// </summary>
-	protected float ze
-	{
-		get { return width; }
-		set { width = value; }
-	}
-
 	public global::RemoveOnEnum RemoveOn { get { return removeOn; } set { removeOn = value; } }
 
 	public int TabSpriteNumber { get { return spriteNumber; } }

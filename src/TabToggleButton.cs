@@ -52,12 +52,12 @@ public class TabToggleButton : ToggleButton
 		set
 		{
 			float num = value;
-			// Width is capped at 4.1. ze stores the capped value.
+			// Width is capped at 4.1. width stores the capped value.
 			if (num > 4.1f)
 			{
 				num = 4.1f;
 			}
-			this.ze = num;
+			this.width = num;
 			if (this.tabSprite != null)
 			{
 				this.tabSprite.transform.localPosition = new Vector3((num - 0.5f) / 2f, 0.1f, -0.015f);
@@ -173,7 +173,7 @@ public class TabToggleButton : ToggleButton
 		buttonAttach.Button = tabToggleButton;
 		// Assigned directly, so the 4.1 cap and the body scaling in Width are not applied at
 		// creation.
-		tabToggleButton.ze = _width;
+		tabToggleButton.width = _width;
 		tabToggleButton.height = _height;
 		tabToggleButton.SetMouseOver(false);
 		return tabToggleButton;

@@ -100,10 +100,10 @@ public class TextButton : ButtonBase
 		buttonAttach.Button = textButton;
 		textButton.textMesh = TextMeshBase.CreateNew(_fontPath);
 		textButton.AddChild(textButton.textMesh);
-		// Setting Text here positions the text before ze and height are set, so it is positioned
+		// Setting Text here positions the text before width and height are set, so it is positioned
 		// again below.
 		textButton.Text = _text;
-		textButton.ze = _width;
+		textButton.width = _width;
 		textButton.height = _height;
 		textButton.PositionText();
 		textButton.ButtonEnabled = true;
@@ -114,7 +114,7 @@ public class TextButton : ButtonBase
 	{
 		// Centres the text. x = (width - textWidth) / 2. y = height / 2 + textHeight / 2, which
 		// puts the text's top edge there. Example: height 1 and text height 0.4 give y 0.7.
-		this.textMesh.transform.localPosition = new Vector3(this.ze / 2f - this.textMesh.Width / 2f, this.height - (this.height / 2f - this.textMesh.Height / 2f), -0.1f);
+		this.textMesh.transform.localPosition = new Vector3(this.width / 2f - this.textMesh.Width / 2f, this.height - (this.height / 2f - this.textMesh.Height / 2f), -0.1f);
 		this.textMesh.NormalisePosition();
 	}
 

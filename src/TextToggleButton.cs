@@ -81,7 +81,7 @@ public class TextToggleButton : ToggleButton
 		textToggleButton.textMesh = TextMeshBase.CreateNew(_fontPath);
 		textToggleButton.AddChild(textToggleButton.textMesh);
 		textToggleButton.Text = _text;
-		textToggleButton.ze = _width;
+		textToggleButton.width = _width;
 		textToggleButton.height = _height;
 		// Unlike TextButton, ButtonEnabled is not set here.
 		textToggleButton.PositionText();
@@ -92,7 +92,7 @@ public class TextToggleButton : ToggleButton
 	{
 		// z -0.2 keeps the text in front of frames at 0.2. NormalisePosition is not called, unlike
 		// TextButton.
-		this.textMesh.transform.localPosition = new Vector3(this.ze / 2f - this.textMesh.Width / 2f, this.height - (this.height / 2f - this.textMesh.Height / 2f), -0.2f);
+		this.textMesh.transform.localPosition = new Vector3(this.width / 2f - this.textMesh.Width / 2f, this.height - (this.height / 2f - this.textMesh.Height / 2f), -0.2f);
 	}
 
 	public override void MouseOut()
