@@ -269,17 +269,16 @@ public class ScoreHandler : GameEventHandler
         // consider first as cheeky if no other enemy before was not a lower level
         if (cheeky && !firstKill)
         {
-            // Despite its name, alreadyCheeky is true when no Cheeky accolade is in the list yet.
-            // It guards against adding a duplicate.
-            bool alreadyCheeky = true;
+            // noCheekyYet guards against adding a duplicate.
+            bool noCheekyYet = true;
             foreach(AccoladeBase accolade in scoreData.accolades)
             {
                 if (accolade.GetType() == typeof(CheekyAccolade))
-                    alreadyCheeky = false;
+                    noCheekyYet = false;
             }
             // Cheeky is only granted on the first real kill, and only when that enemy is above the
             // player's level.
-            if (alreadyCheeky && _event.enemy.Level > _event.player.Level)
+            if (noCheekyYet && _event.enemy.Level > _event.player.Level)
             {
                 scoreData.accolades.Add(new CheekyAccolade());
                 AddAccolade(typeof(CheekyAccolade));
