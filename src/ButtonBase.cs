@@ -523,9 +523,9 @@ public class ButtonBase : DDGameObject
 	/// </summary>
 	public void NormalisePosition()
 	{
-		float pixelsPerUnit = 1.0f / 30.0f;
-		float x = Mathf.Round(transform.position.x / pixelsPerUnit) * pixelsPerUnit;
-		float y = Mathf.Round(transform.position.y / pixelsPerUnit) * pixelsPerUnit;
+		float unitsPerPixel = 1.0f / 30.0f;
+		float x = Mathf.Round(transform.position.x / unitsPerPixel) * unitsPerPixel;
+		float y = Mathf.Round(transform.position.y / unitsPerPixel) * unitsPerPixel;
 		transform.position = new Vector3(x, y, transform.position.z);
 	}
 }

@@ -277,15 +277,15 @@ public class TextMeshBase : DDGameObject
 
 	public void NormalisePosition()
 	{
-		// 1/30 unit is one pixel, so this is 30 pixels per unit despite the name. Rounding snaps
+		// 1/30 unit is one pixel, 30 pixels per unit. Rounding snaps
 		// to the nearest pixel; for example 0.51 becomes 15/30 = 0.5.
-		float pixelsPerUnit = 1.0f/30.0f;
+		float unitsPerPixel = 1.0f/30.0f;
 
-		float proposedXPos = Mathf.Round(transform.position.x/pixelsPerUnit);
-		proposedXPos *= pixelsPerUnit;
+		float proposedXPos = Mathf.Round(transform.position.x/unitsPerPixel);
+		proposedXPos *= unitsPerPixel;
 
-		float proposedYPos = Mathf.Round(transform.position.y/pixelsPerUnit);
-		proposedYPos *= pixelsPerUnit;
+		float proposedYPos = Mathf.Round(transform.position.y/unitsPerPixel);
+		proposedYPos *= unitsPerPixel;
 
 		transform.position = new Vector3(proposedXPos, proposedYPos, transform.position.z);
 	}

@@ -136,24 +136,24 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 			myTexture = null;
 		}
 		
-		float pixelsPerUnit = 1.0f/30.0f;
+		float unitsPerPixel = 1.0f/30.0f;
 		// Pixel width is forced odd, then two pixels of border are added. For example, width 10
 		// gives 300 pixels, then 299, plus 2 = 301 pixels.
-		float proposedTextureWidth = Mathf.Floor(Width/pixelsPerUnit);
+		float proposedTextureWidth = Mathf.Floor(Width/unitsPerPixel);
 		if(((int)proposedTextureWidth)%2 == 0)
 		{
 			proposedTextureWidth -= 1;
 		}
-		proposedTextureWidth *= pixelsPerUnit;
-		proposedTextureWidth += pixelsPerUnit*2.0f;
+		proposedTextureWidth *= unitsPerPixel;
+		proposedTextureWidth += unitsPerPixel*2.0f;
 		
-		float proposedTextureHeight = Mathf.Floor(stapleParent.Height/pixelsPerUnit);
-		proposedTextureHeight *= pixelsPerUnit;
-		proposedTextureHeight += pixelsPerUnit*2.0f;
+		float proposedTextureHeight = Mathf.Floor(stapleParent.Height/unitsPerPixel);
+		proposedTextureHeight *= unitsPerPixel;
+		proposedTextureHeight += unitsPerPixel*2.0f;
 		
-		float proposedHeight = Mathf.Floor(Height/pixelsPerUnit);
-		proposedHeight *= pixelsPerUnit;
-		proposedHeight += pixelsPerUnit*2.0f;
+		float proposedHeight = Mathf.Floor(Height/unitsPerPixel);
+		proposedHeight *= unitsPerPixel;
+		proposedHeight += unitsPerPixel*2.0f;
 		//set up render texture
 		myTexture = new RenderTexture(Mathf.Max(Mathf.FloorToInt(proposedTextureWidth*30.0f),1),Mathf.Max(Mathf.FloorToInt(proposedTextureHeight*30.0f),1),0);
 		myTexture.filterMode = FilterMode.Point;
@@ -196,16 +196,16 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 	
 	public override void Render(Camera _myCamera)
 	{
-		float pixelsPerUnit = 1.0f/30.0f;
+		float unitsPerPixel = 1.0f/30.0f;
 		
 		((TextMeshBase) stapleParent).NormalisePosition();
-		float proposedTextureHeight = Mathf.Floor(stapleParent.Height/pixelsPerUnit);
-		proposedTextureHeight *= pixelsPerUnit;
-		proposedTextureHeight += pixelsPerUnit*2.0f;
+		float proposedTextureHeight = Mathf.Floor(stapleParent.Height/unitsPerPixel);
+		proposedTextureHeight *= unitsPerPixel;
+		proposedTextureHeight += unitsPerPixel*2.0f;
 		
-		float proposedTextureWidth = Mathf.Floor(Width/pixelsPerUnit);
-		proposedTextureWidth *= pixelsPerUnit;
-		proposedTextureWidth += pixelsPerUnit*2.0f;
+		float proposedTextureWidth = Mathf.Floor(Width/unitsPerPixel);
+		proposedTextureWidth *= unitsPerPixel;
+		proposedTextureWidth += unitsPerPixel*2.0f;
 		
 		// The orthographic camera covers exactly the texture: half-height size and a width/height
 		// aspect.
@@ -217,10 +217,10 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 		// then floored to a whole pixel.
 		float proposedXPos = stapleParent.transform.position.x + proposedTextureWidth/2.0f;
 		float proposedYPos = stapleParent.transform.position.y - proposedTextureHeight/2.0f;
-		proposedXPos = Mathf.Floor(proposedXPos/pixelsPerUnit);
-		proposedXPos *= pixelsPerUnit;
-		proposedYPos = Mathf.Floor(proposedYPos/pixelsPerUnit);
-		proposedYPos *= pixelsPerUnit;
+		proposedXPos = Mathf.Floor(proposedXPos/unitsPerPixel);
+		proposedXPos *= unitsPerPixel;
+		proposedYPos = Mathf.Floor(proposedYPos/unitsPerPixel);
+		proposedYPos *= unitsPerPixel;
 		
 		_myCamera.gameObject.transform.position = new Vector3(proposedXPos, proposedYPos, -10);
 
@@ -232,14 +232,14 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 	
 	public void NormalisePosition()
 	{
-		float pixelsPerUnit = 1.0f/30.0f;
+		float unitsPerPixel = 1.0f/30.0f;
 		
 		// Floors instead of rounding, unlike TextMeshBase.NormalisePosition.
-		float proposedXPos = Mathf.Floor(transform.position.x/pixelsPerUnit);
-		proposedXPos *= pixelsPerUnit;
+		float proposedXPos = Mathf.Floor(transform.position.x/unitsPerPixel);
+		proposedXPos *= unitsPerPixel;
 
-		float proposedYPos = Mathf.Floor(transform.position.y/pixelsPerUnit);
-		proposedYPos *= pixelsPerUnit;
+		float proposedYPos = Mathf.Floor(transform.position.y/unitsPerPixel);
+		proposedYPos *= unitsPerPixel;
 
 		transform.position = new Vector3(proposedXPos, proposedYPos, transform.position.z);
 	}

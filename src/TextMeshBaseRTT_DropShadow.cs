@@ -24,13 +24,13 @@ public class TextMeshBaseRTT_DropShadow : TextMeshBaseRTT {
 			((TextMeshBase)stapleParent).Text = value;
 			((TextMeshBase)stapleParent).NormalisePosition();
 			
-			float pixelsPerUnit = 1.0f/30.0f;
+			float unitsPerPixel = 1.0f/30.0f;
 			// Copies use stripped text with a single colour marker, so inline colours do not show
 			// in the shadow.
 			string finalString = TextMeshBase.StripColorCodes(value);
 			// Eight copies are placed one pixel off in each direction (the centre is skipped),
 			// behind the main text at z -0.2.
-			float[] offsetAmounts = new float[]{-pixelsPerUnit, 0, pixelsPerUnit};
+			float[] offsetAmounts = new float[]{-unitsPerPixel, 0, unitsPerPixel};
 			for(int i = 0; i < 3; i++)
 			{
 				for(int j = 0; j < 3; j++)

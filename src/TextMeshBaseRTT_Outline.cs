@@ -25,12 +25,12 @@ public class TextMeshBaseRTT_Outline : TextMeshBaseRTT {
 			((TextMeshBase)stapleParent).Text = value;
 			((TextMeshBase)stapleParent).NormalisePosition();
 			
-			float pixelsPerUnit = 1.0f/30.0f;
+			float unitsPerPixel = 1.0f/30.0f;
 			// Colour markers are removed so the outline stays a single colour.
 			string finalString = TextMeshBase.StripColorCodes(value);
 			// Eight one-pixel-offset copies in the outline colour sit behind the main text, giving
 			// a one-pixel border.
-			float[] offsetAmounts = new float[]{-pixelsPerUnit, 0, pixelsPerUnit};
+			float[] offsetAmounts = new float[]{-unitsPerPixel, 0, unitsPerPixel};
 			for(int i = 0; i < 3; i++)
 			{
 				for(int j = 0; j < 3; j++)
