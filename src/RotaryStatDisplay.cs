@@ -11,34 +11,34 @@ public class RotaryStatDisplay : StatDisplay
     public static RotaryStatDisplay CreateNew(float _buttonWidth, float _buttonHeight, Vector2 _buttonOffset )
 	{
 		GameObject gObj = new GameObject();
-		RotaryStatDisplay boy = (RotaryStatDisplay)gObj.AddComponent(typeof(RotaryStatDisplay));
-		boy.Width = _buttonWidth;
-		boy.Height = _buttonHeight;
+		RotaryStatDisplay display = (RotaryStatDisplay)gObj.AddComponent(typeof(RotaryStatDisplay));
+		display.Width = _buttonWidth;
+		display.Height = _buttonHeight;
 		
 		SpriteBase blankSprite = SpriteLoader.GetSpriteLoader().CreateBlankSprite(_buttonWidth, _buttonHeight, false);
-		boy.imageButton = ButtonBase.CreateNew(_buttonWidth, _buttonHeight, blankSprite, blankSprite, blankSprite, blankSprite);
-		boy.AddChild(boy.imageButton);
-		boy.imageButton.transform.localPosition = new Vector3( _buttonOffset.x, _buttonOffset.y, 1 );
-        boy.imageButton.PlaySounds = false;
+		display.imageButton = ButtonBase.CreateNew(_buttonWidth, _buttonHeight, blankSprite, blankSprite, blankSprite, blankSprite);
+		display.AddChild(display.imageButton);
+		display.imageButton.transform.localPosition = new Vector3( _buttonOffset.x, _buttonOffset.y, 1 );
+        display.imageButton.PlaySounds = false;
 		
-		boy.digits = new List<SpriteBase>();
+		display.digits = new List<SpriteBase>();
 		Vector3 digitOffset = new Vector3(-0.033333335f, -0.2f );
-		boy.digits.Add( SpriteLoader.GetSpriteLoader().GetSpriteFromNumber( 28672, 0.36666666f, 1.26666666f ) );
-		boy.AddChild(boy.digits[0]);
+		display.digits.Add( SpriteLoader.GetSpriteLoader().GetSpriteFromNumber( 28672, 0.36666666f, 1.26666666f ) );
+		display.AddChild(display.digits[0]);
 		// Digits are placed by world position, not local, stepping 0.333 right each.
-		boy.digits[0].transform.position = digitOffset;
+		display.digits[0].transform.position = digitOffset;
 		
 		digitOffset += new Vector3(0.33333333f, 0);
-		boy.digits.Add( SpriteLoader.GetSpriteLoader().GetSpriteFromNumber( 28673, 0.36666666f, 1.26666666f ) );
-		boy.AddChild(boy.digits[1]);
-		boy.digits[1].transform.position = digitOffset;
+		display.digits.Add( SpriteLoader.GetSpriteLoader().GetSpriteFromNumber( 28673, 0.36666666f, 1.26666666f ) );
+		display.AddChild(display.digits[1]);
+		display.digits[1].transform.position = digitOffset;
 		
 		digitOffset += new Vector3(0.33333333f, 0);
-		boy.digits.Add( SpriteLoader.GetSpriteLoader().GetSpriteFromNumber( 28674, 0.36666666f, 1.26666666f ) );
-		boy.AddChild(boy.digits[2]);
-		boy.digits[2].transform.position = digitOffset;
+		display.digits.Add( SpriteLoader.GetSpriteLoader().GetSpriteFromNumber( 28674, 0.36666666f, 1.26666666f ) );
+		display.AddChild(display.digits[2]);
+		display.digits[2].transform.position = digitOffset;
 		
-		return boy;
+		return display;
 	}
 	
 	public void SetValue( int _value )
