@@ -56,7 +56,7 @@ internal class RenderManager : MonoBehaviour
     /// </summary>
     private static GameObject fullSceneCamera;
     private static GameObject mainCamera;
-    private static GameObject slutRenderCamera;
+    private static GameObject renderCamera;
     private static SpriteBase fullSceneSprite;
     private static RenderTexture fullSceneTexture;
 
@@ -132,7 +132,7 @@ internal class RenderManager : MonoBehaviour
     public static Camera GetRenderCamera()
     {
         // Throws if Awake has not run yet, because the RTT camera is only created there.
-        return slutRenderCamera.camera;
+        return renderCamera.camera;
     }
 
     /// <summary>
@@ -384,19 +384,19 @@ internal class RenderManager : MonoBehaviour
         registeredRenderTextures = new List<RenderTexture>();
         registeredRenderTextureDelegates = new List<Action>();
 
-        slutRenderCamera = new GameObject();
-        slutRenderCamera.name = "RTT Camera";
-        slutRenderCamera.AddComponent(typeof(Camera));
+        renderCamera = new GameObject();
+        renderCamera.name = "RTT Camera";
+        renderCamera.AddComponent(typeof(Camera));
 
-        slutRenderCamera.camera.orthographic = true;
+        renderCamera.camera.orthographic = true;
         // The clear colour has zero alpha, so render-to-texture output keeps transparent
         // backgrounds.
-        slutRenderCamera.camera.backgroundColor = new Color(0f, 0f, 0f, 0f);
-        slutRenderCamera.camera.useOcclusionCulling = false;
-        slutRenderCamera.camera.farClipPlane = 50f;
+        renderCamera.camera.backgroundColor = new Color(0f, 0f, 0f, 0f);
+        renderCamera.camera.useOcclusionCulling = false;
+        renderCamera.camera.farClipPlane = 50f;
 
         // Disabled so it never draws on its own; DDGameObjectRTT.Render drives it each frame.
-        slutRenderCamera.camera.enabled = false;
+        renderCamera.camera.enabled = false;
 
         SetupFullSceneRender();
 
@@ -430,7 +430,7 @@ internal class RenderManager : MonoBehaviour
         foreach (DDGameObjectRTT currentRender in renderList)
         {
             // Throws if a null entry is in renderList; only ReorderRenderObjects skips nulls.
-            currentRender.Render(slutRenderCamera.camera);
+            currentRender.Render(renderCamera.camera);
         }
 
         if (renderEntireScene)
