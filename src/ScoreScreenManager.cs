@@ -285,16 +285,16 @@ public class ScoreScreenManager : MonoBehaviour
         }
 
         // Construct dungeon info save data
-        DungeonRunSaveData daveData = new DungeonRunSaveData(infoCarrier.RunGuid, infoCarrier.SaveData.UniqueSaveID);
+        DungeonRunSaveData runData = new DungeonRunSaveData(infoCarrier.RunGuid, infoCarrier.SaveData.UniqueSaveID);
         // The run id is cleared on the carrier after being copied into the save data, so it is not
         // reused.
         InfoCarrier.GetInfoCarrier().RunGuid = null;
-        daveData.Class = new TypeWrapper(infoCarrier.ClassChoice);
-        daveData.Race = new TypeWrapper(infoCarrier.RaceChoice);
-        daveData.Escape = scoreData.survival;
-        daveData.Victory = scoreData.victory;
-        daveData.Time = scoreData.playTime;
-        daveData.DungeonType = new TypeWrapper(infoCarrier.Dungeon);
+        runData.Class = new TypeWrapper(infoCarrier.ClassChoice);
+        runData.Race = new TypeWrapper(infoCarrier.RaceChoice);
+        runData.Escape = scoreData.survival;
+        runData.Victory = scoreData.victory;
+        runData.Time = scoreData.playTime;
+        runData.DungeonType = new TypeWrapper(infoCarrier.Dungeon);
         AccoladesEnum badgeEnums = AccoladesEnum.None;
         foreach (AccoladeBase accolade in scoreData.accolades)
         {
@@ -305,9 +305,9 @@ public class ScoreScreenManager : MonoBehaviour
                 badgeEnums |= accolade.FlagEnum;
             }
         }
-        daveData.Badges = (int)badgeEnums;
-        daveData.DailyRun = infoCarrier.DailyDungeon;
-        infoCarrier.DungeonRunData = daveData;
+        runData.Badges = (int)badgeEnums;
+        runData.DailyRun = infoCarrier.DailyDungeon;
+        infoCarrier.DungeonRunData = runData;
 
         //Encouragement
         UpdateEncouragementData("totalDamageDealt", scoreData.totalDamageDealt);
