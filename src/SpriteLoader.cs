@@ -1350,16 +1350,16 @@ public class SpriteLoader {
         float fullHeight = _spriteHeight * PIXELS_IN_METERS;
 
         string pathToSprites;
-        Vector2 startOffsewt = new Vector2();
+        Vector2 startOffset = new Vector2();
         // Variant picks a 512-pixel quadrant of the atlas. Odd values shift right and values above
         // 1 shift up, so variant 3 starts at (512, 512).
         if (_texture % 2 > 0)
         {
-            startOffsewt.x += 512;
+            startOffset.x += 512;
         }
         if (_texture > 1)
         {
-            startOffsewt.y += 512;
+            startOffset.y += 512;
         }
 
         //constants
@@ -1389,7 +1389,7 @@ public class SpriteLoader {
             float i2 = fullWidth - minOverlaps.x - minOverlaps.z;
             while (i2 > 0)
             {
-                spriteUV = new Vector4(2 + startOffsewt.x, 2 + startOffsewt.y, 2 + Mathf.Min(borderSize.x, i2) + startOffsewt.x, 2 + Mathf.Min(borderSize.y, j2) + startOffsewt.y);
+                spriteUV = new Vector4(2 + startOffset.x, 2 + startOffset.y, 2 + Mathf.Min(borderSize.x, i2) + startOffset.x, 2 + Mathf.Min(borderSize.y, j2) + startOffset.y);
                 newSprite = CreateSprite(pathToSprites, spriteUV, Mathf.Min(borderSize.x, i2) / PIXELS_IN_METERS, Mathf.Min(borderSize.y, j2) / PIXELS_IN_METERS);
                 panel.AddChild(newSprite);
                 // z values -0.01, -0.02 and -0.03 stack the interior, then the edges, then the
@@ -1414,7 +1414,7 @@ public class SpriteLoader {
             {
                 i = (int)cornerSize.x + 3;
             }
-            spriteUV = new Vector4(5 + borderSize.x + i + startOffsewt.x, 2 + startOffsewt.y, 5 + borderSize.x + cornerSize.x + i + startOffsewt.x, 2 + Mathf.Min(borderSize.y, j3) + startOffsewt.y);
+            spriteUV = new Vector4(5 + borderSize.x + i + startOffset.x, 2 + startOffset.y, 5 + borderSize.x + cornerSize.x + i + startOffset.x, 2 + Mathf.Min(borderSize.y, j3) + startOffset.y);
             newSprite = CreateSprite(pathToSprites, spriteUV, cornerSize.x / PIXELS_IN_METERS, Mathf.Min(borderSize.y, j3) / PIXELS_IN_METERS);
             panel.AddChild(newSprite);
             // Edges sit 1 pixel outside the panel bounds, per the borders values.
@@ -1425,7 +1425,7 @@ public class SpriteLoader {
             {
                 i = (int)cornerSize.x + 3;
             }
-            spriteUV = new Vector4(11 + borderSize.x + cornerSize.x * 2 + i + startOffsewt.x, 2 + startOffsewt.y, 11 + borderSize.x + cornerSize.x * 3 + i + startOffsewt.x, 2 + Mathf.Min(borderSize.y, j3) + startOffsewt.y);
+            spriteUV = new Vector4(11 + borderSize.x + cornerSize.x * 2 + i + startOffset.x, 2 + startOffset.y, 11 + borderSize.x + cornerSize.x * 3 + i + startOffset.x, 2 + Mathf.Min(borderSize.y, j3) + startOffset.y);
             newSprite = CreateSprite(pathToSprites, spriteUV, cornerSize.x / PIXELS_IN_METERS, Mathf.Min(borderSize.y, j3) / PIXELS_IN_METERS);
             panel.AddChild(newSprite);
             newSprite.transform.localPosition = new Vector3((fullWidth - cornerSize.x + borders.z) / PIXELS_IN_METERS, (minOverlaps.y + repeaterMinOverlaps.y + j * borderSize.y) / PIXELS_IN_METERS, -0.02f);
@@ -1443,7 +1443,7 @@ public class SpriteLoader {
             {
                 j = (int)cornerSize.y + 3;
             }
-            spriteUV = new Vector4(2 + startOffsewt.x, 5 + borderSize.y + j + startOffsewt.y, 2 + Mathf.Min(borderSize.x, i3) + startOffsewt.x, 5 + borderSize.y + cornerSize.y + j + startOffsewt.y);
+            spriteUV = new Vector4(2 + startOffset.x, 5 + borderSize.y + j + startOffset.y, 2 + Mathf.Min(borderSize.x, i3) + startOffset.x, 5 + borderSize.y + cornerSize.y + j + startOffset.y);
             newSprite = CreateSprite(pathToSprites, spriteUV, Mathf.Min(borderSize.x, i3) / PIXELS_IN_METERS, cornerSize.y / PIXELS_IN_METERS);
             panel.AddChild(newSprite);
             newSprite.transform.localPosition = new Vector3((minOverlaps.x + repeaterMinOverlaps.x + i * borderSize.x) / PIXELS_IN_METERS, -borders.y / PIXELS_IN_METERS, -0.02f);
@@ -1453,7 +1453,7 @@ public class SpriteLoader {
             {
                 j = (int)cornerSize.y + 3;
             }
-            spriteUV = new Vector4(2 + startOffsewt.x, 11 + borderSize.y + cornerSize.y * 2 + j + startOffsewt.y, 2 + Mathf.Min(borderSize.x, i3) + startOffsewt.x, 11 + borderSize.y + cornerSize.y * 3 + j + startOffsewt.y);
+            spriteUV = new Vector4(2 + startOffset.x, 11 + borderSize.y + cornerSize.y * 2 + j + startOffset.y, 2 + Mathf.Min(borderSize.x, i3) + startOffset.x, 11 + borderSize.y + cornerSize.y * 3 + j + startOffset.y);
             newSprite = CreateSprite(pathToSprites, spriteUV, Mathf.Min(borderSize.x, i3) / PIXELS_IN_METERS, cornerSize.y / PIXELS_IN_METERS);
             panel.AddChild(newSprite);
             newSprite.transform.localPosition = new Vector3((minOverlaps.x + repeaterMinOverlaps.x + i * borderSize.x) / PIXELS_IN_METERS, (fullHeight - cornerSize.y + borders.w) / PIXELS_IN_METERS, -0.02f);
@@ -1463,24 +1463,24 @@ public class SpriteLoader {
         }
 
         //corners
-        spriteUV = new Vector4(5 + borderSize.x + startOffsewt.x, 8 + borderSize.y + topBottomSize.y + startOffsewt.y, 5 + borderSize.x + topBottomSize.x + startOffsewt.x, 8 + borderSize.y + topBottomSize.y * 2 + startOffsewt.y);
+        spriteUV = new Vector4(5 + borderSize.x + startOffset.x, 8 + borderSize.y + topBottomSize.y + startOffset.y, 5 + borderSize.x + topBottomSize.x + startOffset.x, 8 + borderSize.y + topBottomSize.y * 2 + startOffset.y);
         // Corners are 75 by 75 pixels. Width and height are passed in swapped order, which only
         // works because the corner is square.
         newSprite = CreateSprite(pathToSprites, spriteUV, topBottomSize.y / PIXELS_IN_METERS, topBottomSize.x / PIXELS_IN_METERS);
         panel.AddChild(newSprite);
         newSprite.transform.localPosition = new Vector3(-borders.x / PIXELS_IN_METERS, (fullHeight - topBottomSize.y + borders.w) / PIXELS_IN_METERS, -0.03f);
 
-        spriteUV = new Vector4(8 + borderSize.x + topBottomSize.x + startOffsewt.x, 8 + borderSize.y + topBottomSize.y + startOffsewt.y, 8 + borderSize.x + topBottomSize.x * 2 + startOffsewt.x, 8 + borderSize.y + topBottomSize.y * 2 + startOffsewt.y);
+        spriteUV = new Vector4(8 + borderSize.x + topBottomSize.x + startOffset.x, 8 + borderSize.y + topBottomSize.y + startOffset.y, 8 + borderSize.x + topBottomSize.x * 2 + startOffset.x, 8 + borderSize.y + topBottomSize.y * 2 + startOffset.y);
         newSprite = CreateSprite(pathToSprites, spriteUV, topBottomSize.y / PIXELS_IN_METERS, topBottomSize.x / PIXELS_IN_METERS);
         panel.AddChild(newSprite);
         newSprite.transform.localPosition = new Vector3((fullWidth - topBottomSize.x + borders.z) / PIXELS_IN_METERS, (fullHeight - topBottomSize.y + borders.w) / PIXELS_IN_METERS, -0.03f);
 
-        spriteUV = new Vector4(5 + borderSize.x + startOffsewt.x, 5 + borderSize.y + startOffsewt.y, 5 + borderSize.x + topBottomSize.x + startOffsewt.x, 5 + borderSize.y + topBottomSize.y + startOffsewt.y);
+        spriteUV = new Vector4(5 + borderSize.x + startOffset.x, 5 + borderSize.y + startOffset.y, 5 + borderSize.x + topBottomSize.x + startOffset.x, 5 + borderSize.y + topBottomSize.y + startOffset.y);
         newSprite = CreateSprite(pathToSprites, spriteUV, topBottomSize.y / PIXELS_IN_METERS, topBottomSize.x / PIXELS_IN_METERS);
         panel.AddChild(newSprite);
         newSprite.transform.localPosition = new Vector3(-borders.x / PIXELS_IN_METERS, -borders.y / PIXELS_IN_METERS, -0.03f);
 
-        spriteUV = new Vector4(8 + borderSize.x + topBottomSize.x + startOffsewt.x, 5 + borderSize.y + startOffsewt.y, 8 + borderSize.x + topBottomSize.x * 2 + startOffsewt.x, 5 + borderSize.y + topBottomSize.y + startOffsewt.y);
+        spriteUV = new Vector4(8 + borderSize.x + topBottomSize.x + startOffset.x, 5 + borderSize.y + startOffset.y, 8 + borderSize.x + topBottomSize.x * 2 + startOffset.x, 5 + borderSize.y + topBottomSize.y + startOffset.y);
         newSprite = CreateSprite(pathToSprites, spriteUV, topBottomSize.y / PIXELS_IN_METERS, topBottomSize.x / PIXELS_IN_METERS);
         panel.AddChild(newSprite);
         newSprite.transform.localPosition = new Vector3((fullWidth - topBottomSize.x + borders.z) / PIXELS_IN_METERS, -borders.y / PIXELS_IN_METERS, -0.03f);
@@ -1509,14 +1509,14 @@ public class SpriteLoader {
         float fullHeight = _spriteHeight * PIXELS_IN_METERS;
 
         string pathToSprites;
-        Vector2 startOffsewt = new Vector2();
+        Vector2 startOffset = new Vector2();
         if (_texture % 2 > 0)
         {
-            startOffsewt.x += 235;
+            startOffset.x += 235;
         }
         if (_texture > 1)
         {
-            startOffsewt.y += 235;
+            startOffset.y += 235;
         }
 
         //constants
@@ -1544,7 +1544,7 @@ public class SpriteLoader {
             float i2 = fullWidth - minOverlaps.x - minOverlaps.z;
             while (i2 > 0)
             {
-                spriteUV = new Vector4(borders.x + startOffsewt.x, borders.y + startOffsewt.y, borders.x + Mathf.Min(borderSize.x, i2) + startOffsewt.x, borders.y + Mathf.Min(borderSize.y, j2) + startOffsewt.y);
+                spriteUV = new Vector4(borders.x + startOffset.x, borders.y + startOffset.y, borders.x + Mathf.Min(borderSize.x, i2) + startOffset.x, borders.y + Mathf.Min(borderSize.y, j2) + startOffset.y);
                 newSprite = CreateSprite(pathToSprites, spriteUV, Mathf.Min(borderSize.x, i2) / PIXELS_IN_METERS, Mathf.Min(borderSize.y, j2) / PIXELS_IN_METERS);
                 panel.AddChild(newSprite);
                 newSprite.transform.localPosition = new Vector3((minOverlaps.x + i * borderSize.x) / PIXELS_IN_METERS, (minOverlaps.y + j * borderSize.y) / PIXELS_IN_METERS, -0.01f);
@@ -1561,13 +1561,13 @@ public class SpriteLoader {
         while (j3 > 0)
         {
             i = 0;
-            spriteUV = new Vector4(3 + borderSize.x + startOffsewt.x, borders.y + startOffsewt.y, 3 + borderSize.x + cornerSize.x + startOffsewt.x, borders.y + Mathf.Min(borderSize.y, j3) + startOffsewt.y);
+            spriteUV = new Vector4(3 + borderSize.x + startOffset.x, borders.y + startOffset.y, 3 + borderSize.x + cornerSize.x + startOffset.x, borders.y + Mathf.Min(borderSize.y, j3) + startOffset.y);
             newSprite = CreateSprite(pathToSprites, spriteUV, cornerSize.x / PIXELS_IN_METERS, Mathf.Min(borderSize.y, j3) / PIXELS_IN_METERS);
             panel.AddChild(newSprite);
             newSprite.transform.localPosition = new Vector3(-borders.x / PIXELS_IN_METERS, (minOverlaps.y + repeaterMinOverlaps.y + j * borderSize.y) / PIXELS_IN_METERS, -0.02f);
 
             i = 0;
-            spriteUV = new Vector4(7 + borderSize.x + cornerSize.x + startOffsewt.x, borders.y + startOffsewt.y, 7 + borderSize.x + cornerSize.x * 2 + startOffsewt.x, borders.y + Mathf.Min(borderSize.y, j3) + startOffsewt.y);
+            spriteUV = new Vector4(7 + borderSize.x + cornerSize.x + startOffset.x, borders.y + startOffset.y, 7 + borderSize.x + cornerSize.x * 2 + startOffset.x, borders.y + Mathf.Min(borderSize.y, j3) + startOffset.y);
             newSprite = CreateSprite(pathToSprites, spriteUV, cornerSize.x / PIXELS_IN_METERS, Mathf.Min(borderSize.y, j3) / PIXELS_IN_METERS);
             panel.AddChild(newSprite);
             newSprite.transform.localPosition = new Vector3((fullWidth - cornerSize.x + borders.z) / PIXELS_IN_METERS, (minOverlaps.y + repeaterMinOverlaps.y + j * borderSize.y) / PIXELS_IN_METERS, -0.02f);
@@ -1581,13 +1581,13 @@ public class SpriteLoader {
         while (i3 > 0)
         {
             j = 0;
-            spriteUV = new Vector4(borders.x + startOffsewt.x, 3 + borderSize.y + startOffsewt.y, borders.x + Mathf.Min(borderSize.x, i3) + startOffsewt.x, 3 + borderSize.y + cornerSize.y + startOffsewt.y);
+            spriteUV = new Vector4(borders.x + startOffset.x, 3 + borderSize.y + startOffset.y, borders.x + Mathf.Min(borderSize.x, i3) + startOffset.x, 3 + borderSize.y + cornerSize.y + startOffset.y);
             newSprite = CreateSprite(pathToSprites, spriteUV, Mathf.Min(borderSize.x, i3) / PIXELS_IN_METERS, cornerSize.y / PIXELS_IN_METERS);
             panel.AddChild(newSprite);
             newSprite.transform.localPosition = new Vector3((minOverlaps.x + repeaterMinOverlaps.x + i * borderSize.x) / PIXELS_IN_METERS, -borders.y / PIXELS_IN_METERS, -0.02f);
 
             j = 0;
-            spriteUV = new Vector4(borders.x + startOffsewt.x, 8 + borderSize.y + cornerSize.y + startOffsewt.y, borders.x + Mathf.Min(borderSize.x, i3) + startOffsewt.x, 8 + borderSize.y + cornerSize.y * 2 + startOffsewt.y);
+            spriteUV = new Vector4(borders.x + startOffset.x, 8 + borderSize.y + cornerSize.y + startOffset.y, borders.x + Mathf.Min(borderSize.x, i3) + startOffset.x, 8 + borderSize.y + cornerSize.y * 2 + startOffset.y);
             newSprite = CreateSprite(pathToSprites, spriteUV, Mathf.Min(borderSize.x, i3) / PIXELS_IN_METERS, cornerSize.y / PIXELS_IN_METERS);
             panel.AddChild(newSprite);
             newSprite.transform.localPosition = new Vector3((minOverlaps.x + repeaterMinOverlaps.x + i * borderSize.x) / PIXELS_IN_METERS, (fullHeight - cornerSize.y + borders.w) / PIXELS_IN_METERS, -0.02f);
@@ -1597,22 +1597,22 @@ public class SpriteLoader {
         }
 
         //corners
-        spriteUV = new Vector4(3 + borderSize.x + startOffsewt.x, 8 + borderSize.y + topBottomSize.y + startOffsewt.y, 3 + borderSize.x + topBottomSize.x + startOffsewt.x, 8 + borderSize.y + topBottomSize.y * 2 + startOffsewt.y);
+        spriteUV = new Vector4(3 + borderSize.x + startOffset.x, 8 + borderSize.y + topBottomSize.y + startOffset.y, 3 + borderSize.x + topBottomSize.x + startOffset.x, 8 + borderSize.y + topBottomSize.y * 2 + startOffset.y);
         newSprite = CreateSprite(pathToSprites, spriteUV, topBottomSize.y / PIXELS_IN_METERS, topBottomSize.x / PIXELS_IN_METERS);
         panel.AddChild(newSprite);
         newSprite.transform.localPosition = new Vector3(-borders.x / PIXELS_IN_METERS, (fullHeight - topBottomSize.y + borders.w) / PIXELS_IN_METERS, -0.03f);
 
-        spriteUV = new Vector4(7 + borderSize.x + topBottomSize.x + startOffsewt.x, 8 + borderSize.y + topBottomSize.y + startOffsewt.y, 7 + borderSize.x + topBottomSize.x * 2 + startOffsewt.x, 8 + borderSize.y + topBottomSize.y * 2 + startOffsewt.y);
+        spriteUV = new Vector4(7 + borderSize.x + topBottomSize.x + startOffset.x, 8 + borderSize.y + topBottomSize.y + startOffset.y, 7 + borderSize.x + topBottomSize.x * 2 + startOffset.x, 8 + borderSize.y + topBottomSize.y * 2 + startOffset.y);
         newSprite = CreateSprite(pathToSprites, spriteUV, topBottomSize.y / PIXELS_IN_METERS, topBottomSize.x / PIXELS_IN_METERS);
         panel.AddChild(newSprite);
         newSprite.transform.localPosition = new Vector3((fullWidth - topBottomSize.x + borders.z) / PIXELS_IN_METERS, (fullHeight - topBottomSize.y + borders.w) / PIXELS_IN_METERS, -0.03f);
 
-        spriteUV = new Vector4(3 + borderSize.x + startOffsewt.x, 3 + borderSize.y + startOffsewt.y, 3 + borderSize.x + topBottomSize.x + startOffsewt.x, 3 + borderSize.y + topBottomSize.y + startOffsewt.y);
+        spriteUV = new Vector4(3 + borderSize.x + startOffset.x, 3 + borderSize.y + startOffset.y, 3 + borderSize.x + topBottomSize.x + startOffset.x, 3 + borderSize.y + topBottomSize.y + startOffset.y);
         newSprite = CreateSprite(pathToSprites, spriteUV, topBottomSize.y / PIXELS_IN_METERS, topBottomSize.x / PIXELS_IN_METERS);
         panel.AddChild(newSprite);
         newSprite.transform.localPosition = new Vector3(-borders.x / PIXELS_IN_METERS, -borders.y / PIXELS_IN_METERS, -0.03f);
 
-        spriteUV = new Vector4(7 + borderSize.x + topBottomSize.x + startOffsewt.x, 3 + borderSize.y + startOffsewt.y, 7 + borderSize.x + topBottomSize.x * 2 + startOffsewt.x, 3 + borderSize.y + topBottomSize.y + startOffsewt.y);
+        spriteUV = new Vector4(7 + borderSize.x + topBottomSize.x + startOffset.x, 3 + borderSize.y + startOffset.y, 7 + borderSize.x + topBottomSize.x * 2 + startOffset.x, 3 + borderSize.y + topBottomSize.y + startOffset.y);
         newSprite = CreateSprite(pathToSprites, spriteUV, topBottomSize.y / PIXELS_IN_METERS, topBottomSize.x / PIXELS_IN_METERS);
         panel.AddChild(newSprite);
         newSprite.transform.localPosition = new Vector3((fullWidth - topBottomSize.x + borders.z) / PIXELS_IN_METERS, -borders.y / PIXELS_IN_METERS, -0.03f);
