@@ -17,7 +17,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
   /// Set when the player's death protection is predicted to be used; this turns a death prediction
   /// into a protected one.
   /// </summary>
-  protected bool dp;
+  protected bool deathProtected;
   protected bool death;
   protected bool dodge;
   protected bool weaken;
@@ -67,7 +67,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
     this.ClearPredictionText();
 
     this.win = false;
-    this.dp = false;
+    this.deathProtected = false;
     this.death = false;
     this.dodge = false;
     this.weaken = false;
@@ -123,7 +123,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
         if(_event.attackInfo.playerDeathProtectionStacksMod < 0)
         {
           this.death = true;
-          this.dp = true;
+          this.deathProtected = true;
         }
       }
       // Enemies with NoExperienceEffect queue no simulated EnemyDeathEvent.
@@ -157,7 +157,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
     if(_event.enemy == this.panel.Enemy && _event.attackInfo.attackCount == 0)
     {
       // Death is flagged by the player reaching 0 health or by using up a death protection stack;
-      // dp then marks it as protected.
+      // deathProtected then marks it as protected.
       if(_event.attackInfo.playerHealthEnd <= 0)
       {
         this.death = true;
@@ -165,7 +165,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
       if(_event.attackInfo.playerDeathProtectionStacksMod < 0)
       {
         this.death = true;
-        this.dp = true;
+        this.deathProtected = true;
       }
     }
   }
@@ -181,7 +181,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
     // the simulation runs.
     if(GameManager.player.Effects.CheckEffect(typeof(DeathProtectionEffect)))
     {
-      this.dp = true;
+      this.deathProtected = true;
     }
   }
 
@@ -270,7 +270,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
         if(_event.attackInfo.playerDeathProtectionStacksMod < 0)
         {
           this.death = true;
-          this.dp = true;
+          this.deathProtected = true;
         }
       }
       if(!_event.enemy.Effects.CheckEffect(typeof(NoExperienceEffect)))
@@ -289,7 +289,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
     this.ClearPredictionText();
 
     this.win = false;
-    this.dp = false;
+    this.deathProtected = false;
     this.death = false;
     this.dodge = false;
     this.weaken = false;
@@ -383,7 +383,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
     {
       if(GameManager.interfaceManager.MouseGridX == this.panel.Enemy.GridPosX && GameManager.interfaceManager.MouseGridY == this.panel.Enemy.GridPosY)
       {
-        if(this.death && !this.dp)
+        if(this.death && !this.deathProtected)
         {
           EnemyInfoPanelHandler.imminentDeathPanel.SendIn();
         }
@@ -404,7 +404,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
     this.ClearPredictionText();
 
     this.win = false;
-    this.dp = false;
+    this.deathProtected = false;
     this.death = false;
     this.dodge = false;
     this.weaken = false;
@@ -436,7 +436,7 @@ public class EnemyInfoPanelHandler: GameEventHandler
       {
         this.prediction02 = this.textManager.GetText("UI_CombatPrediction_DODGE");
       }
-      if(this.dp)
+      if(this.deathProtected)
       {
         // A protected victory clears the second line, so any dodge text is dropped.
         this.prediction01 = this.textManager.GetText("UI_CombatPrediction_PROTECTED_VICTORY");
@@ -467,17 +467,17 @@ public class EnemyInfoPanelHandler: GameEventHandler
     }
     if(this.death)
     {
-      if(!this.dp)
+      if(!this.deathProtected)
       {
         this.prediction01 = this.textManager.GetText("UI_CombatPrediction_DEATH");
         this.prediction02 = string.Empty;
       }
-      if(this.dp && !this.win)
+      if(this.deathProtected && !this.win)
       {
         this.prediction01 = this.textManager.GetText("UI_CombatPrediction_PROTECTED");
         this.prediction02 = string.Empty;
       }
-      if(this.dp && this.win)
+      if(this.deathProtected && this.win)
       {
         this.prediction01 = this.textManager.GetText("UI_CombatPrediction_PROTECTED_VICTORY");
         this.prediction02 = string.Empty;
@@ -487,12 +487,12 @@ public class EnemyInfoPanelHandler: GameEventHandler
     {
       this.prediction01 = this.textManager.GetText("UI_CombatPrediction_PETRIFIED");
       this.prediction02 = string.Empty;
-      if(this.dp)
+      if(this.deathProtected)
       {
         this.prediction01 = this.textManager.GetText("UI_CombatPrediction_PROTECTED");
       }
       // Non-short-circuit & on bools; the result is the same as &&.
-      if(this.dp & this.win)
+      if(this.deathProtected & this.win)
       {
         this.prediction01 = this.textManager.GetText("UI_CombatPrediction_PROTECTED_VICTORY");
       }

@@ -371,7 +371,7 @@ public class EnemySelectInfoPanelHandler : EnemyInfoPanelHandler
         // The dodge case uses the button-verb text, not the prediction text.
         predictionText = this.textManager.GetText("UI_CombatButtonVerb_DODGE");
       }
-      if(this.dp)
+      if(this.deathProtected)
       {
         predictionText = this.textManager.GetText("UI_CombatPredictionSelected_PROTECTED_VICTORY");
       }
@@ -402,17 +402,17 @@ public class EnemySelectInfoPanelHandler : EnemyInfoPanelHandler
     }
     if(this.death)
     {
-      if(!this.dp)
+      if(!this.deathProtected)
       {
         predictionText = this.textManager.GetText("UI_CombatPrediction_DEATH");
         textImage = this.deathNum;
       }
-      if(this.dp && !this.win)
+      if(this.deathProtected && !this.win)
       {
         predictionText = this.textManager.GetText("UI_CombatPredictionSelected_PROTECTED");
         textImage = this.safeNum;
       }
-      if(this.dp && this.win)
+      if(this.deathProtected && this.win)
       {
         predictionText = this.textManager.GetText("UI_CombatPredictionSelected_PROTECTED_VICTORY");
         textImage = this.winNum;
@@ -422,12 +422,12 @@ public class EnemySelectInfoPanelHandler : EnemyInfoPanelHandler
     {
       predictionText = this.textManager.GetText("UI_CombatPrediction_DEATH");
       textImage = this.deathNum;
-      if(this.dp)
+      if(this.deathProtected)
       {
         predictionText = this.textManager.GetText("UI_CombatPredictionSelected_PROTECTED");
         textImage = this.safeNum;
       }
-      if(this.dp & this.win)
+      if(this.deathProtected & this.win)
       {
         predictionText = this.textManager.GetText("UI_CombatPredictionSelected_PROTECTED_VICTORY");
         textImage = this.winNum;
@@ -477,7 +477,7 @@ public class EnemySelectInfoPanelHandler : EnemyInfoPanelHandler
       // mouse position.
       if(GameManager.interfaceManager.PanelStack.CurrentPanel == this.panel)
       {
-        if(this.death && !this.dp)
+        if(this.death && !this.deathProtected)
         {
           EnemyInfoPanelHandler.imminentDeathPanel.SendIn();
         }
