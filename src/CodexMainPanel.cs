@@ -832,8 +832,8 @@ public class CodexMainPanel : InfoPanelBase
         float codexWidth = 9;
         CodexBasePanel newPanel = null;
 
-        String[] kT = _codexKey.Split('|');
-        int type = int.Parse(kT[0]);
+        String[] keyParts = _codexKey.Split('|');
+        int type = int.Parse(keyParts[0]);
 
         CodexEntryStruct ces;
         ces = new CodexEntryStruct();
@@ -848,13 +848,13 @@ public class CodexMainPanel : InfoPanelBase
                     {
                         inGame = true;
                     }
-                    if (kT[1] == "codexContentsPage")
+                    if (keyParts[1] == "codexContentsPage")
                     {
                         newPanel = CodexMenuPanel.CreateNew(inGame, codexWidth, _codex);
                         ces.height = newPanel.Height;
                         ces.name = "Menu";
                     }
-                    if (kT[1] == "codexQuestsPage")
+                    if (keyParts[1] == "codexQuestsPage")
                     {
                         newPanel = CodexQuestPanel.CreateNew(inGame, codexWidth);
                         ces.height = newPanel.Height;
@@ -864,7 +864,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 1:
                 {
-                    Type glyphType = Type.GetType(kT[1]);
+                    Type glyphType = Type.GetType(keyParts[1]);
                     GlyphItem glyph = (GlyphItem)InstanceBuilder.Build(glyphType);
                     if (glyph == null)
                     {
@@ -885,7 +885,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 9:
                 {
-                    Type itemType = Type.GetType(kT[1]);
+                    Type itemType = Type.GetType(keyParts[1]);
                     if (itemType == null)
                     {
                         EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
@@ -911,7 +911,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 2:
                 {
-                    Type bossType = Type.GetType(kT[1]);
+                    Type bossType = Type.GetType(keyParts[1]);
                     EnemyBoss boss = (EnemyBoss)InstanceBuilder.Build(bossType, new object[] { 10 });
                     if (boss == null)
                     {
@@ -932,7 +932,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 3:
                 {
-                    Type classType = Type.GetType(kT[1]);
+                    Type classType = Type.GetType(keyParts[1]);
                     PlayerClass pC = (PlayerClass)InstanceBuilder.Build(classType);
                     if (pC == null)
                     {
@@ -953,7 +953,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 5:
                 {
-                    Type raceType = Type.GetType(kT[1]);
+                    Type raceType = Type.GetType(keyParts[1]);
                     PlayerRace pR = (PlayerRace)InstanceBuilder.Build(raceType, new object[] { false });
                     if (pR == null)
                     {
@@ -974,7 +974,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 6:
                 {
-                    Type effectType = Type.GetType(kT[1]);
+                    Type effectType = Type.GetType(keyParts[1]);
                     AppliedEffect apE = (AppliedEffect)InstanceBuilder.Build(effectType, new object[] { effectManager });
                     if (apE == null)
                     {
@@ -995,7 +995,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 7:
                 {
-                    Type effectType = Type.GetType(kT[1]);
+                    Type effectType = Type.GetType(keyParts[1]);
                     AppliedEffect apE = (AppliedEffect)InstanceBuilder.Build(effectType, new object[] { effectManager });
                     if (apE == null)
                     {
@@ -1016,7 +1016,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 8:
                 {
-                    String savedKey = kT[1];
+                    String savedKey = keyParts[1];
                     if (TextManager.getTextManager().GetText(savedKey) == String.Empty)
                     {
                         EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
@@ -1032,7 +1032,7 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 10:
                 {
-                    String creditKey = kT[1];
+                    String creditKey = keyParts[1];
                     newPanel = CodexCreditPanel.CreateNew(creditKey, codexWidth);
                     ces.height = newPanel.Height;
                     ces.name = creditKey;
@@ -1040,14 +1040,14 @@ public class CodexMainPanel : InfoPanelBase
                 }
             case 4:
                 {
-                    if (kT[1] == "info")
+                    if (keyParts[1] == "info")
                     {
                     }
                     else
                     {
-                        Type godType = Type.GetType(kT[2]);
+                        Type godType = Type.GetType(keyParts[2]);
                         GodBase god = (GodBase)InstanceBuilder.Build(godType);
-                        switch (kT[1])
+                        switch (keyParts[1])
                         {
                             case "main":
                                 {
@@ -1079,7 +1079,7 @@ public class CodexMainPanel : InfoPanelBase
                                 }
                             case "boons":
                                 {
-                                    int boonNum = int.Parse(kT[3]);
+                                    int boonNum = int.Parse(keyParts[3]);
                                     newPanel = CodexGodBoonPanel.CreateNew(god, boonNum, codexWidth);
                                     ces.height = newPanel.Height;
                                     ces.name = god.Name + 4 + boonNum;
