@@ -78,7 +78,7 @@ public class AnimatedItemList : DDGameObject
         newButton.ToolTip = _tooltip;
         // Expects the sprite to have a child carrying a SpriteBase; a sprite with no children
         // throws here.
-        newButton.WindowToolip = new WindowTooltip(newButton.ToolTip, _sprite.transform.GetChild(0).GetComponent<SpriteBase>());
+        newButton.WindowTooltip = new WindowTooltip(newButton.ToolTip, _sprite.transform.GetChild(0).GetComponent<SpriteBase>());
 
         // Every row uses the tallest sprite added so far as its height, so rows stay evenly
         // spaced.

@@ -78,12 +78,12 @@ public class ButtonBase : DDGameObject
 		set { tooltip = (value == null) ? string.Empty : value; }
 	}
 
-	public WindowTooltip WindowToolip { get { return windowTooltip; } set { windowTooltip = value; } }
+	public WindowTooltip WindowTooltip { get { return windowTooltip; } set { windowTooltip = value; } }
 
 	/// <summary>
 	/// When set, the tooltip shows in a window next to a copy of the button's sprite.
 	/// </summary>
-	public bool UseDeafultWindowTooltip { get { return useDefaultWindowTooltip; } set { useDefaultWindowTooltip = value; } }
+	public bool UseDefaultWindowTooltip { get { return useDefaultWindowTooltip; } set { useDefaultWindowTooltip = value; } }
 
 	public bool EnableTooltip { get { return enableTooltip; } set { enableTooltip = value; } }
 

@@ -98,7 +98,7 @@ public class DungeonPanel_Badges : DungeonPanel_Base
         for (int i = 0; i < accoladeTypes.Count; i++)
         {
             ButtonBase bb = ButtonBase.CreateNew(1, 1, accoladeTypes[i].GetSprite());
-            bb.UseDeafultWindowTooltip = true;
+            bb.UseDefaultWindowTooltip = true;
             bb.ToolTip = accoladeTypes[i].Name + "\n" + accoladeTypes[i].Description;
             bb.PlaySounds = false;
 

@@ -86,7 +86,7 @@ public class DungeonPanel_Classes : DungeonPanel_Base
 
 
             ButtonBase bb = ButtonBase.CreateNew(1, 1, p.GetSprite(true));
-            bb.UseDeafultWindowTooltip = true;
+            bb.UseDefaultWindowTooltip = true;
             bb.ToolTip = p.Name;
             bb.PlaySounds = false;
 

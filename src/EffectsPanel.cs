@@ -117,7 +117,7 @@ public class EffectsPanel : InfoPanelBase
         this.AddNewEffect();
       this.effectButtons[index].SetEffect(effectInstanceList[index]);
       this.effectButtons[index].ToolTip = string.Empty;
-      this.effectButtons[index].WindowToolip = new WindowTooltip(effectInstanceList[index].Description, (SpriteBase) this.effectButtons[index].IconSprite, true, this.effectNames[index], 10f);
+      this.effectButtons[index].WindowTooltip = new WindowTooltip(effectInstanceList[index].Description, (SpriteBase) this.effectButtons[index].IconSprite, true, this.effectNames[index], 10f);
       this.effectNames[index].Text = effectInstanceList[index].ShortDescription.ToUpper();
     }
     // Height is one unit per row plus the title and one unit of margin; e.g. 3 effects and a 1.0

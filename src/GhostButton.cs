@@ -88,7 +88,7 @@ public class GhostButton : ButtonBase
                 }
                 else
                 {
-                    EventManager.AddEvent(new ShowWindowTooltipEvent(this.WindowToolip, this));
+                    EventManager.AddEvent(new ShowWindowTooltipEvent(this.WindowTooltip, this));
                 }
             }
         }
@@ -108,7 +108,7 @@ public class GhostButton : ButtonBase
                     }
                     else
                     {
-                        EventManager.AddEvent(new ShowWindowTooltipEvent(this.WindowToolip, this));
+                        EventManager.AddEvent(new ShowWindowTooltipEvent(this.WindowTooltip, this));
                         return;
                     }
                 }

@@ -133,7 +133,7 @@ public class PrepStatPanel : InfoPanelBase {
 				SpriteBase ps = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(InfoCarrier.GetInfoCarrier().Preparations[i].GetSpriteNumber(), 1f, 1f, InfoCarrier.GetInfoCarrier().Preparations[i].GetHueShift());
 				ButtonBase psBase = ButtonBase.CreateNew(1f, 1f, ps, null, null, null);
 				psBase.ToolTip = InfoCarrier.GetInfoCarrier().Preparations[i].ListText;
-				psBase.WindowToolip = new WindowTooltip(psBase.ToolTip, psBase.currentSprite, true, null, 10f);
+				psBase.WindowTooltip = new WindowTooltip(psBase.ToolTip, psBase.currentSprite, true, null, 10f);
 				pb.AddChild(psBase);
 				psBase.transform.localPosition = new Vector3(0f, 0f, -0.1f);
 			}
