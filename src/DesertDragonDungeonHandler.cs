@@ -238,7 +238,7 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			EventManager.AddEvent( new WallAddEvent( this.myLevel, _event.pos ) );
 			// Adds a reapply for the twin only if none is queued yet, so several walls in one turn
 			// share one redraw.
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean flag = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.myLevel ) {
@@ -257,7 +257,7 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 		// The other-level wall check stops the mirrored add from bouncing back forever.
 		if ( _event.grid == this.myLevel && !this.rootLevel.IsWall( _event.pos.x, _event.pos.y ) ) {
 			EventManager.AddEvent( new WallAddEvent( this.rootLevel, _event.pos ) );
-			List<GameEvent> unProcessessedEventsByType2 = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unProcessessedEventsByType2 = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean flag2 = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent2 in unProcessessedEventsByType2 ) {
 				if ( terrainReApplyEvent2.grid == this.rootLevel ) {
@@ -284,7 +284,7 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			else {
 				EventManager.AddEvent( new WallRemoveEvent( this.myLevel, _event.pos ) );
 			}
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean flag = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.myLevel ) {
@@ -302,7 +302,7 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			else {
 				EventManager.AddEvent( new WallRemoveEvent( this.rootLevel, _event.pos ) );
 			}
-			List<GameEvent> unProcessessedEventsByType2 = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unProcessessedEventsByType2 = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean flag2 = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent2 in unProcessessedEventsByType2 ) {
 				if ( terrainReApplyEvent2.grid == this.rootLevel ) {

@@ -711,7 +711,7 @@ public class DungeonBuilderBase
         // Stair events still waiting in the queue link this grid to child grids. A stair cell
         // reached here seeds the linked grid's cell with the same distance, and the reverse holds
         // too.
-        var events = EventManager.GetUnProcessessedEventsByType<DungeonStairsSpawnEvent>();
+        var events = EventManager.GetUnprocessedEventsByType<DungeonStairsSpawnEvent>();
         while (processing)
         {
             processing = false;

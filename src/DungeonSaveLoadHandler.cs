@@ -40,7 +40,7 @@ public class DungeonSaveLoadHandler : GameEventHandler
 		{
 			((SavingPanel)this.savingPanel).backout = false;
 		}
-		List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<SaveKingdomEvent>();
+		List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<SaveKingdomEvent>();
 		// Saves here only when at most one kingdom save is pending, otherwise those saves cover
 		// it.
 		if (unProcessessedEventsByType.Count <= 1)

@@ -495,7 +495,7 @@ public class EventManager : MonoBehaviour
         return false;
     }
 
-    public static List<GameEvent> GetProcessessedEventsByType(Type _eventType)
+    public static List<GameEvent> GetProcessedEventsByType(Type _eventType)
     {
         List<GameEvent> ret = new List<GameEvent>();
         if (processedEvents != null)
@@ -512,7 +512,7 @@ public class EventManager : MonoBehaviour
         return ret;
     }
 
-    public static List<GameEvent> GetUnProcessessedEventsByType<T>() where T : GameEvent
+    public static List<GameEvent> GetUnprocessedEventsByType<T>() where T : GameEvent
     {
         List<GameEvent> ret = new List<GameEvent>();
         if (eventList != null)

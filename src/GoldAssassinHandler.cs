@@ -83,7 +83,7 @@ public class GoldAssassinHandler : GameEventHandler
 			GameManager.gridManager.SetCurrentGrid(_event.stairs.ParentLevel);
 			// Already queued moves are redirected onto the stairs tile so the player does not step
 			// onto the destination position of the other grid.
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<MoveEvent>();
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<MoveEvent>();
 			foreach (GameEvent gameEvent in unProcessessedEventsByType)
 			{
                 MoveEvent moveEvent = (MoveEvent)gameEvent;

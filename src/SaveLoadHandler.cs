@@ -81,7 +81,7 @@ public class SaveLoadHandler : GameEventHandler
         // Only the last queued save request does the work; earlier duplicates still pending in the
         // event queue fall through, so a burst of saves collapses into one write. Saving is also
         // skipped entirely while a load is in progress.
-        List<GameEvent> saveKingdomQueue = EventManager.GetUnProcessessedEventsByType<SaveKingdomEvent>();
+        List<GameEvent> saveKingdomQueue = EventManager.GetUnprocessedEventsByType<SaveKingdomEvent>();
         if (saveKingdomQueue.Count <= 1 && !InfoCarrier.GetInfoCarrier().IsLoading)
         {
             // A save already on disk is in flight, so only remember that another is wanted;
@@ -121,7 +121,7 @@ public class SaveLoadHandler : GameEventHandler
             ((SavingPanel)savingPanel).backout = false;
         }
 
-        List<GameEvent> saveKingdomQueue = EventManager.GetUnProcessessedEventsByType<SaveKingdomOutOfOrderEvent>();
+        List<GameEvent> saveKingdomQueue = EventManager.GetUnprocessedEventsByType<SaveKingdomOutOfOrderEvent>();
         if (saveKingdomQueue.Count <= 1 && !InfoCarrier.GetInfoCarrier().IsLoading)
         {
             SaveData sData = KingdomManager.GetKingdomSaveData();
@@ -374,7 +374,7 @@ public class SaveLoadHandler : GameEventHandler
             ((SavingPanel)savingPanel).backout = false;
         }
 
-        List<GameEvent> uploadRunQueue = EventManager.GetUnProcessessedEventsByType<SaveAllDungeonRunsEvent>();
+        List<GameEvent> uploadRunQueue = EventManager.GetUnprocessedEventsByType<SaveAllDungeonRunsEvent>();
         // As with kingdom saves, only the last queued request runs, and only when runs wait to be
         // saved. One run is saved at a time; each completion removes it from the queue.
         if (uploadRunQueue.Count <= 1 && InfoCarrier.GetInfoCarrier().DungeonRunUploadQueue.Count > 0)

@@ -322,7 +322,7 @@ public class ScoreHandler : GameEventHandler
         // Unstoppable is impossible once any main-dungeon enemy of level 8 to 10 has been
         // petrified. Otherwise it stays possible only while no such enemy remains on the root
         // dungeon grid. Enemies with PacifistEffect are ignored in this scan.
-        foreach(GameEvent petrifyEvent in EventManager.GetProcessessedEventsByType(typeof(EnemyPetrifyEvent)))
+        foreach(GameEvent petrifyEvent in EventManager.GetProcessedEventsByType(typeof(EnemyPetrifyEvent)))
         {
             if (((EnemyPetrifyEvent)petrifyEvent).enemy.ParentLevel.IsMainDungeon &&
                 ((EnemyPetrifyEvent)petrifyEvent).enemy.Level >= 8 &&
@@ -405,7 +405,7 @@ public class ScoreHandler : GameEventHandler
     {
         #region Check for Unstoppable Possibility
         bool possibilityUnstoppable = true;
-        foreach (GameEvent petrifyEvent in EventManager.GetProcessessedEventsByType(typeof(EnemyPetrifyEvent)))
+        foreach (GameEvent petrifyEvent in EventManager.GetProcessedEventsByType(typeof(EnemyPetrifyEvent)))
         {
             if (((EnemyPetrifyEvent)petrifyEvent).enemy.ParentLevel.IsMainDungeon &&
                 ((EnemyPetrifyEvent)petrifyEvent).enemy.Level >= 8 &&

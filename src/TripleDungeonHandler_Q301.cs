@@ -63,7 +63,7 @@ public class TripleDungeonHandler_Q301 : BloodPickupHandler
 	{
 		// Drinks only when this is the last pending pickup event and the player has the sanguine
 		// effect, so a burst of pickups drinks once.
-		if (EventManager.GetUnProcessessedEventsByType<BloodPickupEvent>().Count <= 1 && GameManager.player.Effects.CheckEffect(typeof(SanguineEffect)))
+		if (EventManager.GetUnprocessedEventsByType<BloodPickupEvent>().Count <= 1 && GameManager.player.Effects.CheckEffect(typeof(SanguineEffect)))
 		{
 			//Only drink if this is the last in the list
 			EventManager.AddEvent(new PlayerDrinkBloodpoolEvent(GameManager.player));

@@ -135,7 +135,7 @@ public class ScoreTests
 		DungeonTests.NewRun("RSWin");
 		DungeonTests.WinLiveFire();
 		Assert.True(((ScoreHandler)EventManager.GetHandlerByType(typeof(ScoreHandler))).scoreData.victory);
-		Assert.True(EventManager.GetProcessessedEventsByType(typeof(DungeonVictoryEvent)).Count > 0);
+		Assert.True(EventManager.GetProcessedEventsByType(typeof(DungeonVictoryEvent)).Count > 0);
 		Home("Play | tutorial");
 		Assert.Equal("KingdomScene", Application.loadedLevelName);
 		Assert.Contains(typeof(TutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
