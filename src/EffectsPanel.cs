@@ -47,7 +47,7 @@ public class EffectsPanel : InfoPanelBase
     this.Width = 8f;
     // Pre-creates eight rows (startingPoolSize); Show grows the pool when more effects are present
     // and never shrinks it.
-    for (int index = 0; index < 8; ++index)
+    for (int index = 0; index < startingPoolSize; ++index)
       this.AddNewEffect();
     this.titleSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(51202, 6.6666665f, 1.3f);
     this.AddChild((DDGameObject) this.titleSprite);
@@ -88,8 +88,8 @@ public class EffectsPanel : InfoPanelBase
       if (index < this.numEffects)
       {
         // Rows step down one unit each below the title; e.g. row 2 sits 2 units lower than row 0.
-        this.effectButtons[index].transform.localPosition = new Vector3(0.5f, this.title.transform.localPosition.y - this.title.Height - 0.5f - ((float) index * 1f) - this.effectButtons[index].Height);
-        this.effectNames[index].transform.localPosition = this.effectButtons[index].transform.localPosition + new Vector3(1f, this.effectNames[index].Height);
+        this.effectButtons[index].transform.localPosition = new Vector3(0.5f, this.title.transform.localPosition.y - this.title.Height - 0.5f - ((float) index * effectSpacing) - this.effectButtons[index].Height);
+        this.effectNames[index].transform.localPosition = this.effectButtons[index].transform.localPosition + new Vector3(nameGap, this.effectNames[index].Height);
       }
       else
       {
