@@ -62,18 +62,18 @@ public class EffectsPanel : InfoPanelBase
     EffectButton effectButton = EffectButton.CreateNew();
     effectButton.EnableTooltip = true;
     this.AddChild((DDGameObject) effectButton);
-    BoxCollider component = effectButton.GetComponent<BoxCollider>();
-    component.size = new Vector3(this.Width - 0.5f, 1f);
+    BoxCollider rowCollider = effectButton.GetComponent<BoxCollider>();
+    rowCollider.size = new Vector3(this.Width - 0.5f, 1f);
     // Collider spans the row width minus padding so hovering anywhere on the row, not just the
     // icon, shows the tooltip.
-    component.center = new Vector3((float) ((double) this.HalfWidth - 0.5 - 1.0), 0.5f);
-    TextMeshBase textMeshBase = TextMeshBase.CreateNew("fonts/PortCred_16");
-    textMeshBase.DefaultColor = UnityEngine.Color.black;
-    this.AddChild((DDGameObject) textMeshBase);
+    rowCollider.center = new Vector3((float) ((double) this.HalfWidth - 0.5 - 1.0), 0.5f);
+    TextMeshBase nameText = TextMeshBase.CreateNew("fonts/PortCred_16");
+    nameText.DefaultColor = UnityEngine.Color.black;
+    this.AddChild((DDGameObject) nameText);
     effectButton.MoveOffScreen();
-    textMeshBase.MoveOffScreen();
+    nameText.MoveOffScreen();
     this.effectButtons.Add(effectButton);
-    this.effectNames.Add(textMeshBase);
+    this.effectNames.Add(nameText);
   }
 
   public override void RefreshPanel()
