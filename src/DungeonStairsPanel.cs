@@ -107,16 +107,16 @@ public class DungeonStairsPanel : InfoPanelBase
     this.itemPortrait.transform.localPosition = vector3;
     itemName = TextMeshBase.CreateNew("fonts/DDCalli_32");
     itemName.Text = TextManager.getTextManager().GetText("DungeonStairs_Name");
-    this.AddChild((DDGameObject) itemName);
+    this.AddChild(itemName);
     // Centres the title horizontally: half the panel width minus half the text width.
     itemName.transform.localPosition = new Vector3((float) ((double) Width / 2.0 - (double) itemName.Width / 2.0), 8.666667f, -0.2f);
     exitText = TextMeshBase.CreateNew("fonts/DDCalli_15");
-    this.AddChild((DDGameObject) exitText);
+    this.AddChild(exitText);
     exitText.Width = 5.6f;
     exitText.Text = "!#0.24,0.12,0#!" + TextManager.getTextManager().GetText("DungeonStairs_Blurb");
     exitText.transform.localPosition = new Vector3(0.8333333f, 5.0666666f, -1f);
     pickButton = (ButtonBase) PaperTextButton.CreateNew(3f, 1f, TextManager.getTextManager().GetText("DungeonStairs_Button"), 1);
-    this.AddChild((DDGameObject) pickButton);
+    this.AddChild(pickButton);
     this.pickButton.transform.localPosition = new Vector3(1f, 1.7f, -1f);
   }
 

@@ -50,18 +50,18 @@ public class EffectsPanel : InfoPanelBase
     for (int index = 0; index < startingPoolSize; ++index)
       this.AddNewEffect();
     this.titleSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(51202, 6.6666665f, 1.3f);
-    this.AddChild((DDGameObject) this.titleSprite);
+    this.AddChild(this.titleSprite);
     this.title = TextMeshBase.CreateNew("fonts/PortCred_20");
     this.title.Text = TextManager.getTextManager().GetText("UI_ActiveEffects").ToUpper();
     this.title.DefaultColor = UnityEngine.Color.black;
-    this.AddChild((DDGameObject) this.title);
+    this.AddChild(this.title);
   }
 
   private void AddNewEffect()
   {
     EffectButton effectButton = EffectButton.CreateNew();
     effectButton.EnableTooltip = true;
-    this.AddChild((DDGameObject) effectButton);
+    this.AddChild(effectButton);
     BoxCollider rowCollider = effectButton.GetComponent<BoxCollider>();
     rowCollider.size = new Vector3(this.Width - 0.5f, 1f);
     // Collider spans the row width minus padding so hovering anywhere on the row, not just the
@@ -69,7 +69,7 @@ public class EffectsPanel : InfoPanelBase
     rowCollider.center = new Vector3((float) ((double) this.HalfWidth - 0.5 - 1.0), 0.5f);
     TextMeshBase nameText = TextMeshBase.CreateNew("fonts/PortCred_16");
     nameText.DefaultColor = UnityEngine.Color.black;
-    this.AddChild((DDGameObject) nameText);
+    this.AddChild(nameText);
     effectButton.MoveOffScreen();
     nameText.MoveOffScreen();
     this.effectButtons.Add(effectButton);
