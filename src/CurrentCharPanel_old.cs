@@ -59,7 +59,7 @@ public class CurrentCharPanel_old : InfoPanelBase {
 	public static CurrentCharPanel_old CreateNew() {
 		GameObject go = new GameObject ();
 		
-		CurrentCharPanel_old cs = (CurrentCharPanel_old)(object)go.AddComponent (typeof(CurrentCharPanel));
+		CurrentCharPanel_old cs = (CurrentCharPanel_old)go.AddComponent (typeof(CurrentCharPanel));
 
 		cs.PopulatePanel ();
 		cs.RefreshPanel ();
