@@ -87,7 +87,7 @@ public class ScrollingGroupTouch : ScrollingGroup
 		}
 		this.AddChild(_scrollable);
 		// Every insert resets the view to the top.
-		this.Scroll((float)0);
+		this.Scroll(0f);
 	}
 
 	public override void RemoveScrollObject(DDGameObject _scrollable)
@@ -96,7 +96,7 @@ public class ScrollingGroupTouch : ScrollingGroup
 		{
 			this.scrollables.Remove(_scrollable);
 			this.RemoveChild(_scrollable);
-			this.Scroll((float)0);
+			this.Scroll(0f);
 		}
 	}
 
@@ -159,17 +159,17 @@ public class ScrollingGroupTouch : ScrollingGroup
 		// While not dragging, apply momentum and then spring back from either end.
 		if (!this.prevDrag)
 		{
-			if (Mathf.Abs(this.continuedDrag) > (float)0)
+			if (Mathf.Abs(this.continuedDrag) > 0f)
 			{
 				this.Scroll(this.scrollOffset - this.continuedDrag);
 				if (Mathf.Abs(this.continuedDrag) > 0.01f)
 				{
 					// Momentum decays 5% per frame, so the glide length depends on frame rate.
-					this.continuedDrag = Mathf.Lerp(this.continuedDrag, (float)0, 0.05f);
+					this.continuedDrag = Mathf.Lerp(this.continuedDrag, 0f, 0.05f);
 				}
 				else
 				{
-					this.continuedDrag = (float)0;
+					this.continuedDrag = 0f;
 				}
 			}
 			if (this.scrollables.Count > 0)
@@ -183,7 +183,7 @@ public class ScrollingGroupTouch : ScrollingGroup
 				}
 				// Past the top: a positive continuedDrag pulls the offset back toward 0, again 10%
 				// per frame. Both spring values take effect on the next frame.
-				if (this.scrollOffset > (float)0)
+				if (this.scrollOffset > 0f)
 				{
 					this.continuedDrag = this.scrollOffset * 0.1f;
 				}
@@ -209,9 +209,9 @@ public class ScrollingGroupTouch : ScrollingGroup
 		this.prevDrag = true;
 		this.prevMouseY = Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
 		// A new press cancels any glide or spring.
-		this.continuedDrag = (float)0;
-		this.moveDist = (float)0;
-		this.averageSpeed = (float)0;
+		this.continuedDrag = 0f;
+		this.moveDist = 0f;
+		this.averageSpeed = 0f;
 	}
 
 	private void OnMouseUp()
