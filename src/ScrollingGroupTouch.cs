@@ -220,15 +220,15 @@ public class ScrollingGroupTouch : ScrollingGroup
 		// moveDist is signed, so only net movement under 0.1 world units counts as a tap.
 		if (Mathf.Abs(this.moveDist) < 0.1f)
 		{
-			float num = Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
-			num -= base.transform.position.y;
+			float touchY = Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
+			touchY -= base.transform.position.y;
 			// Converts the touch to a distance down from the panel top, matching y in Scroll.
-			num = this.Height - num;
+			touchY = this.Height - touchY;
 			for (int i = 0; i < this.scrollables.Count; i++)
 			{
-				float num2 = this.scrollOffset + this.scrollables[i].Height * (float)i;
+				float itemTop = this.scrollOffset + this.scrollables[i].Height * (float)i;
 				// Only fully visible items take taps.
-				if (num2 >= 0f && num2 <= this.Height - this.scrollables[i].Height && num > num2 && num < num2 + this.scrollables[i].Height)
+				if (itemTop >= 0f && itemTop <= this.Height - this.scrollables[i].Height && touchY > itemTop && touchY < itemTop + this.scrollables[i].Height)
 				{
 					if (this.scrollables[i].GetComponentInChildren<ButtonAttach>() != null)
 					{
@@ -247,9 +247,9 @@ public class ScrollingGroupTouch : ScrollingGroup
 	{
 		if (this.prevDrag)
 		{
-			float num = Camera.main.ScreenToWorldPoint(Input.mousePosition).y - this.prevMouseY;
-			this.moveDist += num;
-			this.Scroll(this.scrollOffset - num);
+			float dragDelta = Camera.main.ScreenToWorldPoint(Input.mousePosition).y - this.prevMouseY;
+			this.moveDist += dragDelta;
+			this.Scroll(this.scrollOffset - dragDelta);
 		}
 		// Set here as well as in OnMouseDown, so a drag with no preceding press still records the
 		// state. The first such frame uses a stale prevMouseY.
