@@ -442,7 +442,7 @@ internal class RenderManager : MonoBehaviour
                 Vector4 parameter = new Vector4(Screen.width, Screen.height, 800f, 600f);
                 float aspectRatio = ((float)Screen.width / (float)Screen.height);
 
-                if (aspectRatio > (float)4 / (float)3)
+                if (aspectRatio > 4f / 3f)
                     parameter.x = Screen.height * (4f / 3f);
 
                 fullSceneSprite.Material.SetVector("UV Scaling", parameter);
