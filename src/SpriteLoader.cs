@@ -606,7 +606,7 @@ public class SpriteLoader {
     {
         // Pixel sizes are converted to world units at 30 pixels per unit, so a 60 by 30 pixel
         // region gives a 2 by 1 sprite.
-        return CreateSprite(_spritePath, new Vector4(_originX, _originY, _originX + _pixelWidth, _originY + _pixelHeight), _pixelWidth / 30f, _pixelHeight / 30f);
+        return CreateSprite(_spritePath, new Vector4(_originX, _originY, _originX + _pixelWidth, _originY + _pixelHeight), _pixelWidth / PIXELS_IN_METERS, _pixelHeight / PIXELS_IN_METERS);
     }
 
     //big old function. Creates the sprite object (see below, creates a plane, attaches texture).
