@@ -833,7 +833,7 @@ public class CodexMainPanel : InfoPanelBase
         CodexBasePanel newPanel = null;
 
         String[] keyParts = _codexKey.Split('|');
-        int type = int.Parse(keyParts[0]);
+        CodexCategoryEnum type = (CodexCategoryEnum)int.Parse(keyParts[0]);
 
         CodexEntryStruct ces;
         ces = new CodexEntryStruct();
@@ -841,7 +841,7 @@ public class CodexMainPanel : InfoPanelBase
 
         switch (type)
         {
-            case 0:
+            case CodexCategoryEnum.contents:
                 {
                     bool inGame = false;
                     if (GameManager.player != null)
@@ -862,7 +862,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 1:
+            case CodexCategoryEnum.glyphs:
                 {
                     Type glyphType = Type.GetType(keyParts[1]);
                     GlyphItem glyph = (GlyphItem)InstanceBuilder.Build(glyphType);
@@ -883,7 +883,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 9:
+            case CodexCategoryEnum.items:
                 {
                     Type itemType = Type.GetType(keyParts[1]);
                     if (itemType == null)
@@ -909,7 +909,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 2:
+            case CodexCategoryEnum.bosses:
                 {
                     Type bossType = Type.GetType(keyParts[1]);
                     EnemyBoss boss = (EnemyBoss)InstanceBuilder.Build(bossType, new object[] { 10 });
@@ -930,7 +930,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 3:
+            case CodexCategoryEnum.classes:
                 {
                     Type classType = Type.GetType(keyParts[1]);
                     PlayerClass pC = (PlayerClass)InstanceBuilder.Build(classType);
@@ -951,7 +951,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 5:
+            case CodexCategoryEnum.races:
                 {
                     Type raceType = Type.GetType(keyParts[1]);
                     PlayerRace pR = (PlayerRace)InstanceBuilder.Build(raceType, new object[] { false });
@@ -972,7 +972,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 6:
+            case CodexCategoryEnum.effects_player:
                 {
                     Type effectType = Type.GetType(keyParts[1]);
                     AppliedEffect apE = (AppliedEffect)InstanceBuilder.Build(effectType, new object[] { effectManager });
@@ -993,7 +993,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 7:
+            case CodexCategoryEnum.effects_enemy:
                 {
                     Type effectType = Type.GetType(keyParts[1]);
                     AppliedEffect apE = (AppliedEffect)InstanceBuilder.Build(effectType, new object[] { effectManager });
@@ -1014,7 +1014,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 8:
+            case CodexCategoryEnum.lore:
                 {
                     String savedKey = keyParts[1];
                     if (TextManager.getTextManager().GetText(savedKey) == String.Empty)
@@ -1030,7 +1030,7 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 10:
+            case CodexCategoryEnum.credits:
                 {
                     String creditKey = keyParts[1];
                     newPanel = CodexCreditPanel.CreateNew(creditKey, codexWidth);
@@ -1038,7 +1038,7 @@ public class CodexMainPanel : InfoPanelBase
                     ces.name = creditKey;
                     break;
                 }
-            case 4:
+            case CodexCategoryEnum.gods:
                 {
                     if (keyParts[1] == "info")
                     {
