@@ -1,4 +1,3 @@
-using Microsoft.CSharp;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Ionic.Zip;
 using System.Security.Cryptography;
 using UnityEngine;
 using System.Xml.Serialization;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using System.Xml.Serialization;
-using Ionic.Zip;
 
 /// <summary>
 /// Scripted handler for the first tutorial dungeon. It reacts to the event types registered in the

@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using System.Xml.Serialization;
-using Ionic.Zip;
 
 /// <summary>
 /// Scripted handler for the second tutorial dungeon. All pickup types share one counter, and
