@@ -45,15 +45,6 @@ public class ButtonBase : DDGameObject
 	protected ToolTipHDock toolTipHDock = ToolTipHDock.Center;
 	protected ToolTipVDock toolTipVDock = ToolTipVDock.Top;
 
-	/// <summary>
-	/// The button's width under the name the text buttons use for it.
-	/// </summary>
-	protected float ze
-	{
-		get { return width; }
-		set { width = value; }
-	}
-
 	public virtual bool ButtonEnabled
 	{
 		get { return buttonEnabled; }
@@ -87,12 +78,12 @@ public class ButtonBase : DDGameObject
 		set { tooltip = (value == null) ? string.Empty : value; }
 	}
 
-	public WindowTooltip WindowToolip { get { return windowTooltip; } set { windowTooltip = value; } }
+	public WindowTooltip WindowTooltip { get { return windowTooltip; } set { windowTooltip = value; } }
 
 	/// <summary>
 	/// When set, the tooltip shows in a window next to a copy of the button's sprite.
 	/// </summary>
-	public bool UseDeafultWindowTooltip { get { return useDefaultWindowTooltip; } set { useDefaultWindowTooltip = value; } }
+	public bool UseDefaultWindowTooltip { get { return useDefaultWindowTooltip; } set { useDefaultWindowTooltip = value; } }
 
 	public bool EnableTooltip { get { return enableTooltip; } set { enableTooltip = value; } }
 
@@ -532,9 +523,9 @@ public class ButtonBase : DDGameObject
 	/// </summary>
 	public void NormalisePosition()
 	{
-		float pixelsPerUnit = 1.0f / 30.0f;
-		float x = Mathf.Round(transform.position.x / pixelsPerUnit) * pixelsPerUnit;
-		float y = Mathf.Round(transform.position.y / pixelsPerUnit) * pixelsPerUnit;
+		float unitsPerPixel = 1.0f / 30.0f;
+		float x = Mathf.Round(transform.position.x / unitsPerPixel) * unitsPerPixel;
+		float y = Mathf.Round(transform.position.y / unitsPerPixel) * unitsPerPixel;
 		transform.position = new Vector3(x, y, transform.position.z);
 	}
 }

@@ -832,8 +832,8 @@ public class CodexMainPanel : InfoPanelBase
         float codexWidth = 9;
         CodexBasePanel newPanel = null;
 
-        String[] kT = _codexKey.Split('|');
-        int type = int.Parse(kT[0]);
+        String[] keyParts = _codexKey.Split('|');
+        CodexCategoryEnum type = (CodexCategoryEnum)int.Parse(keyParts[0]);
 
         CodexEntryStruct ces;
         ces = new CodexEntryStruct();
@@ -841,20 +841,20 @@ public class CodexMainPanel : InfoPanelBase
 
         switch (type)
         {
-            case 0:
+            case CodexCategoryEnum.contents:
                 {
                     bool inGame = false;
                     if (GameManager.player != null)
                     {
                         inGame = true;
                     }
-                    if (kT[1] == "codexContentsPage")
+                    if (keyParts[1] == "codexContentsPage")
                     {
                         newPanel = CodexMenuPanel.CreateNew(inGame, codexWidth, _codex);
                         ces.height = newPanel.Height;
                         ces.name = "Menu";
                     }
-                    if (kT[1] == "codexQuestsPage")
+                    if (keyParts[1] == "codexQuestsPage")
                     {
                         newPanel = CodexQuestPanel.CreateNew(inGame, codexWidth);
                         ces.height = newPanel.Height;
@@ -862,9 +862,9 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 1:
+            case CodexCategoryEnum.glyphs:
                 {
-                    Type glyphType = Type.GetType(kT[1]);
+                    Type glyphType = Type.GetType(keyParts[1]);
                     GlyphItem glyph = (GlyphItem)InstanceBuilder.Build(glyphType);
                     if (glyph == null)
                     {
@@ -883,9 +883,9 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 9:
+            case CodexCategoryEnum.items:
                 {
-                    Type itemType = Type.GetType(kT[1]);
+                    Type itemType = Type.GetType(keyParts[1]);
                     if (itemType == null)
                     {
                         EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
@@ -909,9 +909,9 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 2:
+            case CodexCategoryEnum.bosses:
                 {
-                    Type bossType = Type.GetType(kT[1]);
+                    Type bossType = Type.GetType(keyParts[1]);
                     EnemyBoss boss = (EnemyBoss)InstanceBuilder.Build(bossType, new object[] { 10 });
                     if (boss == null)
                     {
@@ -930,9 +930,9 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 3:
+            case CodexCategoryEnum.classes:
                 {
-                    Type classType = Type.GetType(kT[1]);
+                    Type classType = Type.GetType(keyParts[1]);
                     PlayerClass pC = (PlayerClass)InstanceBuilder.Build(classType);
                     if (pC == null)
                     {
@@ -951,9 +951,9 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 5:
+            case CodexCategoryEnum.races:
                 {
-                    Type raceType = Type.GetType(kT[1]);
+                    Type raceType = Type.GetType(keyParts[1]);
                     PlayerRace pR = (PlayerRace)InstanceBuilder.Build(raceType, new object[] { false });
                     if (pR == null)
                     {
@@ -972,9 +972,9 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 6:
+            case CodexCategoryEnum.effects_player:
                 {
-                    Type effectType = Type.GetType(kT[1]);
+                    Type effectType = Type.GetType(keyParts[1]);
                     AppliedEffect apE = (AppliedEffect)InstanceBuilder.Build(effectType, new object[] { effectManager });
                     if (apE == null)
                     {
@@ -993,9 +993,9 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 7:
+            case CodexCategoryEnum.effects_enemy:
                 {
-                    Type effectType = Type.GetType(kT[1]);
+                    Type effectType = Type.GetType(keyParts[1]);
                     AppliedEffect apE = (AppliedEffect)InstanceBuilder.Build(effectType, new object[] { effectManager });
                     if (apE == null)
                     {
@@ -1014,9 +1014,9 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 8:
+            case CodexCategoryEnum.lore:
                 {
-                    String savedKey = kT[1];
+                    String savedKey = keyParts[1];
                     if (TextManager.getTextManager().GetText(savedKey) == String.Empty)
                     {
                         EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
@@ -1030,24 +1030,24 @@ public class CodexMainPanel : InfoPanelBase
                     }
                     break;
                 }
-            case 10:
+            case CodexCategoryEnum.credits:
                 {
-                    String creditKey = kT[1];
+                    String creditKey = keyParts[1];
                     newPanel = CodexCreditPanel.CreateNew(creditKey, codexWidth);
                     ces.height = newPanel.Height;
                     ces.name = creditKey;
                     break;
                 }
-            case 4:
+            case CodexCategoryEnum.gods:
                 {
-                    if (kT[1] == "info")
+                    if (keyParts[1] == "info")
                     {
                     }
                     else
                     {
-                        Type godType = Type.GetType(kT[2]);
+                        Type godType = Type.GetType(keyParts[2]);
                         GodBase god = (GodBase)InstanceBuilder.Build(godType);
-                        switch (kT[1])
+                        switch (keyParts[1])
                         {
                             case "main":
                                 {
@@ -1079,7 +1079,7 @@ public class CodexMainPanel : InfoPanelBase
                                 }
                             case "boons":
                                 {
-                                    int boonNum = int.Parse(kT[3]);
+                                    int boonNum = int.Parse(keyParts[3]);
                                     newPanel = CodexGodBoonPanel.CreateNew(god, boonNum, codexWidth);
                                     ces.height = newPanel.Height;
                                     ces.name = god.Name + 4 + boonNum;

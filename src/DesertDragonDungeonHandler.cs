@@ -237,7 +237,7 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			EventManager.AddEvent( new WallAddEvent( this.myLevel, _event.pos ) );
 			// Adds a reapply for the twin only if none is queued yet, so several walls in one turn
 			// share one redraw.
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean reapplyQueued = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.myLevel ) {
@@ -256,7 +256,7 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 		// The other-level wall check stops the mirrored add from bouncing back forever.
 		if ( _event.grid == this.myLevel && !this.rootLevel.IsWall( _event.pos.x, _event.pos.y ) ) {
 			EventManager.AddEvent( new WallAddEvent( this.rootLevel, _event.pos ) );
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean reapplyQueued = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.rootLevel ) {
@@ -283,7 +283,7 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			else {
 				EventManager.AddEvent( new WallRemoveEvent( this.myLevel, _event.pos ) );
 			}
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean reapplyQueued = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.myLevel ) {
@@ -301,7 +301,7 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			else {
 				EventManager.AddEvent( new WallRemoveEvent( this.rootLevel, _event.pos ) );
 			}
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnProcessessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean reapplyQueued = false;
 			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.rootLevel ) {

@@ -47,33 +47,33 @@ public class EffectsPanel : InfoPanelBase
     this.Width = 8f;
     // Pre-creates eight rows (startingPoolSize); Show grows the pool when more effects are present
     // and never shrinks it.
-    for (int index = 0; index < 8; ++index)
+    for (int index = 0; index < startingPoolSize; ++index)
       this.AddNewEffect();
     this.titleSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(51202, 6.6666665f, 1.3f);
-    this.AddChild((DDGameObject) this.titleSprite);
+    this.AddChild(this.titleSprite);
     this.title = TextMeshBase.CreateNew("fonts/PortCred_20");
     this.title.Text = TextManager.getTextManager().GetText("UI_ActiveEffects").ToUpper();
     this.title.DefaultColor = UnityEngine.Color.black;
-    this.AddChild((DDGameObject) this.title);
+    this.AddChild(this.title);
   }
 
   private void AddNewEffect()
   {
     EffectButton effectButton = EffectButton.CreateNew();
     effectButton.EnableTooltip = true;
-    this.AddChild((DDGameObject) effectButton);
-    BoxCollider component = effectButton.GetComponent<BoxCollider>();
-    component.size = new Vector3(this.Width - 0.5f, 1f);
+    this.AddChild(effectButton);
+    BoxCollider rowCollider = effectButton.GetComponent<BoxCollider>();
+    rowCollider.size = new Vector3(this.Width - 0.5f, 1f);
     // Collider spans the row width minus padding so hovering anywhere on the row, not just the
     // icon, shows the tooltip.
-    component.center = new Vector3((float) ((double) this.HalfWidth - 0.5 - 1.0), 0.5f);
-    TextMeshBase textMeshBase = TextMeshBase.CreateNew("fonts/PortCred_16");
-    textMeshBase.DefaultColor = UnityEngine.Color.black;
-    this.AddChild((DDGameObject) textMeshBase);
+    rowCollider.center = new Vector3((float) ((double) this.HalfWidth - 0.5 - 1.0), 0.5f);
+    TextMeshBase nameText = TextMeshBase.CreateNew("fonts/PortCred_16");
+    nameText.DefaultColor = UnityEngine.Color.black;
+    this.AddChild(nameText);
     effectButton.MoveOffScreen();
-    textMeshBase.MoveOffScreen();
+    nameText.MoveOffScreen();
     this.effectButtons.Add(effectButton);
-    this.effectNames.Add(textMeshBase);
+    this.effectNames.Add(nameText);
   }
 
   public override void RefreshPanel()
@@ -88,8 +88,8 @@ public class EffectsPanel : InfoPanelBase
       if (index < this.numEffects)
       {
         // Rows step down one unit each below the title; e.g. row 2 sits 2 units lower than row 0.
-        this.effectButtons[index].transform.localPosition = new Vector3(0.5f, this.title.transform.localPosition.y - this.title.Height - 0.5f - ((float) index * 1f) - this.effectButtons[index].Height);
-        this.effectNames[index].transform.localPosition = this.effectButtons[index].transform.localPosition + new Vector3(1f, this.effectNames[index].Height);
+        this.effectButtons[index].transform.localPosition = new Vector3(0.5f, this.title.transform.localPosition.y - this.title.Height - 0.5f - ((float) index * effectSpacing) - this.effectButtons[index].Height);
+        this.effectNames[index].transform.localPosition = this.effectButtons[index].transform.localPosition + new Vector3(nameGap, this.effectNames[index].Height);
       }
       else
       {
@@ -117,7 +117,7 @@ public class EffectsPanel : InfoPanelBase
         this.AddNewEffect();
       this.effectButtons[index].SetEffect(effectInstanceList[index]);
       this.effectButtons[index].ToolTip = string.Empty;
-      this.effectButtons[index].WindowToolip = new WindowTooltip(effectInstanceList[index].Description, (SpriteBase) this.effectButtons[index].IconSprite, true, this.effectNames[index], 10f);
+      this.effectButtons[index].WindowTooltip = new WindowTooltip(effectInstanceList[index].Description, (SpriteBase) this.effectButtons[index].IconSprite, true, this.effectNames[index], 10f);
       this.effectNames[index].Text = effectInstanceList[index].ShortDescription.ToUpper();
     }
     // Height is one unit per row plus the title and one unit of margin; e.g. 3 effects and a 1.0

@@ -87,7 +87,7 @@ public class ScrollingGroupTouch : ScrollingGroup
 		}
 		this.AddChild(_scrollable);
 		// Every insert resets the view to the top.
-		this.Scroll((float)0);
+		this.Scroll(0f);
 	}
 
 	public override void RemoveScrollObject(DDGameObject _scrollable)
@@ -96,7 +96,7 @@ public class ScrollingGroupTouch : ScrollingGroup
 		{
 			this.scrollables.Remove(_scrollable);
 			this.RemoveChild(_scrollable);
-			this.Scroll((float)0);
+			this.Scroll(0f);
 		}
 	}
 
@@ -159,17 +159,17 @@ public class ScrollingGroupTouch : ScrollingGroup
 		// While not dragging, apply momentum and then spring back from either end.
 		if (!this.prevDrag)
 		{
-			if (Mathf.Abs(this.continuedDrag) > (float)0)
+			if (Mathf.Abs(this.continuedDrag) > 0f)
 			{
 				this.Scroll(this.scrollOffset - this.continuedDrag);
 				if (Mathf.Abs(this.continuedDrag) > 0.01f)
 				{
 					// Momentum decays 5% per frame, so the glide length depends on frame rate.
-					this.continuedDrag = Mathf.Lerp(this.continuedDrag, (float)0, 0.05f);
+					this.continuedDrag = Mathf.Lerp(this.continuedDrag, 0f, 0.05f);
 				}
 				else
 				{
-					this.continuedDrag = (float)0;
+					this.continuedDrag = 0f;
 				}
 			}
 			if (this.scrollables.Count > 0)
@@ -183,7 +183,7 @@ public class ScrollingGroupTouch : ScrollingGroup
 				}
 				// Past the top: a positive continuedDrag pulls the offset back toward 0, again 10%
 				// per frame. Both spring values take effect on the next frame.
-				if (this.scrollOffset > (float)0)
+				if (this.scrollOffset > 0f)
 				{
 					this.continuedDrag = this.scrollOffset * 0.1f;
 				}
@@ -209,9 +209,9 @@ public class ScrollingGroupTouch : ScrollingGroup
 		this.prevDrag = true;
 		this.prevMouseY = Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
 		// A new press cancels any glide or spring.
-		this.continuedDrag = (float)0;
-		this.moveDist = (float)0;
-		this.averageSpeed = (float)0;
+		this.continuedDrag = 0f;
+		this.moveDist = 0f;
+		this.averageSpeed = 0f;
 	}
 
 	private void OnMouseUp()
@@ -220,15 +220,15 @@ public class ScrollingGroupTouch : ScrollingGroup
 		// moveDist is signed, so only net movement under 0.1 world units counts as a tap.
 		if (Mathf.Abs(this.moveDist) < 0.1f)
 		{
-			float num = Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
-			num -= base.transform.position.y;
+			float touchY = Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
+			touchY -= base.transform.position.y;
 			// Converts the touch to a distance down from the panel top, matching y in Scroll.
-			num = this.Height - num;
+			touchY = this.Height - touchY;
 			for (int i = 0; i < this.scrollables.Count; i++)
 			{
-				float num2 = this.scrollOffset + this.scrollables[i].Height * (float)i;
+				float itemTop = this.scrollOffset + this.scrollables[i].Height * (float)i;
 				// Only fully visible items take taps.
-				if (num2 >= 0f && num2 <= this.Height - this.scrollables[i].Height && num > num2 && num < num2 + this.scrollables[i].Height)
+				if (itemTop >= 0f && itemTop <= this.Height - this.scrollables[i].Height && touchY > itemTop && touchY < itemTop + this.scrollables[i].Height)
 				{
 					if (this.scrollables[i].GetComponentInChildren<ButtonAttach>() != null)
 					{
@@ -247,9 +247,9 @@ public class ScrollingGroupTouch : ScrollingGroup
 	{
 		if (this.prevDrag)
 		{
-			float num = Camera.main.ScreenToWorldPoint(Input.mousePosition).y - this.prevMouseY;
-			this.moveDist += num;
-			this.Scroll(this.scrollOffset - num);
+			float dragDelta = Camera.main.ScreenToWorldPoint(Input.mousePosition).y - this.prevMouseY;
+			this.moveDist += dragDelta;
+			this.Scroll(this.scrollOffset - dragDelta);
 		}
 		// Set here as well as in OnMouseDown, so a drag with no preceding press still records the
 		// state. The first such frame uses a stale prevMouseY.
