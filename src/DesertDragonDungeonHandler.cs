@@ -237,9 +237,9 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			EventManager.AddEvent( new WallAddEvent( this.myLevel, _event.pos ) );
 			// Adds a reapply for the twin only if none is queued yet, so several walls in one turn
 			// share one redraw.
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unprocessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean reapplyQueued = false;
-			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
+			foreach ( TerrainReApplyEvent terrainReApplyEvent in unprocessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.myLevel ) {
 					reapplyQueued = true;
 				}
@@ -256,9 +256,9 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 		// The other-level wall check stops the mirrored add from bouncing back forever.
 		if ( _event.grid == this.myLevel && !this.rootLevel.IsWall( _event.pos.x, _event.pos.y ) ) {
 			EventManager.AddEvent( new WallAddEvent( this.rootLevel, _event.pos ) );
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unprocessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean reapplyQueued = false;
-			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
+			foreach ( TerrainReApplyEvent terrainReApplyEvent in unprocessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.rootLevel ) {
 					reapplyQueued = true;
 				}
@@ -283,9 +283,9 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			else {
 				EventManager.AddEvent( new WallRemoveEvent( this.myLevel, _event.pos ) );
 			}
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unprocessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean reapplyQueued = false;
-			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
+			foreach ( TerrainReApplyEvent terrainReApplyEvent in unprocessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.myLevel ) {
 					reapplyQueued = true;
 				}
@@ -301,9 +301,9 @@ public class DesertDragonDungeonHandler: GameEventHandler {
 			else {
 				EventManager.AddEvent( new WallRemoveEvent( this.rootLevel, _event.pos ) );
 			}
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
+			List<GameEvent> unprocessedEventsByType = EventManager.GetUnprocessedEventsByType<TerrainReApplyEvent>();
 			Boolean reapplyQueued = false;
-			foreach ( TerrainReApplyEvent terrainReApplyEvent in unProcessessedEventsByType ) {
+			foreach ( TerrainReApplyEvent terrainReApplyEvent in unprocessedEventsByType ) {
 				if ( terrainReApplyEvent.grid == this.rootLevel ) {
 					reapplyQueued = true;
 				}

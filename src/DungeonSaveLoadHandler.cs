@@ -40,10 +40,10 @@ public class DungeonSaveLoadHandler : GameEventHandler
 		{
 			((SavingPanel)this.savingPanel).backout = false;
 		}
-		List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<SaveKingdomEvent>();
+		List<GameEvent> unprocessedEventsByType = EventManager.GetUnprocessedEventsByType<SaveKingdomEvent>();
 		// Saves here only when at most one kingdom save is pending, otherwise those saves cover
 		// it.
-		if (unProcessessedEventsByType.Count <= 1)
+		if (unprocessedEventsByType.Count <= 1)
 		{
 			SaveData saveData = InfoCarrier.GetInfoCarrier().SaveData;
 			// Bumps the order stamp so this save sorts after earlier ones, and deducts the gold

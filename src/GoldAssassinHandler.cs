@@ -83,8 +83,8 @@ public class GoldAssassinHandler : GameEventHandler
 			GameManager.gridManager.SetCurrentGrid(_event.stairs.ParentLevel);
 			// Already queued moves are redirected onto the stairs tile so the player does not step
 			// onto the destination position of the other grid.
-			List<GameEvent> unProcessessedEventsByType = EventManager.GetUnprocessedEventsByType<MoveEvent>();
-			foreach (GameEvent gameEvent in unProcessessedEventsByType)
+			List<GameEvent> unprocessedEventsByType = EventManager.GetUnprocessedEventsByType<MoveEvent>();
+			foreach (GameEvent gameEvent in unprocessedEventsByType)
 			{
                 MoveEvent moveEvent = (MoveEvent)gameEvent;
 				moveEvent.xGridPos = _event.stairs.gridX;
