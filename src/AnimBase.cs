@@ -67,11 +67,11 @@ public class AnimBase : DDGameObject
 	/// </summary>
 	public static AnimBase CreateNew(bool _regWithManager)
 	{
-		AnimBase component = ((GameObject)UnityEngine.Object.Instantiate(SingletonBehaviour<ResourcePreloader>.instance.animPrefabs.animBase)).GetComponent<AnimBase>();
-		component.RegWithManager(_regWithManager);
-		component.waitsForChildren = true;
-		component.hasEnded = true;
-		return component;
+		AnimBase newSelf = ((GameObject)UnityEngine.Object.Instantiate(SingletonBehaviour<ResourcePreloader>.instance.animPrefabs.animBase)).GetComponent<AnimBase>();
+		newSelf.RegWithManager(_regWithManager);
+		newSelf.waitsForChildren = true;
+		newSelf.hasEnded = true;
+		return newSelf;
 	}
 
 	protected override void SetupDDGameObject()
@@ -109,20 +109,20 @@ public class AnimBase : DDGameObject
 	/// </summary>
 	public virtual float Animate(float _deltaTime)
 	{
-		float num = _deltaTime;
+		float deltaTimeLeft = _deltaTime;
 		if (remainingDelay > _deltaTime)
 		{
 			remainingDelay -= _deltaTime;
-			num = 0f;
+			deltaTimeLeft = 0f;
 		}
 		else
 		{
-			num -= remainingDelay;
+			deltaTimeLeft -= remainingDelay;
 			remainingDelay = 0f;
 		}
 		foreach (AnimBase childAnim in childAnims)
 		{
-			childAnim.Animate(num);
+			childAnim.Animate(deltaTimeLeft);
 		}
 		// Only a root anim ends here. Ended children are only marked, and they are tidied when
 		// their root ends.
@@ -130,7 +130,7 @@ public class AnimBase : DDGameObject
 		{
 			AnimEnds();
 		}
-		return num;
+		return deltaTimeLeft;
 	}
 
 	private bool ChildrenArePlaying()
