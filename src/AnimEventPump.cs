@@ -71,11 +71,11 @@ public class AnimEventPump : AnimBase
 		toReturn.timeToLive = -1000f;
 		toReturn.fireTimeVariation = 0f;
 		toReturn.paramTypes = new List<Type>();
-		object[] array = toReturn.args;
+		object[] eventArgs = toReturn.args;
 		// The constructor is chosen by the runtime types of args, so a null arg would throw here.
-		foreach (object obj in array)
+		foreach (object arg in eventArgs)
 		{
-			toReturn.paramTypes.Add(obj.GetType());
+			toReturn.paramTypes.Add(arg.GetType());
 		}
 		toReturn.ctor = toReturn.eventType.GetConstructor(toReturn.paramTypes.ToArray());
 		return toReturn;
@@ -83,12 +83,12 @@ public class AnimEventPump : AnimBase
 
 	public override float Animate(float _deltaTime)
 	{
-		float num = base.Animate(_deltaTime);
+		float deltaTimeLeft = base.Animate(_deltaTime);
 		if (!isPaused && isPlaying)
 		{
-			accumulator += num;
-			currentTime += num;
-			float num2 = 0f;
+			accumulator += deltaTimeLeft;
+			currentTime += deltaTimeLeft;
+			float fireOffset = 0f;
 			while (accumulator >= fireTime + randomFireTime)
 			{
 				// When the first constructor parameter is a float, it gets the offset within this
@@ -96,12 +96,12 @@ public class AnimEventPump : AnimBase
 				// gets 0, then 0.1.
 				if (paramTypes.Count > 0 && paramTypes[0] == typeof(float))
 				{
-					args[0] = num2;
+					args[0] = fireOffset;
 				}
 				GameEvent ev = (GameEvent)ctor.Invoke(args);
 				EventManager.AddEvent(ev);
 				accumulator -= fireTime + randomFireTime;
-				num2 += fireTime + randomFireTime;
+				fireOffset += fireTime + randomFireTime;
 				if (fireTimeVariation > 0f)
 				{
 					randomFireTime = UnityEngine.Random.Range(-fireTimeVariation, fireTimeVariation);
@@ -112,6 +112,6 @@ public class AnimEventPump : AnimBase
 		{
 			AnimEnds();
 		}
-		return num;
+		return deltaTimeLeft;
 	}
 }
