@@ -107,8 +107,8 @@ public class DungeonStairsPanel : InfoPanelBase
             tilesetName = null;
     }
     this.AddChild(itemPortrait);
-    Vector3 vector3 = new Vector3(2.5666666f, 5.5333333f, -0.5f);
-    this.itemPortrait.transform.localPosition = vector3;
+    Vector3 portraitPosition = new Vector3(2.5666666f, 5.5333333f, -0.5f);
+    this.itemPortrait.transform.localPosition = portraitPosition;
     itemName = TextMeshBase.CreateNew("fonts/DDCalli_32");
     itemName.Text = TextManager.getTextManager().GetText("DungeonStairs_Name");
     this.AddChild(itemName);
@@ -187,8 +187,8 @@ public class DungeonStairsPanel : InfoPanelBase
           itemPortrait = SpriteLoader.GetSpriteLoader().CloneSprite(stairs.Graphic, 2f, 2f);
       }
       this.AddChild(itemPortrait);
-      Vector3 vector3 = new Vector3(2.5666666f, 5.5333333f, -0.5f);
-      this.itemPortrait.transform.localPosition = vector3;
+      Vector3 portraitPosition = new Vector3(2.5666666f, 5.5333333f, -0.5f);
+      this.itemPortrait.transform.localPosition = portraitPosition;
     }
     // Cleared before adding so repeated refreshes never leave several stair events on one button.
     pickButton.ClearAllEvents();
