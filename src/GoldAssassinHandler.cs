@@ -90,21 +90,21 @@ public class GoldAssassinHandler : GameEventHandler
 				moveEvent.xGridPos = _event.stairs.gridX;
 				moveEvent.yGridPos = _event.stairs.gridY;
 			}
-			List<ButtonBase> list = new List<ButtonBase>();
-			PaperTextButton item = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("SubDungeonSign_NagaCity_No"), 1);
-			list.Add(item);
-			PaperTextButton paperTextButton = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("SubDungeonSign_NagaCity_Yes"), 2);
+			List<ButtonBase> buttons = new List<ButtonBase>();
+			PaperTextButton noButton = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("SubDungeonSign_NagaCity_No"), 1);
+			buttons.Add(noButton);
+			PaperTextButton yesButton = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("SubDungeonSign_NagaCity_Yes"), 2);
 			// The yes button carries the stairs' destination position into the travel event, which
 			// uses it as the arrival tile.
-			paperTextButton.AddEvent(InputEventType.MouseRelease, typeof(AssassinGoldTravelEvent), new object[]
+			yesButton.AddEvent(InputEventType.MouseRelease, typeof(AssassinGoldTravelEvent), new object[]
 			{
 				_event.stairs.destPos
 			});
-			list.Add(paperTextButton);
+			buttons.Add(yesButton);
 			SpriteBase icon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(4105, 1f, 1f);
 			string text = TextManager.getTextManager().GetText("DungeonSign_GoldAssassin_Travel");
-			 UnityEngine.Vector2 vector = new  UnityEngine.Vector2(_event.stairs.gridX + GameManager.gridManager.CurrentGrid.transform.position.x, _event.stairs.gridY + GameManager.gridManager.CurrentGrid.transform.position.y);
-			SpeechBubblePanel popupPanel = SpeechBubblePanel.CreateNew(text, list, icon, ImageAlign.left, vector, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+			 UnityEngine.Vector2 worldPosition = new  UnityEngine.Vector2(_event.stairs.gridX + GameManager.gridManager.CurrentGrid.transform.position.x, _event.stairs.gridY + GameManager.gridManager.CurrentGrid.transform.position.y);
+			SpeechBubblePanel popupPanel = SpeechBubblePanel.CreateNew(text, buttons, icon, ImageAlign.left, worldPosition, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 			EventManager.AddEvent(new UIRegisterPopupPanelEvent(popupPanel, 0.3f));
 		}
 	}
