@@ -27,14 +27,14 @@ public class SilverBerserkerHandler : GameEventHandler
 			string text = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker");
 			List<ButtonBase> buttons = new List<ButtonBase>();
 			SpriteBase icon = null;
-			 UnityEngine.Vector2 vector = new  UnityEngine.Vector2((float)_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+			 UnityEngine.Vector2 worldPosition = new  UnityEngine.Vector2((float)_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 			// Both reply buttons share id 2 and register no event, so either one just closes the
 			// bubble.
 			PaperTextButton item = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("EnemyName_BerserkName01"), 2, "fonts/DDCalli_18");
 			buttons.Add(item);
 			PaperTextButton paperTextButton = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("EnemyName_BerserkName05"), 2, "fonts/DDCalli_18");
 			buttons.Add(paperTextButton);
-			SpeechBubblePanel popupPanel = SpeechBubblePanel.CreateNew(text, buttons, icon, ImageAlign.left, vector, SpeechBubbleAlign.none, SpeechBubbleType.speech);
+			SpeechBubblePanel popupPanel = SpeechBubblePanel.CreateNew(text, buttons, icon, ImageAlign.left, worldPosition, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			EventManager.AddEvent(new UIRegisterPopupPanelEvent(popupPanel, 0.3f));
 		}
 	}
