@@ -31,11 +31,11 @@ public class RaceRatMonarchHandler : GameEventHandler
 		{
 			for (int j = -1; j < 2; j++)
 			{
-				int num = _event.gridX + j;
-				int num2 = _event.gridY + i;
-				if (num >= 0 && num2 >= 0 && num < _event.parentLevel.xBlocks && num2 < _event.parentLevel.yBlocks)
+				int x = _event.gridX + j;
+				int y = _event.gridY + i;
+				if (x >= 0 && y >= 0 && x < _event.parentLevel.xBlocks && y < _event.parentLevel.yBlocks)
 				{
-					EventManager.AddEventAtEndOfQueue(new PartiallyRevealEvent(_event.parentLevel, num, num2));
+					EventManager.AddEventAtEndOfQueue(new PartiallyRevealEvent(_event.parentLevel, x, y));
 				}
 			}
 		}
@@ -68,11 +68,11 @@ public class RaceRatMonarchHandler : GameEventHandler
 		{
 			for (int j = -1; j < 2; j++)
 			{
-				int num = _event.gridX + j;
-				int num2 = _event.gridY + i;
-				if (num >= 0 && num2 >= 0 && num < _event.parentLevel.xBlocks && num2 < _event.parentLevel.yBlocks)
+				int x = _event.gridX + j;
+				int y = _event.gridY + i;
+				if (x >= 0 && y >= 0 && x < _event.parentLevel.xBlocks && y < _event.parentLevel.yBlocks)
 				{
-					EventManager.AddEventAtEndOfQueue(new PartiallyRevealEvent(_event.parentLevel, num, num2));
+					EventManager.AddEventAtEndOfQueue(new PartiallyRevealEvent(_event.parentLevel, x, y));
 				}
 			}
 		}
