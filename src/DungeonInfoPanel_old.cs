@@ -65,7 +65,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
 
     protected override void PopulatePanel()
     {
-        Color color = new Color(0.24f, 0.12f, 0);
+        Color textColor = new Color(0.24f, 0.12f, 0);
 
         ClearBackground();
 
@@ -88,7 +88,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
 
         dungeonName = TextMeshBase.CreateNew("fonts/PortCred_20");
         AddChild(dungeonName);
-        dungeonName.DefaultColor = color;
+        dungeonName.DefaultColor = textColor;
         dungeonName.Text = "Dungeon Name";
         dungeonName.Width = Width;
         // Text is laid out top-down. Each element's y is derived from the previous element's y and
@@ -96,14 +96,14 @@ public class DungeonInfoPanel_old : InfoPanelBase
         dungeonName.transform.localPosition = new Vector3(Width / 2 - dungeonName.Width / 2, Height - padding, -0.1f);
 
         dungeonDesc = TextMeshBase.CreateNew("fonts/Arial 24");
-        dungeonDesc.DefaultColor = color;
+        dungeonDesc.DefaultColor = textColor;
         AddChild(dungeonDesc);
         dungeonDesc.Text = "Dungeon Description";
         dungeonDesc.Width = Width - padding;
         dungeonDesc.transform.localPosition = new Vector3(Width / 2 - dungeonDesc.Width / 2, dungeonName.transform.localPosition.y - dungeonName.Height - padding, -0.1f);
 
         dungeonDifficulty = TextMeshBase.CreateNew("fonts/PortCred_16");
-        dungeonDifficulty.DefaultColor = color;
+        dungeonDifficulty.DefaultColor = textColor;
         AddChild(dungeonDifficulty);
         dungeonDifficulty.Text = textManager.GetText("Kingdom_map_difficulty");
         dungeonDifficulty.Width = Width;
@@ -112,7 +112,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
         difficultyButtons = new List<ButtonBase>();
 
         bossText = TextMeshBase.CreateNew("fonts/PortCred_16");
-        bossText.DefaultColor = color;
+        bossText.DefaultColor = textColor;
         AddChild(bossText);
         bossText.Text = textManager.GetText("Kingdom_map_bosses");
         bossText.Width = 5;
@@ -121,7 +121,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
         bossButtons = new List<ButtonBase>();
 
         questText = TextMeshBase.CreateNew("fonts/PortCred_16");
-        questText.DefaultColor = color;
+        questText.DefaultColor = textColor;
         AddChild(questText);
         questText.Text = textManager.GetText("Kingdom_map_quests");
         questText.Width = Width;
@@ -144,13 +144,13 @@ public class DungeonInfoPanel_old : InfoPanelBase
         badgeCompletionButton.AddEvent(InputEventType.MouseRelease, typeof(SwitchDungeonInfoEvent), true);
         
         completionText = TextMeshBase.CreateNew("fonts/PortCred_16");
-        completionText.DefaultColor = color;
+        completionText.DefaultColor = textColor;
         AddChild(completionText);
         completionText.Text = "Completion: 0%";
         completionText.transform.localPosition = new Vector3(Width / 2 - completionText.Width / 2, classCompletionButton.transform.localPosition.y + padding, -0.1f);
 
         classText = TextMeshBase.CreateNew("fonts/PortCred_16");
-        classText.DefaultColor = color;
+        classText.DefaultColor = textColor;
         AddChild(classText);
         classText.Text = textManager.GetText("Kingdom_map_classVictory");
         classText.transform.localPosition = new Vector3(Width / 2 - classText.Width / 2, 7, -0.1f);
@@ -205,7 +205,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
         }
 
         accoladeText = TextMeshBase.CreateNew("fonts/PortCred_16");
-        accoladeText.DefaultColor = color;
+        accoladeText.DefaultColor = textColor;
         AddChild(accoladeText);
         accoladeText.Text = textManager.GetText("Kingdom_map_badgeVictory");
         accoladeText.transform.localPosition = new Vector3(Width / 2 - accoladeText.Width / 2, 7, -0.1f);
@@ -281,18 +281,18 @@ public class DungeonInfoPanel_old : InfoPanelBase
             dungeonDesc.transform.localPosition = new Vector3(Width / 2 - dungeonDesc.Width / 2, dungeonName.transform.localPosition.y - dungeonName.Height - padding, -0.1f);
 
             // Easy is the fallback text for any rating not matched by the switch below.
-            string text = textManager.GetText("Dungeon_DifficultyEasy");
+            string difficultyText = textManager.GetText("Dungeon_DifficultyEasy");
 
             switch (dungeonBuilding.Dungeon.DifficultyRating)
             {
                 case Difficulty.Normal:
-                    text = textManager.GetText("Dungeon_DifficultyNormal");
+                    difficultyText = textManager.GetText("Dungeon_DifficultyNormal");
                     break;
                 case Difficulty.Hard:
-                    text = textManager.GetText("Dungeon_DifficultyHard");
+                    difficultyText = textManager.GetText("Dungeon_DifficultyHard");
                     break;
                 case Difficulty.Vicious:
-                    text = textManager.GetText("Dungeon_DifficultyVicious");
+                    difficultyText = textManager.GetText("Dungeon_DifficultyVicious");
                     break;
             }
 
@@ -307,15 +307,15 @@ public class DungeonInfoPanel_old : InfoPanelBase
             {
                 if (i >= difficultyButtons.Count)
                 {
-                    SpriteBase sprite2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1, 1);
-                    ButtonBase button2 = ButtonBase.CreateNew(1, 1, sprite2, null, null);
+                    SpriteBase difficultySprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1, 1);
+                    ButtonBase difficultyButton = ButtonBase.CreateNew(1, 1, difficultySprite, null, null);
 
-                    AddChild(button2);
-                    difficultyButtons.Add(button2);
+                    AddChild(difficultyButton);
+                    difficultyButtons.Add(difficultyButton);
                 }
                 difficultyButtons[i].transform.localPosition = new Vector3(dungeonDifficulty.transform.localPosition.x + dungeonDifficulty.Width + padding + i * (difficultyButtons[i].Width + 0.1f), dungeonDifficulty.transform.localPosition.y - dungeonDifficulty.Height / 2 - difficultyButtons[i].Height / 2, -0.2f);
 
-                difficultyButtons[i].ToolTip = text;
+                difficultyButtons[i].ToolTip = difficultyText;
 
                 if (i > (int)dungeonBuilding.Dungeon.DifficultyRating)
                 {
@@ -346,18 +346,18 @@ public class DungeonInfoPanel_old : InfoPanelBase
             if (dungeonBuilding.Dungeon.BossTypeList.Count == 0)
             {
                 btext = textManager.GetText("Dungeon_BossRandom");
-                SpriteBase sprite2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1, 1);
-                ButtonBase button2 = ButtonBase.CreateNew(1, 1, sprite2, null, null);
+                SpriteBase randomSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1, 1);
+                ButtonBase randomButton = ButtonBase.CreateNew(1, 1, randomSprite, null, null);
 
-                AddChild(button2);
-                button2.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + padding, bossText.transform.localPosition.y - bossText.Height / 2 - button2.Height / 2, -0.2f);
+                AddChild(randomButton);
+                randomButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + padding, bossText.transform.localPosition.y - bossText.Height / 2 - randomButton.Height / 2, -0.2f);
 
-                button2.ToolTip = btext;
-                bossButtons.Add(button2);
+                randomButton.ToolTip = btext;
+                bossButtons.Add(randomButton);
             }
             else
             {
-                int num = 0;
+                int bossSlot = 0;
                 foreach (Type t in dungeonBuilding.Dungeon.BossTypeList)
                 {
                     // A temporary boss is built only to read its name, drop and sprite. It is
@@ -377,27 +377,27 @@ public class DungeonInfoPanel_old : InfoPanelBase
                     ButtonBase button = ButtonBase.CreateNew(1, 1, sprite, null, null);
 
                     AddChild(button);
-                    button.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + padding + num * (button.Width + padding), bossText.transform.localPosition.y - bossText.Height / 2 - button.Height / 2, -0.2f);
+                    button.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + padding + bossSlot * (button.Width + padding), bossText.transform.localPosition.y - bossText.Height / 2 - button.Height / 2, -0.2f);
 
                     button.ToolTip = btext;
                     bossButtons.Add(button);
                     boss.Kill();
-                    num++;
+                    bossSlot++;
                 }
 
                 // AddRandom appends a random-boss icon after the fixed bosses, placed in the next
-                // slot num.
+                // slot, bossSlot.
                 if (dungeonBuilding.Dungeon.AddRandom)
                 {
                     btext = textManager.GetText("Dungeon_BossRandom");
-                    SpriteBase sprite2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1, 1);
-                    ButtonBase button2 = ButtonBase.CreateNew(1, 1, sprite2, null, null);
+                    SpriteBase randomSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1, 1);
+                    ButtonBase randomButton = ButtonBase.CreateNew(1, 1, randomSprite, null, null);
 
-                    AddChild(button2);
-                    button2.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + padding + num * (button2.Width + padding), bossText.transform.localPosition.y - bossText.Height / 2 - button2.Height / 2, -0.2f);
+                    AddChild(randomButton);
+                    randomButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + padding + bossSlot * (randomButton.Width + padding), bossText.transform.localPosition.y - bossText.Height / 2 - randomButton.Height / 2, -0.2f);
 
-                    button2.ToolTip = btext;
-                    bossButtons.Add(button2);
+                    randomButton.ToolTip = btext;
+                    bossButtons.Add(randomButton);
                 }
             }
             bossText.Visible = true;
@@ -414,7 +414,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 questNames[i].Visible = false;
             }
 
-            int num2 = 0;
+            int questSlot = 0;
 
             foreach (QuestBase quest in KingdomManager.questManager.CurrentQuests)
             {
@@ -508,26 +508,26 @@ public class DungeonInfoPanel_old : InfoPanelBase
                         questText.Visible = true;
 
                         // A pooled slot is reused when available. Otherwise a new button and label
-                        // pair is appended, so num2 always indexes a valid slot below.
-                        if (questButtons.Count > num2)
+                        // pair is appended, so questSlot always indexes a valid slot below.
+                        if (questButtons.Count > questSlot)
                         {
-                            questButtons[num2].ButtonEnabled = true;
-                            questButtons[num2].Visible = true;
+                            questButtons[questSlot].ButtonEnabled = true;
+                            questButtons[questSlot].Visible = true;
 
-                            questNames[num2].Text = quest.Name;
-                            questNames[num2].Visible = true;
+                            questNames[questSlot].Text = quest.Name;
+                            questNames[questSlot].Visible = true;
                         }
                         else
                         {
                             // Clickable area is a 5 by 0.7 rectangle, so the whole quest row
                             // responds, not just the 0.5 icon.
-                            List<Vector3> list = new List<Vector3>();
-                            list.Add(new Vector3(0, 0, 0) * 1.0f);
-                            list.Add(new Vector3(0, 0.7f, 0) * 1.0f);
-                            list.Add(new Vector3(5, 0.7f, 0) * 1.0f);
-                            list.Add(new Vector3(5, 0, 0) * 1.0f);
+                            List<Vector3> corners = new List<Vector3>();
+                            corners.Add(new Vector3(0, 0, 0) * 1.0f);
+                            corners.Add(new Vector3(0, 0.7f, 0) * 1.0f);
+                            corners.Add(new Vector3(5, 0.7f, 0) * 1.0f);
+                            corners.Add(new Vector3(5, 0, 0) * 1.0f);
 
-                            Mesh m = SpriteLoader.GetSpriteLoader().CreateClockwisePlane(list);
+                            Mesh m = SpriteLoader.GetSpriteLoader().CreateClockwisePlane(corners);
                             ButtonBase button = ButtonBase.CreateNew(0.5f, 0.5f, m, SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(21508, 0.5f, 0.5f), null, null);
                             AddChild(button);
                             questButtons.Add(button);
@@ -542,21 +542,21 @@ public class DungeonInfoPanel_old : InfoPanelBase
 
                         // Old events are cleared because a reused slot may belong to a different
                         // quest now.
-                        questButtons[num2].ClearAllEvents();
-                        questButtons[num2].AddEvent(InputEventType.MouseClick, typeof(ShowQuestInfoEvent), quest, true, false);
-                        questButtons[num2].AddEvent(InputEventType.MouseOver, typeof(ShowQuestInfoEvent), quest, false, true);
-                        questButtons[num2].AddEvent(InputEventType.MouseOut, typeof(HideExtraInfoEvent));
-                        // Rows step down by questText.Height + padding per quest index num2.
-                        questButtons[num2].transform.localPosition = new Vector3(0, questText.transform.localPosition.y - questText.Height - padding - questButtons[num2].Height - num2 * (questText.Height + padding), -0.1f);
+                        questButtons[questSlot].ClearAllEvents();
+                        questButtons[questSlot].AddEvent(InputEventType.MouseClick, typeof(ShowQuestInfoEvent), quest, true, false);
+                        questButtons[questSlot].AddEvent(InputEventType.MouseOver, typeof(ShowQuestInfoEvent), quest, false, true);
+                        questButtons[questSlot].AddEvent(InputEventType.MouseOut, typeof(HideExtraInfoEvent));
+                        // Rows step down by questText.Height + padding per quest index questSlot.
+                        questButtons[questSlot].transform.localPosition = new Vector3(0, questText.transform.localPosition.y - questText.Height - padding - questButtons[questSlot].Height - questSlot * (questText.Height + padding), -0.1f);
 
-                        questNames[num2].transform.localPosition = new Vector3(questButtons[num2].transform.localPosition.x + questButtons[num2].Width + padding, questText.transform.localPosition.y - questText.Height - padding - num2 * (questText.Height + padding), -0.1f);
+                        questNames[questSlot].transform.localPosition = new Vector3(questButtons[questSlot].transform.localPosition.x + questButtons[questSlot].Width + padding, questText.transform.localPosition.y - questText.Height - padding - questSlot * (questText.Height + padding), -0.1f);
 
-                        num2++;
+                        questSlot++;
                     }
                 }
             }
 
-            int num3 = 0;
+            int badgesWon = 0;
 
             accoladeText.Visible = true;
             AccoladesEnum acco = dungeonBuilding.AccoladeVictories;
@@ -572,11 +572,11 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 badgeHolder.transform.localPosition = new Vector3(0, 0, 0);
                 if ((accoladeTypes[i].FlagEnum & acco) == accoladeTypes[i].FlagEnum)
                 {
-                    num3++;
+                    badgesWon++;
                     accoladeButtons[i].Color = Color.white;
                 }
                 // The ViciousAccolade badge stays hidden until GoatTowerQuest01 is complete, but
-                // it still counts toward num3 if earned.
+                // it still counts toward badgesWon if earned.
                 if (accoladeTypes[i].GetType() == typeof(ViciousAccolade) && !KingdomManager.questManager.CompleteQuests.Contains(typeof(GoatTowerQuest01)))
                 {
                     accoladeButtons[i].ButtonEnabled = false;
@@ -584,7 +584,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 }
             }
 
-            int num4 = 0;
+            int classesWon = 0;
 
             classText.Visible = true;
             for (int i = 0; i < classImages.Count; i++)
@@ -595,7 +595,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 classHolder.transform.localPosition = new Vector3(0, 0, 0);
                 if (dungeonBuilding.ClassVictories.Contains(classTypes[i]))
                 {
-                    num4++;
+                    classesWon++;
                     classImages[i].Color = Color.white;
                 }
             }
@@ -651,11 +651,11 @@ public class DungeonInfoPanel_old : InfoPanelBase
 
             int percentage = dungeonBuilding.PercentageComplete;
 
-            classCompletionButton.Text = string.Format(textManager.GetText("Kingdom_map_classCompleteDetails"), num4, classTypes.Count);
+            classCompletionButton.Text = string.Format(textManager.GetText("Kingdom_map_classCompleteDetails"), classesWon, classTypes.Count);
             classCompletionButton.transform.localPosition = new Vector3(Width / 2 - classCompletionButton.Width, classText.transform.localPosition.y + padding, -0.2f);
 
             // The badge total shown is one less than the number of badge types.
-            badgeCompletionButton.Text = string.Format(textManager.GetText("Kingdom_map_badgeCompleteDetails"), num3, accoladeTypes.Count - 1);
+            badgeCompletionButton.Text = string.Format(textManager.GetText("Kingdom_map_badgeCompleteDetails"), badgesWon, accoladeTypes.Count - 1);
             badgeCompletionButton.transform.localPosition = new Vector3(Width / 2, classText.transform.localPosition.y + padding, -0.2f);
 
             completionText.Text = string.Format(textManager.GetText("Kingdom_map_completePercent"), percentage);
