@@ -208,10 +208,10 @@ internal class AnimGeneral : AnimBase
 			}
 
 			if( i < childRotations.Count && i > 0 ) {
-				float lerpNum2 = childRotationTimes[i];
+				float nextChildRotationTime = childRotationTimes[i];
 				Quaternion lerp1 = childRotations[i-1];
 				Quaternion lerp2 = childRotations[i];
-				Quaternion childLocalRotation = Quaternion.Slerp( lerp1, lerp2, ((float)timeAlive-lastChildRotationTime)/(lerpNum2-lastChildRotationTime) );
+				Quaternion childLocalRotation = Quaternion.Slerp( lerp1, lerp2, ((float)timeAlive-lastChildRotationTime)/(nextChildRotationTime-lastChildRotationTime) );
 
 				for( int j = 0; j < GetChildren.Count; j++ )
 					((DDGameObject)GetChildren[j]).transform.localRotation = childLocalRotation;
@@ -239,10 +239,10 @@ internal class AnimGeneral : AnimBase
 			// Colour keys use absolute times too. With keys at 0 and 2 and timeAlive 0.5, the lerp
 			// factor is 0.25.
 			if( i < colors.Count && i > 0 ) {
-				float lerpNum3 = colorTimes[i];
+				float nextColorTime = colorTimes[i];
 				Color lerpColor1 = colors[i-1];
 				Color lerpColor2 = colors[i];
-				Color color = Color.Lerp( lerpColor1, lerpColor2, ((float)timeAlive-lastColorTime)/(lerpNum3-lastColorTime) );
+				Color color = Color.Lerp( lerpColor1, lerpColor2, ((float)timeAlive-lastColorTime)/(nextColorTime-lastColorTime) );
 
 				SetColor( color );
 
