@@ -58,8 +58,8 @@ public class DungeonStairsPanel : InfoPanelBase
   /// </summary>
   protected override void PopulatePanel()
   {
-    SpriteBase newSpriteFromNumber1 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(29701, 6.9333334f, 9.6f);
-    SetBackground(newSpriteFromNumber1);
+    SpriteBase background = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(29701, 6.9333334f, 9.6f);
+    SetBackground(background);
     spriteNumber = 5;
     var stairDownBackLeft = CustomTileGraphic.StairsDownBL;
     var stairDownBackRight = CustomTileGraphic.StairsDownBR;
