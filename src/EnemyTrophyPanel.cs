@@ -61,15 +61,15 @@ public class EnemyTrophyPanel : InfoPanelBase
 	}
 
 	protected override void PopulatePanel() {
-		SpriteBase graphic = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(29697, 6.9333334f, 9.6f);
-		SetBackground(graphic);
+		SpriteBase background = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(29697, 6.9333334f, 9.6f);
+		SetBackground(background);
 		this.spriteNumber = 1;
 
 		// Setup the portrait
 		this.itemPortrait = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(43009, 2f, 2f);
 		this.AddChild(this.itemPortrait);
-		Vector3 position = new Vector3(1.5f, 5.5333333f, -0.5f);
-		this.itemPortrait.transform.localPosition = position;
+		Vector3 portraitPosition = new Vector3(1.5f, 5.5333333f, -0.5f);
+		this.itemPortrait.transform.localPosition = portraitPosition;
 
 		// Setup gold
 		this.goldSprite = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/BPanelSheet01", new Vector4(484, 50, 513, 79), 29f / 30f, 29f / 30f);
@@ -116,30 +116,30 @@ public class EnemyTrophyPanel : InfoPanelBase
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		int i = this.interaction.item.SpriteNumber;
+		int portraitNumber = this.interaction.item.SpriteNumber;
 
 		// Sprites in the two 1024-sized blocks starting at 14336 and 15360 keep their frame index
 		// but are shown from the blocks at 43008 and 44032. For example, 14341 becomes 43013.
 		if ((this.interaction.item.SpriteNumber & -1024) == 14336) {
-			i &= 1023;
-			i |= 43008;
+			portraitNumber &= 1023;
+			portraitNumber |= 43008;
 		} else  if ((this.interaction.item.SpriteNumber & -1024) == 15360) {
-			i &= 1023;
-			i |= 44032;
+			portraitNumber &= 1023;
+			portraitNumber |= 44032;
 		} else {
 			// Any other sprite replaces the portrait with a clone of the interaction graphic, and
 			// -1 skips the sheet lookup.
-			i = -1;
+			portraitNumber = -1;
 			this.itemPortrait.Destroy();
 			this.itemPortrait = SpriteLoader.GetSpriteLoader().CloneSprite(this.interaction.Graphic, 2f, 2f);
 			this.AddChild(this.itemPortrait);
 			this.itemPortrait.transform.localPosition = new Vector3(1.5f, 5.5333333f, -0.5f);
 		}
 
-		if (i != -1) {
-			itemPortrait.SetTexture(SpriteLoader.GetSpriteLoader().GetPathFromSpriteNumber(i));
-			SpriteSheet ss = SpriteLoader.GetSpriteLoader().GetSpriteSheet(i & -1024);
-			ss.ChangeSpriteTo(itemPortrait, i & 1023);
+		if (portraitNumber != -1) {
+			itemPortrait.SetTexture(SpriteLoader.GetSpriteLoader().GetPathFromSpriteNumber(portraitNumber));
+			SpriteSheet sheet = SpriteLoader.GetSpriteLoader().GetSpriteSheet(portraitNumber & -1024);
+			sheet.ChangeSpriteTo(itemPortrait, portraitNumber & 1023);
 		}
 		// Value is shown only for trophy types that have a known value entry; the cast assumes
 		// such items are MonsterHeadItem.
