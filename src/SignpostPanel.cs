@@ -32,8 +32,8 @@ public class SignpostPanel : InfoPanelBase
 	{
 		if (SignpostPanel.myPanel == null)
 		{
-			GameObject target = new GameObject();
-			SignpostPanel signpostPanel = (SignpostPanel)target.AddComponent(typeof(SignpostPanel));
+			GameObject go = new GameObject();
+			SignpostPanel signpostPanel = (SignpostPanel)go.AddComponent(typeof(SignpostPanel));
 			signpostPanel.PopulatePanel();
 			SignpostPanel.myPanel = signpostPanel;
 		}
@@ -48,8 +48,8 @@ public class SignpostPanel : InfoPanelBase
 	{
 		if (SignpostPanel.myPanel == null)
 		{
-			GameObject target = new GameObject();
-			SignpostPanel signpostPanel = (SignpostPanel)target.AddComponent(typeof(SignpostPanel));
+			GameObject go = new GameObject();
+			SignpostPanel signpostPanel = (SignpostPanel)go.AddComponent(typeof(SignpostPanel));
 			signpostPanel.PopulatePanel();
 			SignpostPanel.myPanel = signpostPanel;
 		}
@@ -60,8 +60,8 @@ public class SignpostPanel : InfoPanelBase
 
 	protected override void PopulatePanel()
 	{
-		SpriteBase spriteFromNumber = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(29706, 6.9333334f, 9.6f);
-		this.SetBackground(spriteFromNumber);
+		SpriteBase background = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(29706, 6.9333334f, 9.6f);
+		this.SetBackground(background);
 		this.spriteNumber = 10;
 		// The portrait tiles are added only when the bottom-left tile exists; otherwise the holder
 		// stays empty. The other three quarters are each optional.
@@ -97,8 +97,8 @@ public class SignpostPanel : InfoPanelBase
 			this.itemPortrait = DDGameObject.CreateNew(2f, 2f);
 		}
 		base.AddChild(this.itemPortrait);
-		Vector3 localPosition = new Vector3(2.5666666f, 6.266667f, -0.5f);
-		this.itemPortrait.transform.localPosition = localPosition;
+		Vector3 portraitPosition = new Vector3(2.5666666f, 6.266667f, -0.5f);
+		this.itemPortrait.transform.localPosition = portraitPosition;
 		this.signText = TextMeshBase.CreateNew("fonts/DDCalli_15");
 		base.AddChild(this.signText);
 		this.signText.Width = 5.6f;
@@ -165,8 +165,8 @@ public class SignpostPanel : InfoPanelBase
 			this.itemPortrait = SpriteLoader.GetSpriteLoader().CloneSprite(this.sign.Graphic, 2f, 2f);
 		}
 		base.AddChild(this.itemPortrait);
-		Vector3 localPosition = new Vector3(2.5666666f, 6.266667f, -0.5f);
-		this.itemPortrait.transform.localPosition = localPosition;
+		Vector3 portraitPosition = new Vector3(2.5666666f, 6.266667f, -0.5f);
+		this.itemPortrait.transform.localPosition = portraitPosition;
 	}
 
 	/// <summary>
