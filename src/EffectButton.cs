@@ -61,8 +61,7 @@ public class EffectButton : ButtonBase
         // The box is sized to the sprite and its centre is moved by one extent, so it spans from
         // the local origin to the far corner. For 0.667 that is size 0.667, centre 0.333.
         boxCollider.size = effectButton.currentSprite.renderer.bounds.extents * 2f;
-        BoxCollider extents = boxCollider;
-        extents.center = extents.center + effectButton.currentSprite.renderer.bounds.extents;
+        boxCollider.center = boxCollider.center + effectButton.currentSprite.renderer.bounds.extents;
         effectButton.buttonAttachment.Button = effectButton;
         effectButton.currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
         effectButton.Color = effectButton.color;
