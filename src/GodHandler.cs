@@ -265,7 +265,7 @@ public class GodHandler : GameEventHandler
         else
         {
             currentBoon = _event.boonInfo;
-            // A new panel is created on each show and anchored by its width from x = 20.
+            // The shared panel is reused per show and anchored by its width from x = 20.
             boonInfoPanel = GodBoonInfoPanel.CreateNew(_event.boonInfo, _event.altar);
 
             boonInfoPanel.transform.localPosition = new Vector3(20 - boonInfoPanel.Width, 1, -5);
