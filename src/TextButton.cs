@@ -35,24 +35,7 @@ public class TextButton : ButtonBase
 		set
 		{
 			base.Width = value;
-			// Rebuilds the frame from normalTexture with 50-unit borders whatever the current
-			// state. This differs from the 32 and 8 used in CreateNew.
-			bool wasCurrent = this.currentSprite == this.normalSprite;
-			this.normalSprite.Destroy();
-			this.normalSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(this.normalTexture, new Vector4(0f, 0f, 50f, 50f), value, this.Height, 10, 10, true);
-			this.AddChild(this.normalSprite);
-			this.normalSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
-			ButtonAttach buttonAttach = (ButtonAttach)this.normalSprite.gameObject.AddComponent(typeof(ButtonAttach));
-			this.normalSprite.gameObject.AddComponent(typeof(BoxCollider));
-			buttonAttach.Button = this;
-			if (wasCurrent)
-			{
-				this.currentSprite = this.normalSprite;
-			}
-			else
-			{
-				this.normalSprite.Visible = false;
-			}
+			this.RebuildNormalSprite();
 			this.PositionText();
 		}
 	}
@@ -66,23 +49,33 @@ public class TextButton : ButtonBase
 		set
 		{
 			base.Height = value;
-			bool wasCurrent = this.currentSprite == this.normalSprite;
-			this.normalSprite.Destroy();
-			this.normalSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(this.normalTexture, new Vector4(0f, 0f, 50f, 50f), this.Width, value, 10, 10, true);
-			this.AddChild(this.normalSprite);
-			this.normalSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
-			ButtonAttach buttonAttach = (ButtonAttach)this.normalSprite.gameObject.AddComponent(typeof(ButtonAttach));
-			this.normalSprite.gameObject.AddComponent(typeof(BoxCollider));
-			buttonAttach.Button = this;
-			if (wasCurrent)
-			{
-				this.currentSprite = this.normalSprite;
-			}
-			else
-			{
-				this.normalSprite.Visible = false;
-			}
+			this.RebuildNormalSprite();
 			this.PositionText();
+		}
+	}
+
+	/// <summary>
+	/// Rebuilds the frame from normalTexture with 50-unit borders whatever the current state. This
+	/// differs from the 32 and 8 used in CreateNew. The new frame takes the click handler and the
+	/// collider again, and is shown only if the old one was.
+	/// </summary>
+	private void RebuildNormalSprite()
+	{
+		bool wasCurrent = this.currentSprite == this.normalSprite;
+		this.normalSprite.Destroy();
+		this.normalSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(this.normalTexture, new Vector4(0f, 0f, 50f, 50f), this.Width, this.Height, 10, 10, true);
+		this.AddChild(this.normalSprite);
+		this.normalSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+		ButtonAttach buttonAttach = (ButtonAttach)this.normalSprite.gameObject.AddComponent(typeof(ButtonAttach));
+		this.normalSprite.gameObject.AddComponent(typeof(BoxCollider));
+		buttonAttach.Button = this;
+		if (wasCurrent)
+		{
+			this.currentSprite = this.normalSprite;
+		}
+		else
+		{
+			this.normalSprite.Visible = false;
 		}
 	}
 
