@@ -26,9 +26,7 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 			// new text.
 			if(stapleDestroyed)
 			{
-				stapleParent = TextMeshBase.CreateNew(font);
-				stapleParent.Width = stapleWidth;
-				((TextMeshBase)stapleParent).DefaultColor = stapleColor;
+				CreateStapleParent();
 				stapleDestroyed = false;
 			}
 			
@@ -49,6 +47,16 @@ public class TextMeshBaseRTT : DDGameObjectRTT {
 			
 			SetTextScroll(0);
 		}
+	}
+	
+	/// <summary>
+	/// Builds the temporary mesh anew at the wrap width given to Width and the colour the last one had.
+	/// </summary>
+	protected void CreateStapleParent()
+	{
+		stapleParent = TextMeshBase.CreateNew(font);
+		stapleParent.Width = stapleWidth;
+		((TextMeshBase)stapleParent).DefaultColor = stapleColor;
 	}
 	
 	public override float Height

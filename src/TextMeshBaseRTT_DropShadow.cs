@@ -19,11 +19,7 @@ public class TextMeshBaseRTT_DropShadow : TextMeshBaseRTT {
 			// stapleDestroyed is never set here, so the null check alone decides reuse. A
 			// destroyed object may compare equal to null under Unity's rules.
 			if(stapleParent == null)
-			{
-				stapleParent = TextMeshBase.CreateNew(font);
-				stapleParent.Width = stapleWidth;
-				((TextMeshBase)stapleParent).DefaultColor = stapleColor;
-			}
+				CreateStapleParent();
 			
 			((TextMeshBase)stapleParent).Text = value;
 			((TextMeshBase)stapleParent).NormalisePosition();

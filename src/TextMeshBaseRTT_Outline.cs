@@ -20,11 +20,7 @@ public class TextMeshBaseRTT_Outline : TextMeshBaseRTT {
 			text = value;
 			
 			if(stapleParent == null)
-			{
-				stapleParent = TextMeshBase.CreateNew(font);
-				stapleParent.Width = stapleWidth;
-				((TextMeshBase)stapleParent).DefaultColor = stapleColor;
-			}
+				CreateStapleParent();
 			
 			((TextMeshBase)stapleParent).Text = value;
 			((TextMeshBase)stapleParent).NormalisePosition();
