@@ -116,10 +116,9 @@ public class EnemySelectedInfoPanel_old : EnemyInfoPanel
 			targetKeys = new List<TextMeshBase>();
 		}
 		
-		// Assumes targetButtons already holds at least eight entries; the list is only created
-		// empty here, so an empty list throws on the first index. Slot 0 is the attack button and
-		// slots 1 to 7 take items.
+		// Eight buttons are made here: slot 0 is the attack button and slots 1 to 7 take items.
 		for (int i = 0; i < 8; ++i) {
+			targetButtons.Add(RadialMenuButton.CreateNew(null));
 			AddChild(targetButtons[i]);
 			
 			// Labels and backgrounds are appended, so repeating PopulatePanel on the same lists
@@ -253,7 +252,7 @@ public class EnemySelectedInfoPanel_old : EnemyInfoPanel
 		}
 
 		if(!enemy.Effects.CheckEffect(typeof(PacifistEffect))) {
-			SpriteBase graphic = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3080, 1f, 1f);
+			targetButtons[0].SetAsAttackButton(enemy);
 			if(keyboardSupport == true) {
 				targetKeys[0].Text = "!#w#!" + TextManager.getTextManager().GetText("UI_Attack_Key");
 				targetKeys[0].transform.localPosition = new Vector3(0.68f - targetKeys[0].Width / 2, 0f - 0f, -0.1f);
@@ -271,7 +270,7 @@ public class EnemySelectedInfoPanel_old : EnemyInfoPanel
 			targetButtons[0].AddEvent(InputEventType.MouseOver, typeof(EnemyPredictionEvent), GameManager.player, this.enemy);
 			targetButtons[0].AddEvent(InputEventType.MouseOut, typeof(RadialButtonMouseOutEvent));
 		} else {
-			SpriteBase graphic = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3083, 1f, 1f);
+			targetButtons[0].SetAsTalkButton(enemy);
 			if(keyboardSupport == true) {
 				targetKeys[0].Text = "!#w#!" + TextManager.getTextManager().GetText("UI_Attack_Key");
 				targetKeys[0].transform.localPosition = new Vector3(0.68f - targetKeys[0].Width / 2, 0f - 0f, -0.1f);
@@ -316,7 +315,7 @@ public class EnemySelectedInfoPanel_old : EnemyInfoPanel
 							if(showItemButton) {
 								if(buttonCnt < maxButtons) {
 									++buttonCnt;
-									SpriteBase graphic = t1.CreateSprite(1f, 1f);
+									targetButtons[buttonCnt].SetAsItemButton(t1, RadialTargetType.Enemy, enemy);
 									string hotkeyText = string.Empty;
 									string hotkeyString = GameManager.player.Inventory.GetHotKeyString(t1.GetType());
 									if(t1.Usable && GameManager.player.Inventory.GetSlot(slot).MaxItems == 1) {
