@@ -105,8 +105,11 @@ public class RaceClassChoicePanel : InfoPanelBase
                                 this.buttons.Add(prepOverlayToggleButton);
                                 KingdomManager.kingdom.RaceGroup.AddButton(prepOverlayToggleButton);
                                 KingdomManager.kingdom.ClassGroup.AddButton(prepOverlayToggleButton);
-                                // These AddEvent calls are not preceded by RemoveEvent, so each
-                                // rebuild adds another set of handlers to the pooled button.
+                                // The handlers are removed before being added so the same pooled
+                                // button does not get duplicate handlers across rebuilds.
+                                prepOverlayToggleButton.RemoveEvent(InputEventType.MouseRelease, typeof(CheckRaceClassRestrictionEvent));
+                                prepOverlayToggleButton.RemoveEvent(InputEventType.MouseRelease, typeof(RaceChoiceEvent));
+                                prepOverlayToggleButton.RemoveEvent(InputEventType.MouseRelease, typeof(ClassChoiceEvent));
                                 prepOverlayToggleButton.AddEvent(InputEventType.MouseRelease, typeof(CheckRaceClassRestrictionEvent), new object[0]);
                                 prepOverlayToggleButton.AddEvent(InputEventType.MouseRelease, typeof(RaceChoiceEvent), new object[]
                                 {

@@ -368,4 +368,22 @@ public class KingdomTests
 		ClickListed(TextManager.Text("ClassName_Fighter"));
 		Assert.Equal(typeof(ClassFighter), InfoCarrier.GetInfoCarrier().ClassChoice);
 	}
+
+	// A monster race's toggle (the goat glade's, raised by event) after the race and class choice was
+	// left for the map and shown again: one click chooses the class once.
+	[Fact]
+	public void TheMonsterRaceToggleChoosesOnceWhenTheChoiceIsShownAgain()
+	{
+		SpawnBuilding("RKTGoat", typeof(GoatGlade_lvl1), 500);
+		StartupTests.Press("Map");
+		ClickOn(KingdomManager.kingdom.GetDungeon(typeof(StartingDungeon01)).BuildingButton);
+		ChooseShownDungeon();
+		StartupTests.Press("Map");
+		StartupTests.Press("Race & Class");
+		ToggleButton goat = GameObject.Find("RaceClassChoicePanel").GetComponent<RaceClassChoicePanel>().Buttons.Single();
+		int chosen = EventManager.GetProcessedEventsByType(typeof(ClassChoiceEvent)).Count;
+		ClickOn(goat);
+		Assert.Equal(typeof(ClassGoatMan), InfoCarrier.GetInfoCarrier().ClassChoice);
+		Assert.Equal(chosen + 1, EventManager.GetProcessedEventsByType(typeof(ClassChoiceEvent)).Count);
+	}
 }
