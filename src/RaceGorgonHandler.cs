@@ -19,7 +19,7 @@ public class RaceGorgonHandler : GameEventHandler
 	{
 		EnemyBase enemy = _event.enemy;
 		// Ordinary enemies that give experience and will not revive become petrified walls.
-		if (!enemy.Effects.CheckEffect(typeof(NoExperienceEffect)) && !enemy.IsBoss && !enemy.Effects.CheckEffect(typeof(EnemyReviveEvent)))
+		if (!enemy.Effects.CheckEffect(typeof(NoExperienceEffect)) && !enemy.IsBoss && !enemy.Effects.CheckEffect(typeof(ReviveEffect)))
 		{
 			EventManager.AddEvent(new WallAddEvent(enemy.ParentLevel, new GridPos(enemy.GridPosX, enemy.GridPosY)));
 			// Low 10 bits are the sprite index, the rest the sheet; the index is kept when
