@@ -91,6 +91,7 @@ public class SilverCrusaderDungeon : DungeonBuilderBase
 		// Pactmaker is the only god whose altar this dungeon can offer.
 		godTypeList.Clear();
         godTypeList.Add(typeof(GodPactmaker));
+        base.PlaceAltars();
 	}
 	
 }

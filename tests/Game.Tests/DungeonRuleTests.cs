@@ -58,4 +58,17 @@ public class DungeonRuleTests
 		DungeonTests.Walk(9, 9);
 		Assert.Equal(hurt, Player.Health);
 	}
+
+	// The crusader quest's silver dungeon, entered as the live-fire tutorial's end button enters one:
+	// its one altar is Pactmaker's.
+	[Fact]
+	public void TheSilverCrusaderDungeonPlacesAPactmakerAltar()
+	{
+		DungeonTests.NewRun("RDRuleAltar");
+		DungeonTests.Enter(new SilverCrusaderDungeon());
+		AltarInteraction[] altars = Enumerable.Range(0, Grid.xBlocks * Grid.yBlocks)
+			.SelectMany(_i => Grid.GetPickupList(_i % Grid.xBlocks, _i / Grid.xBlocks)).OfType<AltarInteraction>().ToArray();
+		Assert.Single(altars);
+		Assert.IsType<GodPactmaker>(altars[0].god);
+	}
 }
